@@ -1,0 +1,13 @@
+using UnityEngine;
+
+public interface IFsmState<T>
+{
+    /// <summary>
+    /// Enter gets an untyped event object; Leave gets none.
+    /// </summary>
+    void Enter(object e);
+
+    void Leave();
+
+    void Update(float dt);
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// An empty type that holds no data.
+/// </summary>
+public class MyBrotherClothes
+{
+}

@@ -1,0 +1,15 @@
+using UnityEngine; 
+
+/// <summary>
+/// Holds no state and defines nothing beyond a constructor.
+/// </summary>
+public class MyMaterialWarehouse {
+
+
+
+	public MyMaterialWarehouse(){
+
+	}
+
+
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// Floor decoration; placed on dicFloorPoint.
+/// </summary>
+public class MyShopDecorate_Floor : MyShopDecorate {
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Wallpaper; placed on dicWallPaperPoint.
+/// </summary>
+public class MyShopDecorate_WallPaper : MyShopDecorate
+{
+}

@@ -1,4 +1,3 @@
-using com.tulips.lol.util;
 using DG.Tweening;
 using System;
 using UnityEngine;

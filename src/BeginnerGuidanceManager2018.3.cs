@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using DG.Tweening;
 using UnityEngine.UI;
-using MyUIPackage;
 using Anima2D;
 
 public partial class BeginnerGuidanceManager2018 : MonoBehaviour

@@ -3,9 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
-using SimpleJSON;
 using DG.Tweening;
-using JaldeLio;
 using UnityEngine.Events;
 
 public class BiologyWorkMgr2018 : BaseUI, UIMgr.ILoadUIListener

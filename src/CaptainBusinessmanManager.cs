@@ -4,7 +4,6 @@ using DG.Tweening;
 using System.Linq;
 using System.Collections.Generic;
 using UnityEngine.UI;
-using TimerSpace;
 using System;
 
 //船长商人数据管理

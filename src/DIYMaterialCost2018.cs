@@ -1,6 +1,4 @@
 using Spine.Unity;
-using MyUtility;
-using TableTool;
 using UnityEngine.Events;
 using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;

@@ -1,5 +1,4 @@
 using UnityEngine;
-using frost;
 using ProtoBuf;
 using proto.UserLogin;
 using proto.ResponseUserMsg;

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using AssetLoad;
 
 /// <summary>
 /// One stall slot. itemstate 0 is locked with an unlock button, 1 is empty, and 2 is stocked.

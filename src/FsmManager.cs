@@ -117,16 +117,15 @@ public class FsmParam
 /// 和状态机能够交互的一个接口
 /// </summary>
 /// <typeparam name="T">状态类型</typeparam>
-public interface IFsmController<T>
+public partial interface IFsmController<T>
 {
-    IFsmState<T> GetCurrentState();
 }
 
 /// <summary>
 /// 被规定给状态对象上得接口
 /// </summary>
 /// <typeparam name="T"></typeparam>
-public interface IFsmState<T>
+public partial interface IFsmState<T>
 {
     /// <summary>
     /// 当前状态的类型

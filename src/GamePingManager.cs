@@ -1,4 +1,3 @@
-using GDK;
 using ProtoBuf.Message;
 using UnityEngine;
 

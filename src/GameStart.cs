@@ -1,5 +1,4 @@
 using UnityEngine;
-using WellFired;
 using System.Collections.Generic;
 using System;
 

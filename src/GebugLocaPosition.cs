@@ -1,5 +1,4 @@
 using UnityEngine;
-using SimpleJSON;
 /// <summary>
 /// On Start, counts i up through every child; i ends equal to transform.childCount.
 /// </summary>

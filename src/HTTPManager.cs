@@ -1,6 +1,5 @@
 using ProtoBuf.Message;
 
-using SimpleJson;
 
 using System;
 using System.Collections;

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public interface IFsmController<T>
+public partial interface IFsmController<T>
 {
     IFsmState<T> GetCurrentState();
 

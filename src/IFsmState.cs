@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public interface IFsmState<T>
+public partial interface IFsmState<T>
 {
     /// <summary>
     /// Enter gets an untyped event object; Leave gets none.

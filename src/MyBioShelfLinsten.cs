@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using DG.Tweening;
 using UnityEngine.UI;
-using CatJson;
 using System;
 /// <summary>
 /// Placement behaviour for one creature shelf on the ornament grid: keeps its cell index, mirrors

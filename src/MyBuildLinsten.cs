@@ -1,7 +1,6 @@
 using UnityEngine;
 using DG.Tweening;
 using UnityEngine.UI;
-using CatJson;
 /// <summary>
 /// Placement of a 3x3 building on dicMap, with nine marker tiles showing which cells are blocked.
 /// </summary>

@@ -1,5 +1,4 @@
 using UnityEngine;
-using SimpleJSON;
 
 /// <summary>
 /// Plain data row for one traveling merchant commodity. Every field keeps its default, 0 or null,

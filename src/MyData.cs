@@ -2,14 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using System;
 using g = proto.RequestUser;
-using MONSTER = proto.resource.MonsterID;
-using STAT = proto.resource.AttType;
-using STAGE = proto.MapID;
-using EFFECTDATA = proto.packet.EffectData;
-using SELFMAG = proto.packet.SelfEffectMsg;
-using FRIENDMAG = proto.packet.ChgFriendMsg;
-using SKILLREQ = proto.packet.SkillReq;
-using SQLiteDB;
 
 /// <summary>
 /// Global, process-wide store. Almost every member is static, so every screen reads and writes the

@@ -1,7 +1,6 @@
 using UnityEngine;
 using DG.Tweening;
 using UnityEngine.UI;
-using CatJson;
 using System;
 /// <summary>
 /// One floor tile: shows its floor art, previews a replacement and commits it.

@@ -1,6 +1,5 @@
 using UnityEngine;
 using proto.RequestUser;
-using proto.UserDataFlag;
 using System.Collections.Generic;
 using UnityEngine.SceneManagement;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using dataInterface;
 using DG.Tweening;
 using proto;
 using UnityEngine;

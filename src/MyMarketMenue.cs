@@ -4,7 +4,6 @@ using System;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using DG.Tweening;
-using MyDic;
 
 /// <summary>
 /// 营利

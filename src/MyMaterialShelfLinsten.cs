@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using DG.Tweening;
 using UnityEngine.UI;
-using CatJson;
 /// <summary>
 /// Placement behaviour for one material shelf, following the creature shelf but with the marker on
 /// child 2 and flags on child 3.

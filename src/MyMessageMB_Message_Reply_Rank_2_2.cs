@@ -1,5 +1,4 @@
 using DG.Tweening;
-using com.tulips.lol.util;
 using System;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,5 +1,4 @@
 using UnityEngine;
-using SimpleJson;
 using System.Security.Cryptography;
 using proto;
 

@@ -3,7 +3,6 @@ using System.Collections;
 using System;
 using System.Collections.Generic;
 using JPush;
-using proto.ShopActivity;
 
 /// <summary>
 /// Handles offline play: on pause it records the exit time, on resume it asks the server for the

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 
-using GLib;
 using Spine.Unity;
 using DG.Tweening;
 using System.Collections.Generic;

@@ -3,7 +3,6 @@ using System.Collections;
 using DG.Tweening;
 using System.Collections.Generic;
 using System.Text;
-using GLog;
 
 /// <summary>
 /// 场景NPC生成管理类

@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Game2018.Game;
-using MyBox.Framework.DotTween;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.SceneManagement;

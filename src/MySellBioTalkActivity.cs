@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Game2018.Game;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -3,9 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using System.Collections.Generic;
 using DG.Tweening;
-using SimpleJson;
 using System.Xml.Serialization;
-using HighlightingSystem;
 
 /// <summary>
 /// Detail screen for the creature on the shelf held in bioShelf. It locks camera movement and

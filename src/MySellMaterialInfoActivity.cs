@@ -1,4 +1,3 @@
-using ElmeVan;
 using UnityEngine;
 using UnityEngine.UI;
 using DG.Tweening;

@@ -1,7 +1,4 @@
 using Velbeno_Tools;
-using Velbeno_Tools.Scripts.NormalTools;
-using Velbeno_Tools.Scripts.NormalTools.Recommendation_Gift;
-using Velbeno_Scripts.NormalTools.Recommendation_Gift;
 using LitJson;
 using System;
 using UnityEngine;

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using ElmeVan;
 
 /// <summary>
 /// Plain holder of the sale shelf quantity screen's widgets, looked up by path under the given

@@ -1,9 +1,7 @@
 using System;
 using UnityEngine;
-using Kingdee.CDP.FenvolorFramework;
 using UnityEngine.UI;
 using DG.Tweening; 
-using Kingdee.CDP.FenvolorFramework.DataEye;
 
 
 public class MySignInManager : MonoBehaviour

@@ -1,13 +1,9 @@
 using UnityEngine;
 using UnityEngine.UI;
-using Constants;
 using proto.RequestUser;
 using LitJson;
 using DG.Tweening;
-using msg_bytes;
 using System.Collections.Generic;
-using zy;
-using idol.net;
 
 public class PersonalInformation2018Mgr:BaseUI,UIMgr.ILoadUIListener
 {

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using DG.Tweening;
-using GLib;
 using System.Collections.Generic;
 using UnityEngine.UI;
 using UnityEngine.Events;

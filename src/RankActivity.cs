@@ -1,9 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
-using Drabetor;
 using UnityEngine.UI;
 using UnityEngine;
-using Images;
 /// <summary>
 /// Leaderboard screen. Awake binds every child by fixed path, so renaming or moving a node in the
 /// prefab throws when the screen opens.

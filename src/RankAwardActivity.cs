@@ -1,7 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using Images;
-using Drabetor;
 /// <summary>
 /// Rewards panel opened over the leaderboard. The OK button and the gray background both close it.
 /// </summary>

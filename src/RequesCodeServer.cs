@@ -1,4 +1,3 @@
-using frost;
 using proto.RequestUser;
 using proto.UserLogin;
 

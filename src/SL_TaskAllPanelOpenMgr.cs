@@ -1,5 +1,4 @@
 using UnityEngine;
-using Mogo.GameData;
 
 /// <summary>
 /// 打开界面的管理器

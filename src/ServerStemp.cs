@@ -1,4 +1,3 @@
-using frost;
 using proto.UserLogin;
 
 /// <summary>

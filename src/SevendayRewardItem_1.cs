@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using GameDBSpace;
 
 /// <summary>
 /// Tile for one day of the seven-day reward; shows either a creature or a currency reward depending

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using GameDBSpace;
 
 /// <summary>
 /// Tile for the last day; it follows Item_1 but uses a name image, a fixed orange colour and an

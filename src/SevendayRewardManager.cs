@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using GameDBSpace;
 
 /// <summary>
 /// 七天奖励管理脚本

@@ -4,9 +4,7 @@ using System.Net.Sockets;
 using UnityEngine;
 using System.Collections.Generic;
 using System.Threading;
-using TalleBex;
 using ProtoBuf;
-using UI.Tip;
 ///  <summary>
 ///  ScoketException是由Socket引起的一个特定SocketError.当出现这种异常的时候我们可以继续使用Socket，日后可以继续使用Socket进行网络通讯。<br>
 ///  ArgumentNullException异常一般不会出现，一旦出现程序一般结束运行，无法继续使用。<br>

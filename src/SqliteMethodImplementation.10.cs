@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using SQLite4Unity3d;
 using proto;
 public   partial class SqliteMethodImplementation
 {

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using DG.Tweening;
 using UnityEngine;
-using proto.OrigineData;
 using proto.UserDrawing;
 using proto.UserMoreData;
 

@@ -901,14 +901,4 @@ public partial class SqliteMethodImplementation
             MyData.firsOperation.Add(item);
         }
     }
-
-    /// <summary>
-    /// Doubling each single quote is how SQL writes a quote inside a string literal, e.g. O'Neil
-    /// becomes O''Neil. Null is returned unchanged, and concatenating null in C# adds nothing, so
-    /// it is stored as an empty string.
-    /// </summary>
-    private static string EscapeSqlText(string text)
-    {
-        return text == null ? null : text.Replace("'", "''");
-    }
 }

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Mono.Data.SqliteClient;
 using System;
 using proto.UserMoreData;
 
@@ -9,12 +8,6 @@ using proto.UserMoreData;
 /// </summary>
 public partial class SqliteMethodImplementation
 {
-    /// <summary>
-    /// Shared scratch buffer for the statement being built. Every method overwrites it before use,
-    /// so no value carries over from one call to the next.
-    /// </summary>
-    string sqlStr;
-
     /// <summary>
     /// Doubles each single quote so a value can sit inside a single-quoted SQL literal. For
     /// example, O'Neil becomes O''Neil. A null input comes back as null.

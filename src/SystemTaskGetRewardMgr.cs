@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System;
 using DG.Tweening;
-using GameLog.Runtime;
 using UnityEngine.UI;
 using UnityEngine;
 using System.Collections;

@@ -1,5 +1,4 @@
 using DG.Tweening;
-using GameLog.Runtime;
 using System;
 using UnityEngine;
 

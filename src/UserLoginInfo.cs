@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.SceneManagement;
-using frost;
 using ProtoBuf;
 using proto.UserLogin;
 using proto.ResponseUserMsg;
@@ -59,8 +58,8 @@ public class UserLoginInfo : Proxy<UserLoginInfo>
         LoginGame.instance.LoginSuccess();
         
         MyData.sqliteDIC = new SqliteDIC();
-        Velbeno.VelbenoInterfaceimpl.Instance.initLogin(value);
-        Draribex.DraribexInterfaceimpl.Instance.initLogin(value);
+        VelbenoInterfaceimpl.Instance.initLogin(value);
+        VelbenoInterfaceimpl.Instance.initLogin(value);
         myAction();
     }
 }

@@ -1,14 +1,8 @@
-using GLib;
-using GLib.Tools;
 using UnityEngine;
 using UnityEngine.UI;
 using System;
-using com.google.zxing.qrcode;
 using ProtoBuf;
-using com.google.zxing;
-using com.google.zxing.common;
 using System.Collections;
-using RENRAVIK;
 using System.Collections.Generic;
 
 /// <summary>

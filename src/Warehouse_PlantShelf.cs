@@ -1,13 +1,7 @@
-using GLib;
-using GLib.Tools;
 using UnityEngine;
 using UnityEngine.UI;
 using System;
-using com.google.zxing.qrcode;
 using ProtoBuf;
-using com.google.zxing;
-using com.google.zxing.common;
-using RENRAVIK;
 
 /// <summary>
 ///单个货架组件（2018年9月19日）

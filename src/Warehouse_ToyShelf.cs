@@ -1,9 +1,7 @@
 using System;
-using GDE.GenericSelectionUI;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
-using SimpleJSON;
 
 /// <summary>
 /// One warehouse row for an owned shelf: shows its name, count and capacity, opens the sell dialog,

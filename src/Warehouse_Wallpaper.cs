@@ -1,9 +1,7 @@
 using System;
-using GDE.GenericSelectionUI;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
-using SimpleJSON;
 
 /// <summary>
 /// One warehouse row for owned wallpaper. It works like the shelf row, but shows popularity instead

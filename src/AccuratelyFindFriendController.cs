@@ -195,7 +195,7 @@ public class AccuratelyFindFriendController : MonoBehaviour
             // Tapping the gray background closes the panel without playing the click sound.
             if (!go.name.Equals("GrayBackground"))
             {
-                MusicController.instance.PlayPointMusic(FixedValue.MUSIC_OTHER_CLICK);
+                MusicController.instance.PlayPointMusic((int)MusicController.MusicEffectType.Sound_ClickButton);
             }
             ButtonDownAnim(go);
             isCanExecuteClickEvent = true;

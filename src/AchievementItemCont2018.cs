@@ -333,14 +333,14 @@ public class AchievementItemCont2018 : MonoBehaviour {
                         num *= 2;
                     }
                     MyGDEController.ChangeDiamondNotSynchronize(num);
-                    MyTools.PickThing(reward, num, MyThingFly.diamond, true);
+                    MyTools.PickThing(reward, num, FlyType.diamond, true);
                     break;
                 case "gold":
                     MyGDEController.ChangeGoldNotSynchronize(num);
-                    MyTools.PickThing(reward, num, MyThingFly.gold, true);
+                    MyTools.PickThing(reward, num, FlyType.gold, true);
                     break;
                 case "exp":
-                    MyTools.PickThing(reward, num, MyThingFly.exp, true);
+                    MyTools.PickThing(reward, num, FlyType.exp, true);
                     // A true result from ExpUp triggers the player level-up display.
                     bool isup = MyGDEController.ExpUp(num);
                     if (isup)

@@ -598,7 +598,7 @@ public class AchievementMgr2018 : BaseUI, UIMgr.ILoadUIListener
             currentDownGo = go;
             if (!go.name.Equals("GrayBackground"))
             {
-                MusicController.instance.PlayPointMusic(AudioTable.AudioClip20001);
+                MusicController.instance.PlayPointMusic((int)MusicController.MusicEffectType.Sound_ClickButton);
             }
             ButtonDownAnim(go);
             isCanExecuteClickEvent = true;

@@ -143,7 +143,7 @@ public class AchievementReceivePanelCont : MonoBehaviour
             currentDownGo = go;
             if (!go.name.Equals("GrayBackground"))
             {
-                MusicController.instance.PlayPointMusic(AudioTable.AudioClip20001);
+                MusicController.instance.PlayPointMusic((int)MusicController.MusicEffectType.Sound_ClickButton);
             }
             ButtonDownAnim(go);
             isCanExecuteClickEvent = true;

@@ -98,13 +98,13 @@ public class BeginnerEvent_66Cont : MonoBehaviour
             switch (currencyID)
             {
                 case (byte)MyKeyCurrency.Gold:
-                    MyTools.PickThing(child, value, MyThingFly.gold, true);
+                    MyTools.PickThing(child, value, FlyType.gold, true);
                     break;
                 case (byte)MyKeyCurrency.Diamond:
-                    MyTools.PickThing(child, value, MyThingFly.diamond, true);
+                    MyTools.PickThing(child, value, FlyType.diamond, true);
                     break;
                 case (byte)MyKeyCurrency.Exp:
-                    MyTools.PickThing(child, value, MyThingFly.exp, true);
+                    MyTools.PickThing(child, value, FlyType.exp, true);
                     break;
                 
                 default:

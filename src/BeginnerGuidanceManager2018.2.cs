@@ -820,7 +820,7 @@ public partial class BeginnerGuidanceManager2018 : MonoBehaviour
         // The step reward is a fixed 5 experience points. The fly-to-bar effect and the real ExpUp
         // both use the same value.
         int exadd = 5;
-        MyTools.PickThing(beginnerUI.Other_1, exadd, MyThingFly.exp, true);
+        MyTools.PickThing(beginnerUI.Other_1, exadd, FlyType.exp, true);
         MyGDEController.ExpUp(exadd);
     }
     #endregion

@@ -426,7 +426,7 @@ public partial class BeginnerGuidanceManager2018 : MonoBehaviour
         // Flies the 15 experience from the material background and then grants the same amount, so
         // the visual and the real gain always match; currentTransform is cleared only after this
         // lookup.
-        MyTools.PickThing(currentTransform.Find("StateShowNew/Productioning/MaterialBg"), pickExpOut, MyThingFly.exp, true);
+        MyTools.PickThing(currentTransform.Find("StateShowNew/Productioning/MaterialBg"), pickExpOut, FlyType.exp, true);
 
         MyGDEController.ExpUp(pickExpOut);
         currentTransform = null;

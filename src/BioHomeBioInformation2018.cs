@@ -612,7 +612,7 @@ public class BioHomeBioInformation2018 : MonoBehaviour {
             // Pressing the gray background plays no button sound.
             if (!go.name.Equals("GrayBackground"))
             {
-                MusicController.instance.PlayPointMusic((int)MyAudio.Music.eButton);
+                MusicController.instance.PlayPointMusic((int)MusicController.MusicEffectType.Sound_ClickButton);
             }
             ButtonDownAnim(go);
             // A click counts only if it started here. Exit or multi-touch clears the flag before

@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.UI;
 
 /// <summary>
 /// Detail popup for one collected creature, showing its six attributes, production bonuses, rarity

@@ -53,7 +53,7 @@ public class BioWorkRedListen : MonoBehaviour
             float surplusTime = 0;
             int workTime = mySmallArea.WorkTime;
             
-            if (listBiologyWorkDataBase[i].OpenState == BiologyWorkOpenState.NotOpen)
+            if (listBiologyWorkDataBase[i].OpenState == BiologyWorkState.NotOpen)
             {
                 isCountDown = false;
                 surplusTime = 0;

@@ -6,6 +6,7 @@ using UnityEngine;
 public enum BiologyWorkState : int
 {
 	NotOpen = 0,
+	NotOpening = NotOpen,
 	Opening = 1,
 	NotWork = 2,
 	Working = 3,

@@ -224,7 +224,7 @@ public partial class FriendSceneShopScriptInit : MonoBehaviour
 			gameObject.name = "WallDecoration|" + MyFriendInit.instance.friendWallDecoration[key].decorateID + "_" + key;
 			// Popularity is added to MyData.player.Popularity rather than reset, so each init step
 			// must run only once per visit.
-			MyData.player.Popularity += (double)MyDictionary.dicMyShopWallDecoration[MyFriendInit.instance.friendWallDecoration[key].decorateID].decorateAddPopularity;
+			MyData.player.Popularity += (int)MyDictionary.dicMyShopWallDecoration[MyFriendInit.instance.friendWallDecoration[key].decorateID].decorateAddPopularity;
 			// Points above 9 get a positive x scale and the rest a negative one, so decorations on
 			// the two wall sides face opposite ways.
 			if (MyFriendInit.instance.friendWallDecoration[key].decoratePoint > 9)
@@ -256,7 +256,7 @@ public partial class FriendSceneShopScriptInit : MonoBehaviour
 			myWallPaperLinsten.wallPaperID = MyFriendInit.instance.friendWallPaper[i + 1].decorateID;
 			// Each wallpaper adds its popularity into the same running total as the other
 			// decorations.
-			MyData.player.Popularity += (double)MyDictionary.dicMyShopWallPaper[myWallPaperLinsten.wallPaperID].decorateAddPopularity;
+			MyData.player.Popularity += (int)MyDictionary.dicMyShopWallPaper[myWallPaperLinsten.wallPaperID].decorateAddPopularity;
 			// Children are renamed only when their count equals shopItemRow.
 			if (transform.childCount == MyData.shopItemRow)
 			{
@@ -274,7 +274,7 @@ public partial class FriendSceneShopScriptInit : MonoBehaviour
 			// Child i maps to key i+1, so friendFloor needs an entry for every child.
 			myFloorrLinsten.key_ID = MyFriendInit.instance.friendFloor[i + 1].id;
 			myFloorrLinsten.floorID = MyFriendInit.instance.friendFloor[i + 1].decorateID;
-			MyData.player.Popularity += (double)MyDictionary.dicMyShopFloor[myFloorrLinsten.floorID].decorateAddPopularity;
+			MyData.player.Popularity += (int)MyDictionary.dicMyShopFloor[myFloorrLinsten.floorID].decorateAddPopularity;
 			transform.GetChild(i).name = "Floor|" + MyFriendInit.instance.friendFloor[i + 1].decorateID;
 		}
 	}
@@ -300,7 +300,7 @@ public partial class FriendSceneShopScriptInit : MonoBehaviour
 			// it.
 			gameObject.transform.localScale = new Vector3((float)MyFriendInit.instance.friendOrnament[key].direction, 1f, 1f);
 			gameObject.name = "OrnamentShop|" + MyFriendInit.instance.friendOrnament[key].decorateID + "_" + key;
-			MyData.player.Popularity += (double)MyDictionary.dicMyShopOrnament[MyFriendInit.instance.friendOrnament[key].decorateID].decorateAddPopularity;
+			MyData.player.Popularity += (int)MyDictionary.dicMyShopOrnament[MyFriendInit.instance.friendOrnament[key].decorateID].decorateAddPopularity;
 			// These names replace the one set above, so the system cashier and task table can be
 			// looked up by a fixed name.
 			if (MyFriendInit.instance.friendOrnament[key].decorateID.Equals("system_ornament_1"))
@@ -423,5 +423,31 @@ public partial class FriendSceneShopScriptInit : MonoBehaviour
 			MyData.dicOrnamentPoint[MyFriendInit.instance.friendBioShelf[key].point].GridType = GridType.Obstacle;
 			MyTools.WorldZhangaiMake(MyFriendInit.instance.friendBioShelf[key].point);
 		}
+	}
+
+	/// <summary>
+	/// Puts this friend's heart in the shop while the visitor has not taken one here today
+	/// (giveHeart 0), at a random pick location. Its tappable child is named FriendPickLove_<n>,
+	/// which FriendInputController sends to OnClick_Heart; that removes the child's parent. No
+	/// heart art is in the project, so the heart is a plain object.
+	/// </summary>
+	private void InitHeart()
+	{
+		this.Heart.Clear();
+		MyFriendInteraction interaction;
+		if (!MyData.myFriendInteraction.TryGetValue(MyData.friendID, out interaction) || interaction.giveHeart > 0)
+		{
+			return;
+		}
+		List<int> points = new List<int>(MyDictionary.dicPickLocation.Keys);
+		int point = points[UnityEngine.Random.Range(0, points.Count)];
+		Transform heart = new GameObject("FriendLove_" + point).transform;
+		heart.SetParent(GameObject.FindWithTag("SceneGoods").transform, false);
+		heart.localScale = new Vector3(1.5f, 1.5f, 1.5f);
+		heart.localPosition = MyDictionary.dicPickLocation[point];
+		GameObject pick = new GameObject("FriendPickLove_" + point);
+		pick.transform.SetParent(heart, false);
+		pick.AddComponent<BoxCollider2D>();
+		this.Heart.Add(heart);
 	}
 }

@@ -1,5 +1,6 @@
 using UnityEngine;
 using proto;
+using RequestUser = proto.RequestUser;
 using System;
 
 public class GB_AwardMessage : Proxy<GB_AwardMessage>

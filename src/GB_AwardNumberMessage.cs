@@ -1,5 +1,6 @@
 using UnityEngine;
 using proto;
+using RequestUser = proto.RequestUser;
 
 public class GB_AwardNumberMessage : Proxy<GB_AwardNumberMessage>
 {

@@ -324,11 +324,11 @@ public class GB_ReceiveRewardPanelCont : ButtonOnClickAnimBase
             {
                 case 1:
                     MyGDEController.ChangeGoldNotSynchronize(gbAwardData.listAwardData[i].number);
-                    MyTools.PickThing(ui.RewardItem[i].RewardImage_1.transform, gbAwardData.listAwardData[i].number, MyThingFly.gold);
+                    MyTools.PickThing(ui.RewardItem[i].RewardImage_1.transform, gbAwardData.listAwardData[i].number, FlyType.gold);
                     break;
                 case 2:
                     MyGDEController.ChangeDiamondNotSynchronize(gbAwardData.listAwardData[i].number);
-                    MyTools.PickThing(ui.RewardItem[i].RewardImage_1.transform, gbAwardData.listAwardData[i].number, MyThingFly.diamond);
+                    MyTools.PickThing(ui.RewardItem[i].RewardImage_1.transform, gbAwardData.listAwardData[i].number, FlyType.diamond);
                     break;
                 case 4:
                     MyGDEController.ChangTicket(System.Convert.ToInt32(gbAwardData.listAwardData[i].eventID), gbAwardData.listAwardData[i].number);

@@ -237,11 +237,11 @@ public class GB_ReceiveRewardPanel_2Cont : ButtonOnClickAnimBase
             {
                 case 1:
                     MyGDEController.ChangeGoldNotSynchronize(a[i].AwardNum);
-                    MyTools.PickThing(listGB_Panel_2_Award[i].ui.RewardImage.transform, a[i].AwardNum, MyThingFly.gold);
+                    MyTools.PickThing(listGB_Panel_2_Award[i].ui.RewardImage.transform, a[i].AwardNum, FlyType.gold);
                     break;
                 case 2:
                     MyGDEController.ChangeDiamondNotSynchronize(a[i].AwardNum);
-                    MyTools.PickThing(listGB_Panel_2_Award[i].ui.RewardImage.transform, a[i].AwardNum, MyThingFly.diamond);
+                    MyTools.PickThing(listGB_Panel_2_Award[i].ui.RewardImage.transform, a[i].AwardNum, FlyType.diamond);
                     break;
                 case 4:
                     MyGDEController.ChangTicket(System.Convert.ToInt32(a[i].AwardID), a[i].AwardNum);

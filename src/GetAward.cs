@@ -320,9 +320,9 @@ public class GetAward : ButtonOnClickAnimBase
 		for (int i = 0; i < awardBases.Count; i++) {
 			if (awardBases [i].AwardType == 1) {
 				//飞金币
-				MyTools.PickThing (goldParent, awardBases [i].AwardNum, MyThingFly.gold, true);
+				MyTools.PickThing (goldParent, awardBases [i].AwardNum, FlyType.gold, true);
 			} else if (awardBases [i].AwardType == 2) {
-				MyTools.PickThing (diamondParent, awardBases [i].AwardNum, MyThingFly.diamond, true);
+				MyTools.PickThing (diamondParent, awardBases [i].AwardNum, FlyType.diamond, true);
 			}
 		}
 	}

@@ -6,7 +6,7 @@ public class GetObject_Class
     /// <summary>
     /// Data for one flying reward: its kind, the parent and position to fly from, and its amount.
     /// </summary>
-    public MyThingFly type;
+    public FlyType type;
     public Transform flyParent;
     public Vector3 flyPos;
     public int number;

@@ -193,11 +193,11 @@ public class GetRewardPanelCont : ButtonOnClickAnimBase {
         {
             if (rewardBase.GoldNum > 0)
             {
-                MyTools.PickThing(goldParent, rewardBase.GoldNum, MyThingFly.gold, true);
+                MyTools.PickThing(goldParent, rewardBase.GoldNum, FlyType.gold, true);
             }
             if (rewardBase.DiamondNum > 0)
             {
-                MyTools.PickThing(diamondParent, rewardBase.DiamondNum, MyThingFly.diamond, true);
+                MyTools.PickThing(diamondParent, rewardBase.DiamondNum, FlyType.diamond, true);
             }
         }
     }

@@ -377,13 +377,13 @@ public class GiftPackageMgr2018 : BaseUI , UIMgr.ILoadUIListener
 				switch(id)
 					{
 					case 1:
-						ggg.type = MyThingFly.gold;
+						ggg.type = FlyType.gold;
 						break;
 					case 2:
-						ggg.type = MyThingFly.diamond;
+						ggg.type = FlyType.diamond;
 						break;
 					case 3:
-						ggg.type = MyThingFly.exp;
+						ggg.type = FlyType.exp;
 						break;
 					default:
 						break;

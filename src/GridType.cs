@@ -8,5 +8,6 @@ public enum GridType : int
 	Normal=0,
 	Obstacle=1,
 	Start=2,
-	End=3
+	End=3,
+	Walkable=Normal
 }

@@ -99,7 +99,7 @@ public class LoginGame : MonoBehaviour
 
         // The shared map and player tables are prepared in Awake so they exist before the login
         // finishes.
-        Init.AddListWalkPoint();
+        MyTools.AddListWalkPoint();
 
         MyTools.AddPlayerTable();
     }

@@ -1,5 +1,6 @@
 using DG.Tweening;
 using proto;
+using RequestUser = proto.RequestUser;
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -7,6 +7,7 @@ using jaltavex.AssetBundlePacker;
 public class MusicController : MonoBehaviour
 {
     public static MusicController instance;
+    public enum MusicEffectType { Sound_ClickButton = 20001, Sound_UpStarSuccess = 20004 }
     private AudioSource audioSource;
     private AudioClip clip;
     const string bgm1 = "assets/resources/mypoolmanager/dynamic/audioclip/bgm1.mp3";

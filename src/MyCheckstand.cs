@@ -191,7 +191,7 @@ public class MyCheckstand : MonoBehaviour
         SaveTaskDataBase(gold);
         MyGDEController.ChangeGoldNotSynchronize(gold);
         // PickThing reads Gold here, so the amount it gets is still the collected one.
-        MyTools.PickThing(transform.Find("GoldNumber"), Gold, MyThingFly.gold, true);
+        MyTools.PickThing(transform.Find("GoldNumber"), Gold, FlyType.gold, true);
         // Setting 0 also writes 0 to storage through the setter.
         Gold = 0;
     }

@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using DG.Tweening;
 using proto;
+using RequestUser = proto.RequestUser;
 using UnityEngine;
 using UnityEngine.UI;
 

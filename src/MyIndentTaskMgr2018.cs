@@ -1085,16 +1085,16 @@ public class MyIndentTaskMgr2018 : BaseUI ,UIMgr.ILoadUIListener
         if (goldNum > 0)
         {
             MyGDEController.ChangeGoldNotSynchronize(goldNum);
-            MyTools.PickThing(indentTask2018UI.Point_2, goldNum, MyThingFly.gold, true);
+            MyTools.PickThing(indentTask2018UI.Point_2, goldNum, FlyType.gold, true);
         }
         if (diamondNum > 0)
         {
             MyGDEController.ChangeDiamondNotSynchronize(diamondNum);
-            MyTools.PickThing(indentTask2018UI.Point_2, diamondNum, MyThingFly.diamond, true);
+            MyTools.PickThing(indentTask2018UI.Point_2, diamondNum, FlyType.diamond, true);
         }
         if (expNum > 0)
         {
-            MyTools.PickThing(indentTask2018UI.Point_1, expNum, MyThingFly.exp, true);
+            MyTools.PickThing(indentTask2018UI.Point_1, expNum, FlyType.exp, true);
             bool levelUpState = MyGDEController.ExpUp(expNum);
         }
     }

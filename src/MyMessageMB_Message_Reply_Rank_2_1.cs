@@ -157,7 +157,7 @@ public class MyMessageMB_Message_Reply_Rank_2_1 : MonoBehaviour
             // The gray background is pressed without the button sound.
             if (go.name.Equals("GrayBackground") == false)
             {
-                MusicController.instance.PlayPointMusic(MusicIdConfig.Button_Music);
+                MusicController.instance.PlayPointMusic((int)MusicController.MusicEffectType.Sound_ClickButton);
             }
 
             ButtonDownAnim(go);

@@ -190,7 +190,7 @@ public class MyMessageMB_Message_Reply_Rank_2_2 : MonoBehaviour
             this.currentDownGo = go;
             if (!go.name.Equals("GrayBackground"))
             {
-                MusicController.instance.PlayPointMusic(FixedValue.MUSIC_OTHER_CLICK);
+                MusicController.instance.PlayPointMusic((int)MusicController.MusicEffectType.Sound_ClickButton);
             }
             ButtonDownAnim(go);
             isCanExecuteClickEvent = true;

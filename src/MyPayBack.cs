@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Security.Cryptography;
 using proto;
+using ResponseUserMsg = proto.ResponseUserMsg;
 
 //充值回调
 public class MyPayBack : Proxy<MyPayBack>

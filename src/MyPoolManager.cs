@@ -113,6 +113,7 @@ public class MyPoolManager : MonoBehaviour
 		// Array order is not table order. Index 1 is audio, 2 objects, 3 sprites, 0 meshes and 4
 		// pooled prefabs.
 		dicAudio_path = IOWrite(path[1]);
+		MyData.fileNamePath = dicAudio_path;
 		dicGameObj_Path = IOWrite(path[2]);
 		dicSpriteRenderer_Path = IOWrite(path[3]);
 		dicSpriteMesh_Path = IOWrite(path[0]);

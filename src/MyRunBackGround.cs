@@ -213,7 +213,7 @@ public class MyRunBackGround : MonoBehaviour
                     int workTime = smallArea.WorkTime;
                     bool isopenWork = false;
                     float workTimeRemain = 0;
-                    if (bioList[i].OpenState == IfOpenState.Close)
+                    if (bioList[i].OpenState == BiologyWorkState.NotOpen)
                     {
                         isopenWork = false;
                         workTimeRemain = 0;

@@ -168,7 +168,7 @@ public class MySceneBrother : MySceneNpcControllerBase
             return GetOnceEndPoint(currentX, currentY);
         }
         if (val2 < 1) return GetOnceEndPoint(currentX, currentY);
-        if (AStarMgr.grids[val1, val2].type != Grid.Type.None)
+        if (AStarMgr.grids[val1, val2].type != GridType.Normal)
         {
             return GetOnceEndPoint(currentX, currentY);
         }

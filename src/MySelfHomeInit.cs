@@ -3,6 +3,7 @@ using System.Collections;
 using System;
 using System.Collections.Generic;
 using proto;
+using ResponseUserMsg = proto.ResponseUserMsg;
 
 
 /// <summary>

@@ -1,6 +1,7 @@
 using UnityEngine;
 using System;
 using proto;
+using RequestUser = proto.RequestUser;
 
 /// <summary>
 /// 超市商品货架脚本

@@ -316,7 +316,7 @@ public class MyShopping2018Extend : MonoBehaviour {
                 MyGDEController.ChangeFriendShip();
                 break;
         }
-        Task_EventTypeSkip.instance.Skip(4);
+        Task_EventTypeSkip.instance.Skip(4, -1);
         // Reads the next expansion's size before anything removes this cell; dicShopExtend must
         // hold the entry for MyData.extendID + 1.
         MyData.shopItemRow_New = MyDictionary.dicShopExtend[MyData.extendID + 1].extendRow;

@@ -2232,17 +2232,17 @@ public class MyTools : MonoBehaviour
 
 	}
 
-	public static void PickThing(Transform parent, int harvestNumber, MyThingFly type, bool isOpenBoomEffect = true)
+	public static void PickThing(Transform parent, int harvestNumber, FlyType type, bool isOpenBoomEffect = true)
 	{
-		if (type == MyThingFly.gold)
+		if (type == FlyType.gold)
 		{
 			PickGold(parent, harvestNumber, isOpenBoomEffect);
 		}
-		else if (type == MyThingFly.diamond)
+		else if (type == FlyType.diamond)
 		{
 			PickDiamond(parent, harvestNumber, isOpenBoomEffect);
 		}
-		else if (type == MyThingFly.exp)
+		else if (type == FlyType.exp)
 		{
 			PickExp(parent, harvestNumber, isOpenBoomEffect);
 		}

@@ -224,7 +224,7 @@ public class MyUpstartInformayionActivity2018 : BaseUI,UIMgr.ILoadUIListener
 			// The background close area gives no click sound.
 			if (!go.name.Equals("GrayBackground"))
 			{
-				MusicController.instance.PlayPointMusic((int)MusicPiontEnum.ButtonCanClick);
+				MusicController.instance.PlayPointMusic((int)MusicController.MusicEffectType.Sound_ClickButton);
 			}
 			ButtonDownAnim(go);
 			isCanExecuteClickEvent = true;
@@ -1000,7 +1000,7 @@ public class MyUpstartInformayionActivity2018 : BaseUI,UIMgr.ILoadUIListener
 		// refreshed either way.
 		if (MyTools.ExpendGold(costGold))
 		{
-			MusicController.instance.PlayPointMusic((int)MusicPiontEnum.UpStarSuccess);
+			MusicController.instance.PlayPointMusic((int)MusicController.MusicEffectType.Sound_UpStarSuccess);
 			MyTools.SaveDataBase_SystemTask((int)SystemTaskType.StarDrawing, 1, -1);
 			MyTools.SaveMyGaEventType_One(GaEventType.Num_BpUpgraded, 1);
 			MyTools.SaveDataBase_Achievement(AchievementType.BpStar.ToString(), 1, 0, 0);

@@ -661,7 +661,7 @@ public class NpcStoriesMgr2018 : BaseUI, UIMgr.ILoadUIListener
             return;
         currentDownGo = go;
         if (!go.name.Equals("GrayBackground"))
-            MusicController.instance.PlayPointMusic(MyEnum.PointMusic.btn_switch);
+            MusicController.instance.PlayPointMusic((int)MusicController.MusicEffectType.Sound_ClickButton);
         ButtonDownAnim(go);
         isCanExecuteClickEvent = true;
         isCanPlayUpAnim = true;

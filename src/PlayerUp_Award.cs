@@ -351,11 +351,11 @@ public class PlayerUp_Award : MonoBehaviour
 			{
 				// goldObj and diamondObj exist only when their amount is non-zero, so these calls
 				// share the same guards as initData.
-				MyTools.PickThing(goldObj.transform,gold,MyThingFly.gold,true);
+				MyTools.PickThing(goldObj.transform,gold,FlyType.gold,true);
 			}
 			if(diamond!=0)
 			{
-				MyTools.PickThing(diamondObj.transform,diamond,MyThingFly.diamond,true);
+				MyTools.PickThing(diamondObj.transform,diamond,FlyType.diamond,true);
 			}
 		    if(MyDictionary.dicPlayerUpLevel[MyData.player.Grade].AwardDrawing !=0)
 		    {

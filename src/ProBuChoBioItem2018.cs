@@ -124,7 +124,7 @@ public class ProBuChoBioItem2018 : ScrollView_ItemBase
             }
             else
             {
-                if (state == ScrollViewItemState.Show)
+                if (state == ScrollView_ItemState.show)
                 {
                     ui.Hint.text = buildChooseBiology_Working + " " + MyTools.CountDown_NoneBlank((int)SurplusWorkTime);
                 }
@@ -147,7 +147,7 @@ public class ProBuChoBioItem2018 : ScrollView_ItemBase
                 }
                 else
                 {
-                    if (state == ScrollViewItemState.Show)
+                    if (state == ScrollView_ItemState.show)
                     {
                         ui.Hint.text = buildChooseBiology_Restoring + " " + MyTools.CountDown_NoneBlank((int)SurplusWorkTime);
 
@@ -238,7 +238,7 @@ public class ProBuChoBioItem2018 : ScrollView_ItemBase
         SqliteMethodImplementation.GetInstance().UpdateOneBiologyState(bioData.bioHome.BiologyID, MyBiologyHomeBioState.Rest.ToString());
         bioData.bioHome.BiologyState = MyBiologyHomeBioState.Rest;
 
-        if (state == ScrollViewItemState.Show)
+        if (state == ScrollView_ItemState.show)
         {
             ItemShow();
         }

@@ -1,6 +1,7 @@
 using System;
 using UnityEngine;
 using proto;
+using ResponseSuccess = proto.ResponseSuccess;
 
 /// <summary>
 /// 改名确认界面控制器

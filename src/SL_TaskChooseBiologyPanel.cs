@@ -679,7 +679,7 @@ public class SL_TaskChooseBiologyPanel : BaseUI, UIMgr.ILoadUIListener
             // sound.
             if (!go.name.Equals("GrayBackground"))//除了遮罩层其他物体都应该播开始按下音效
             {
-                MusicController.instance.PlayPointMusic(AudioLibrary.MusicID.ButtonClick);
+                MusicController.instance.PlayPointMusic((int)MusicController.MusicEffectType.Sound_ClickButton);
             }
             ButtonDownAnim(go);
             isCanExecuteClickEvent = true;//允许触发按钮相关功能

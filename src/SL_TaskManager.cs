@@ -1551,12 +1551,12 @@ public class SL_TaskManager : MonoBehaviour
                         CurrencyNum = tempTaskDB.RewardGoldNumber;
                     }
                     MyGDEController.ChangeGoldNotSynchronize(CurrencyNum);
-                    MyTools.PickThing(HarvestPrefab_Other[rewardHarvestPrefab_Other], CurrencyNum, MyThingFly.gold, true);
+                    MyTools.PickThing(HarvestPrefab_Other[rewardHarvestPrefab_Other], CurrencyNum, FlyType.gold, true);
                     rewardHarvestPrefab_Other++;
                     break;
                 case 2:
                     MyGDEController.ChangeDiamondNotSynchronize(CurrencyNum);
-                    MyTools.PickThing(HarvestPrefab_Other[rewardHarvestPrefab_Other], CurrencyNum, MyThingFly.diamond, true);
+                    MyTools.PickThing(HarvestPrefab_Other[rewardHarvestPrefab_Other], CurrencyNum, FlyType.diamond, true);
                     rewardHarvestPrefab_Other++;
                     break;
                 case 3:
@@ -1564,7 +1564,7 @@ public class SL_TaskManager : MonoBehaviour
                     {
                         CurrencyNum = tempTaskDB.RewardExpNumber;
                     }
-                    MyTools.PickThing(HarvestPrefab_Other[rewardHarvestPrefab_Other], CurrencyNum, MyThingFly.exp, true);
+                    MyTools.PickThing(HarvestPrefab_Other[rewardHarvestPrefab_Other], CurrencyNum, FlyType.exp, true);
                     rewardHarvestPrefab_Other++;
                     MyGDEController.ExpUp(CurrencyNum);
                     break;

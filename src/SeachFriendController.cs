@@ -2,6 +2,7 @@ using System;
 using UnityEngine;
 using UnityEngine.UI;
 using proto;
+using RequestUser = proto.RequestUser;
 using UnityEngine.SceneManagement;
 using DG.Tweening;
 

@@ -210,7 +210,7 @@ public class SocketTool
 				state = SocketState.WORKING;
 				if (null != receiveThread && receiveThread.IsAlive)
 				{
-					receiveThread.Abort();
+					receiveThread.Join();
 				}
 				// Each connection has one receive thread, so any live previous thread is aborted
 				// first.
@@ -454,7 +454,7 @@ public class SocketTool
 		}
 		if (null != receiveThread && receiveThread.IsAlive)
 		{
-			receiveThread.Abort();
+			receiveThread.Join();
 		}
 
 		state = SocketState.CREATE;

@@ -77,7 +77,7 @@ public   partial class SqliteMethodImplementation
         urd.day6_State = (int)sdrDB.DicEveryDayState[6];
         urd.day7_State = (int)sdrDB.DicEveryDayState[7];
         updateSevendayRewards.reward = urd;
-        DraribexInterfaceimpl.Instance.UpdateData(updateSevendayRewards);
+        VelbenoInterfaceimpl.Instance.UpdateData(updateSevendayRewards);
     }
 
  
@@ -128,7 +128,7 @@ public   partial class SqliteMethodImplementation
             UpdateGameBulletinAwardrDataState.playerID = MyData.player.PlayerID;
             UpdateGameBulletinAwardrDataState.lookstate = lookState;
             UpdateGameBulletinAwardrDataState.getstate = receiveState;
-            DraribexInterfaceimpl.Instance.UpdateData(UpdateGameBulletinAwardrDataState);
+            VelbenoInterfaceimpl.Instance.UpdateData(UpdateGameBulletinAwardrDataState);
         }
     }
     /// <summary>
@@ -145,7 +145,7 @@ public   partial class SqliteMethodImplementation
             proto.RequestUser.DeleteEmail DeleteGameBulletinAwardrDataState = new proto.RequestUser.DeleteEmail();
             DeleteGameBulletinAwardrDataState.id = id;
             DeleteGameBulletinAwardrDataState.playerID = MyData.player.PlayerID;
-            DraribexInterfaceimpl.Instance.UpdateData(DeleteGameBulletinAwardrDataState);
+            VelbenoInterfaceimpl.Instance.UpdateData(DeleteGameBulletinAwardrDataState);
         }
     }
 }

@@ -545,7 +545,7 @@ public partial class SqliteMethodImplementation {
         // 2147483648 is sent as -2147483648.
         biologyManual.timeStamp = (int)item.TimeStamp;
         updateOrnamentManual.manual = biologyManual;
-        Singleton_CSharp<DraribexInterfaceimpl>.Instance.UpdateData(updateOrnamentManual);
+        Singleton_CSharp<VelbenoInterfaceimpl>.Instance.UpdateData(updateOrnamentManual);
     }
     
     /// <summary>
@@ -562,7 +562,7 @@ public partial class SqliteMethodImplementation {
             addData.playerId = MyData.player.PlayerID;
             addData.dataId = dataID;
             addData.dataNum = num;
-            Singleton_CSharp<DraribexInterfaceimpl>.Instance.UpdateData(addData);
+            Singleton_CSharp<VelbenoInterfaceimpl>.Instance.UpdateData(addData);
         }
     }
     /// <summary>
@@ -643,7 +643,7 @@ public partial class SqliteMethodImplementation {
             updateMaterial.playerID = MyData.player.PlayerID;
             updateMaterial.materialID = materialID;
             updateMaterial.number = 0;
-            Singleton_CSharp<DraribexInterfaceimpl>.Instance.UpdateData(updateMaterial);
+            Singleton_CSharp<VelbenoInterfaceimpl>.Instance.UpdateData(updateMaterial);
         }
     }
     /// <summary>
@@ -804,7 +804,7 @@ public partial class SqliteMethodImplementation {
         materialsStorage.storageLevel = item.Level;
         materialsStorage.isLock = item.IsLock;
         updateMaterialsStorage.stor = materialsStorage;
-        Singleton_CSharp<DraribexInterfaceimpl>.Instance.UpdateData(updateMaterialsStorage);
+        Singleton_CSharp<VelbenoInterfaceimpl>.Instance.UpdateData(updateMaterialsStorage);
     }
 
     /// <summary>

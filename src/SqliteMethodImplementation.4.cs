@@ -76,7 +76,7 @@ public partial class SqliteMethodImplementation
         proto.UserMaterials.AddMaterialsShelf data = new proto.UserMaterials.AddMaterialsShelf();
         data.shelfID = shelfID; //上架场所id
         data.shelfType = proto.UserMaterials.ShelfType.ADDMATERIALSSHELF; //添加场地
-        data.playerID = (int)MyData.player.PlayerID; //玩家id
+        data.playerID = MyData.player.PlayerID; //玩家id
         // A new slot holds no material: ID 0, count 0, gold 0 and timestamp 0.
         data.currentID = 0; //上架材料id
         data.pointID = point; //坐标id
@@ -128,7 +128,7 @@ public partial class SqliteMethodImplementation
         int _id = System.Convert.ToInt32(id);
         proto.UserMaterials.AddMaterialsShelf data = new proto.UserMaterials.AddMaterialsShelf();
         data.shelfType = proto.UserMaterials.ShelfType.UPDATEMATERIALSSHELF; //更新位置
-        data.playerID = (int)MyData.player.PlayerID; //玩家id
+        data.playerID = MyData.player.PlayerID; //玩家id
         data.currentID = 0; //上架材料id
         data.pointID = point; //坐标id
         data.id = _id; //Id
@@ -219,7 +219,7 @@ public partial class SqliteMethodImplementation
             proto.UserMaterials.AddMaterialsShelf data = new proto.UserMaterials.AddMaterialsShelf();
             data.currentID = currentID; //上架材料id
             data.id = id; //配置Id
-            data.playerID = (int)MyData.player.PlayerID; //玩家id
+            data.playerID = MyData.player.PlayerID; //玩家id
             data.shelfType = proto.UserMaterials.ShelfType.UPDATEMATERIALS; //更新材料
             data.currentNum = currentNum; //材料数量
             Singleton_CSharp<VelbenoInterfaceimpl>.Instance.UpdateData(data);
@@ -247,7 +247,7 @@ public partial class SqliteMethodImplementation
             proto.UserMaterials.ADDBioShelf data = new proto.UserMaterials.ADDBioShelf();
             data.id = boothID; //配置Id
             data.shelfType = proto.UserMaterials.ShelfType.UPDATEBIO; //更新数据
-            data.playerID = (int)MyData.player.PlayerID; //玩家id
+            data.playerID = MyData.player.PlayerID; //玩家id
             data.bioID = bio; //上架的贝翁id
             data.isCanSell = isCanSell; //是否可以出售
             Singleton_CSharp<VelbenoInterfaceimpl>.Instance.UpdateData(data);
@@ -502,7 +502,7 @@ public partial class SqliteMethodImplementation
         proto.UserMaterials.ADDBioShelf data = new proto.UserMaterials.ADDBioShelf();
         data.shelfID = shelfID; //上架场所id
         data.shelfType = proto.UserMaterials.ShelfType.ADDBIOSHELF; //添加货架类型
-        data.playerID = (int)MyData.player.PlayerID; //玩家id
+        data.playerID = MyData.player.PlayerID; //玩家id
         data.id = id; //货架Id
         data.point = point; //坐标id
         data.isCanSell = 1; //是否能出售
@@ -596,7 +596,7 @@ public partial class SqliteMethodImplementation
             //******************update************
             proto.UserMaterials.ADDBioShelf data = new proto.UserMaterials.ADDBioShelf();
             data.id = _id; //货架Id
-            data.playerID = (int)MyData.player.PlayerID; //玩家id
+            data.playerID = MyData.player.PlayerID; //玩家id
             data.point = point; //货架位置
             data.shelfType = proto.UserMaterials.ShelfType.UPDATEPOINT; //更新货架位置
             Singleton_CSharp<VelbenoInterfaceimpl>.Instance.UpdateData(data);

@@ -105,7 +105,7 @@ public partial class SqliteMethodImplementation
         building.skillID = item.SkillID;
 
         msg.building = building;
-        Singleton_CSharp<DraribexInterfaceimpl>.Instance.UpdateData(msg);
+        Singleton_CSharp<VelbenoInterfaceimpl>.Instance.UpdateData(msg);
     }
 
 
@@ -578,7 +578,7 @@ public partial class SqliteMethodImplementation
         bio.slillID = item.SkillID;
 
         msg.biohome = bio;
-        Singleton_CSharp<DraribexInterfaceimpl>.Instance.UpdateData(msg);
+        Singleton_CSharp<VelbenoInterfaceimpl>.Instance.UpdateData(msg);
     }
 
 

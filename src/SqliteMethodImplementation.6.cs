@@ -309,7 +309,7 @@ public partial class SqliteMethodImplementation
         // A long timestamp outside the int range wraps when it is cast here.
         temp.openTimeStamp = (int)item.OpenTimeStamp;
         data.bioline = temp;
-        Singleton_CSharp<DraribexInterfaceimpl>.Instance.UpdateData(data);
+        Singleton_CSharp<VelbenoInterfaceimpl>.Instance.UpdateData(data);
     }
 
     /// <summary>
@@ -556,7 +556,7 @@ public partial class SqliteMethodImplementation
         temp.rare = item.Rare;
         temp.skillID = item.SkillID;
         data.locaion = temp;
-        Singleton_CSharp<DraribexInterfaceimpl>.Instance.UpdateData(data);
+        Singleton_CSharp<VelbenoInterfaceimpl>.Instance.UpdateData(data);
     }
 
     /// <summary>

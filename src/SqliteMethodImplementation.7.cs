@@ -1,6 +1,8 @@
 using System.Collections.Generic;
 using UnityEngine;
 using proto;
+using UserMoreData = proto.UserMoreData;
+using UserMaterials = proto.UserMaterials;
 
 public partial class SqliteMethodImplementation
 {
@@ -479,7 +481,7 @@ public partial class SqliteMethodImplementation
 
         request.achie = userAchievements;
 
-        Singleton_CSharp<DraribexInterfaceimpl>.Instance.UpdateData(request);
+        Singleton_CSharp<VelbenoInterfaceimpl>.Instance.UpdateData(request);
     }
     //------DB BusinessmanTime--------------------
     public void AddBusinessmanTime_One(BusinessmanTimeType businessmanTimeType, long businessmanTimeStamp)
@@ -544,7 +546,7 @@ public partial class SqliteMethodImplementation
 
         request.mantime = userBusinessmanTimes;
 
-        Singleton_CSharp<DraribexInterfaceimpl>.Instance.UpdateData(request);
+        Singleton_CSharp<VelbenoInterfaceimpl>.Instance.UpdateData(request);
     }
     //------DB TravelBusinessman--------------------
     public void AddOneTravelBusinessman(int itemID, int commodityIdentifier, int commodityNumber, string currencyType, int currencyID, int currencyNum, int isDiscount, int discountPrice, int isSold)
@@ -662,7 +664,7 @@ public partial class SqliteMethodImplementation
 
         request.traman = userAchievements;
 
-        Singleton_CSharp<DraribexInterfaceimpl>.Instance.UpdateData(request);
+        Singleton_CSharp<VelbenoInterfaceimpl>.Instance.UpdateData(request);
     }
     //------DB CaptainBusinessman--------------------
     public void AddOneCaptainBusinessman(int itemID, int commodityIdentifier, int commodityNumber, string currencyType, int currencyID, int currencyNum, int isDiscount, int discountPrice, int isSold)
@@ -777,7 +779,7 @@ public partial class SqliteMethodImplementation
 
         request.captain = userAchievements;
 
-        Singleton_CSharp<DraribexInterfaceimpl>.Instance.UpdateData(request);
+        Singleton_CSharp<VelbenoInterfaceimpl>.Instance.UpdateData(request);
     }
     //------DB SignIn--------------------
     public void AddSignIn(int id, int currentIndex, long lastTimeStamp_Day, long lastTimeStamp_Month, int isAdvanceBuy)

@@ -38,7 +38,7 @@ public partial class SqliteMethodImplementation
         signin.isAdvanceBuy = item.IsAdvanceBuy;
         msg.signin = signin;
         
-        Singleton_CSharp<DraribexInterfaceimpl>.Instance.UpdateData(msg);
+        Singleton_CSharp<VelbenoInterfaceimpl>.Instance.UpdateData(msg);
        
     }
 
@@ -111,7 +111,7 @@ public partial class SqliteMethodImplementation
         // Narrowed to int like the other timestamps; values above 2147483647 do not fit.
         giftpack.cycleStartTimeStamp= (int)item.CycleStartTimeStamp;
         msg.giftpack = giftpack;
-        Singleton_CSharp<DraribexInterfaceimpl>.Instance.UpdateData(msg);
+        Singleton_CSharp<VelbenoInterfaceimpl>.Instance.UpdateData(msg);
     }
 
 
@@ -192,7 +192,7 @@ public partial class SqliteMethodImplementation
         letter.obtainTime= (int)item.ObtainTime;
         letter.isSee= item.IsSee;
         msg.letter = letter;
-        Singleton_CSharp<DraribexInterfaceimpl>.Instance.UpdateData(msg);
+        Singleton_CSharp<VelbenoInterfaceimpl>.Instance.UpdateData(msg);
     }
 
     /// <summary>
@@ -270,7 +270,7 @@ public partial class SqliteMethodImplementation
         good.obtainTime = (int)item.ObtainTime;
         good.isSee = item.IsSee;
         msg.good = good;
-        Singleton_CSharp<DraribexInterfaceimpl>.Instance.UpdateData(msg);
+        Singleton_CSharp<VelbenoInterfaceimpl>.Instance.UpdateData(msg);
     }
 
     /// <summary>
@@ -350,7 +350,7 @@ public partial class SqliteMethodImplementation
         npcstor.getTimeStamp= (int)item.GetTimeStamp;
         npcstor.isSee = item.IsSee;
         msg.npcstor = npcstor;
-        Singleton_CSharp<DraribexInterfaceimpl>.Instance.UpdateData(msg);
+        Singleton_CSharp<VelbenoInterfaceimpl>.Instance.UpdateData(msg);
     }
 
     /// <summary>
@@ -463,7 +463,7 @@ public partial class SqliteMethodImplementation
         linetask.rewardGoldNumber= item.RewardGoldNumber;
         linetask.rewardExpNumber= item.RewardExpNumber;
         msg.linetask = linetask;
-        Singleton_CSharp<DraribexInterfaceimpl>.Instance.UpdateData(msg);
+        Singleton_CSharp<VelbenoInterfaceimpl>.Instance.UpdateData(msg);
     }
 
     /// <summary>
@@ -561,7 +561,7 @@ public partial class SqliteMethodImplementation
         tasktarget.sL_TaskTargetCurrentNum = item.SL_TaskTargetCurrentNum;
         tasktarget.sL_TaskTargetIsFinish = item.SL_TaskTargetIsFinish;
         msg.tasktarget = tasktarget;
-        Singleton_CSharp<DraribexInterfaceimpl>.Instance.UpdateData(msg);
+        Singleton_CSharp<VelbenoInterfaceimpl>.Instance.UpdateData(msg);
     }
 
     /// <summary>

@@ -494,7 +494,7 @@ public partial class SqliteMethodImplementation
         targettask.goldNumber = item.GoldNumber;
         targettask.diamondNumber = item.DiamondNumber;
         updata.targettask = targettask;
-        DraribexInterfaceimpl.Instance.UpdateData(updata);
+        VelbenoInterfaceimpl.Instance.UpdateData(updata);
     }
     #endregion
 
@@ -589,7 +589,7 @@ public partial class SqliteMethodImplementation
         gifts.sgIsReceive3 = item.tt_SuperGiftIsReceive_3;
         gifts.sgIsReceive4 = item.tt_SuperGiftIsReceive_4;
         updata.gifts = gifts;
-        DraribexInterfaceimpl.Instance.UpdateData(updata);
+        VelbenoInterfaceimpl.Instance.UpdateData(updata);
     }
     #endregion
 
@@ -704,7 +704,7 @@ public partial class SqliteMethodImplementation
         systask.demandNum = item.demandNum;
         systask.targetIsFinish = item.targetIsFinish;
         updata.sytemTask = systask;
-        DraribexInterfaceimpl.Instance.UpdateData(updata);
+        VelbenoInterfaceimpl.Instance.UpdateData(updata);
     }
     #endregion
 
@@ -746,7 +746,7 @@ public partial class SqliteMethodImplementation
         proto.UserMoreData.UserSystemTaskFinishIds finish = new proto.UserMoreData.UserSystemTaskFinishIds();
         finish.finishTaskID = finishSysTaskID;
         updata.finish = finish;
-        DraribexInterfaceimpl.Instance.UpdateData(updata);
+        VelbenoInterfaceimpl.Instance.UpdateData(updata);
     }
     #endregion
 
@@ -890,7 +890,7 @@ public partial class SqliteMethodImplementation
         userNpcActivation.activationTime = (int)time;
         updata.npcAct = userNpcActivation;
 
-        DraribexInterfaceimpl.Instance.UpdateData(updata);
+        VelbenoInterfaceimpl.Instance.UpdateData(updata);
     }
     #endregion
 

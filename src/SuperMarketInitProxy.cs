@@ -1,4 +1,6 @@
 using proto;
+using ResponseUserMsg = proto.ResponseUserMsg;
+using UserLogin = proto.UserLogin;
 using UnityEngine;
 using System.Collections.Generic;
 

@@ -1216,20 +1216,20 @@ public class SystemTaskMgr : BaseUI, UIMgr.ILoadUIListener
                         //金币
                         case 1:
                             MyGDEController.ChangeGoldNotSynchronize(mySysTReward.sysT_RewardNumber);
-                            MyTools.PickThing(tempMaterialTrans, mySysTReward.sysT_RewardNumber, MyThingFly.gold, true);
+                            MyTools.PickThing(tempMaterialTrans, mySysTReward.sysT_RewardNumber, FlyType.gold, true);
 
                             break;
                         //钻石
                         case 2:
                             MyGDEController.ChangeDiamondNotSynchronize(mySysTReward.sysT_RewardNumber);
-                            MyTools.PickThing(tempMaterialTrans, mySysTReward.sysT_RewardNumber, MyThingFly.diamond, true);
+                            MyTools.PickThing(tempMaterialTrans, mySysTReward.sysT_RewardNumber, FlyType.diamond, true);
                             break;
                         //经验
                         case 3:
                             // Assigned, not added, so only the last exp entry counts. Exp is
                             // applied after the loop, once every other reward has been paid.
                             addExpNumber = mySysTReward.sysT_RewardNumber;
-                            MyTools.PickThing(tempMaterialTrans, mySysTReward.sysT_RewardNumber, MyThingFly.exp, true);
+                            MyTools.PickThing(tempMaterialTrans, mySysTReward.sysT_RewardNumber, FlyType.exp, true);
                             break;
                         //荣誉
                         //威望

@@ -117,7 +117,7 @@ public class TargetTaskGetRewardCont : UnityEngine.MonoBehaviour
 
             if (!go.name.Equals("GrayBackground"))
             {
-                MusicController.instance.PlayPointMusic(MusicClassify.Button);
+                MusicController.instance.PlayPointMusic((int)MusicController.MusicEffectType.Sound_ClickButton);
             }
 
             ButtonDownAnim(go);

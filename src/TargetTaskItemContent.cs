@@ -235,7 +235,7 @@ public class TargetTaskItemContent : MonoBehaviour
 
             if (!go.name.Equals("GrayBackground"))
             {
-                MusicController.instance.PlayPointMusic(MusicClassify.Button);
+                MusicController.instance.PlayPointMusic((int)MusicController.MusicEffectType.Sound_ClickButton);
             }
 
             ButtonDownAnim(go);
@@ -390,19 +390,19 @@ public class TargetTaskItemContent : MonoBehaviour
             case 1:
 
                 MyGDEController.ChangeGoldNotSynchronize(rewardNumber);
-                MyTools.PickThing(parent, rewardNumber, MyThingFly.gold, true);
+                MyTools.PickThing(parent, rewardNumber, FlyType.gold, true);
 
                 break;
             case 2:
 
                 MyGDEController.ChangeDiamondNotSynchronize(rewardNumber);
-                MyTools.PickThing(parent, rewardNumber, MyThingFly.diamond, true);
+                MyTools.PickThing(parent, rewardNumber, FlyType.diamond, true);
 
                 break;
             case 3:
 
                 MyGDEController.ExpUp( rewardNumber);
-                MyTools.PickThing(parent, rewardNumber, MyThingFly.exp, true);
+                MyTools.PickThing(parent, rewardNumber, FlyType.exp, true);
 
                 break;
             case 4:

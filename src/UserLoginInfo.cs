@@ -59,7 +59,7 @@ public class UserLoginInfo : Proxy<UserLoginInfo>
         
         MyData.sqliteDIC = new SqliteDIC();
         VelbenoInterfaceimpl.Instance.initLogin(value);
-        VelbenoInterfaceimpl.Instance.initLogin(value);
+        Draribex.DraribexInterfaceimpl.Instance.initLogin(value);
         myAction();
     }
 }

@@ -1,5 +1,6 @@
 using UnityEngine;
 using proto;
+using ResponseUserMsg = proto.ResponseUserMsg;
 
 /// <summary>
 /// Internal, so only this assembly can implement it.

@@ -1,4 +1,5 @@
 using proto;
+using ResponseUserMsg = proto.ResponseUserMsg;
 using System;
 using System.Collections.Generic;
 

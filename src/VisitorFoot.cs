@@ -1,5 +1,6 @@
 using UnityEngine;
 using proto;
+using RequestUser = proto.RequestUser;
 
 /// <summary>
 /// One entry in the visitor list. The haveState field must be set before Start runs.

@@ -80,14 +80,17 @@ namespace Host
         static void BuildShop(bool own)
         {
             GameObject cameraPoint = New("CameraPoint", "CameraPoint");
-            Child(cameraPoint, "Camera").AddComponent<Camera>().orthographic = true;
+            GameObject camera = Child(cameraPoint, "Camera");
+            camera.tag = "MainCamera";
+            camera.AddComponent<Camera>().orthographic = true;
             Child(New("prompt", "prompt"), "Prompt");
             foreach (string tag in new[] { "BigmapPoint", "NpcPoint", "TaskNpcPoint", "sceneProductionBuild", "sceneShopDecoration",
                 "InputBuilding", "SceneBuild", "SceneGoods", "WallPaper", "Floor", "sellMaterialShelf", "sellBioShelf" })
                 New(tag, tag);
-            New("WallDecoration");
-            New("Ornament");
+            New("WallDecoration", "WallDecoration");
+            New("Ornament", "Ornament");
             New("Tree");
+            Child(GameObject.FindWithTag("SceneBuild"), "Npc_Game");
             GameObject scene = New(own ? "MySelfHome" : "FriendHome");
             scene.AddComponent<Animator>();
             scene.AddComponent<SceneAnimationController>();

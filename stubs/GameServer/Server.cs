@@ -22,6 +22,9 @@ namespace GameServer
         public bool PastTutorial;
 
         /// <summary>port 0 takes a free port; Port tells which after Start.</summary>
+        /// <summary>What the clients sent, in order, for a look from outside (lock on it to read).</summary>
+        public readonly List<object> Inbox = new List<object>();
+
         public Server(int port)
         {
             listener = new TcpListener(IPAddress.Loopback, port);
@@ -83,6 +86,8 @@ namespace GameServer
                     if (!ReadFull(stream, frame, bodyLength, head.Length) || !PacketHelper.Bytes2ObjTcp(frame, 0, bodyLength, out id, out msg))
                         break;
                     object reply;
+                    lock (Inbox)
+                        Inbox.Add(msg);
                     lock (accounts)
                         reply = Answer(session, msg);
                     if (reply != null)

@@ -73,9 +73,11 @@ namespace Host
                     Wait(w.Length > 1 ? float.Parse(w[1], System.Globalization.CultureInfo.InvariantCulture) : 1f);
                     return "";
                 case "click":
-                case "tap":
                     StandIn.Click(go);
                     Wait(FrameTime);
+                    return "";
+                case "tap":
+                    Tap(go);
                     return "";
                 case "type":
                     InputField input = go.GetComponent<InputField>();
@@ -95,6 +97,19 @@ namespace Host
                 default:
                     return "unknown command " + w[0];
             }
+        }
+
+        /// <summary>A finger on a scene object (its prefab's collider), pressed and lifted at its screen point; the
+        /// FingerGestures recognizers read it from Input.</summary>
+        void Tap(GameObject go)
+        {
+            Collider2D[] colliders = go.GetComponents<Collider2D>();
+            Collider2D collider = colliders.Length > 0 ? colliders[0] : go.AddComponent<BoxCollider2D>();
+            Input.mousePosition = Camera.main.WorldToScreenPoint(collider.bounds.center);
+            Input.SetMouseButton(0, true);
+            Wait(FrameTime);
+            Input.SetMouseButton(0, false);
+            Wait(FrameTime * 2);
         }
 
         /// <summary>The active UI objects with their texts, buttons marked, and the latest toast.</summary>

@@ -1,6 +1,7 @@
 // The start: `dotnet run --project host`. Starts the server stand-in on 127.0.0.1 (a free port, or
-// GAME_SERVER_PORT, GAME_SERVER_LOGIN_CODE, GAME_SERVER_PAST_TUTORIAL as for the server alone;
-// GAME_SERVER=host:port uses a server already running on this machine), then the
+// GAME_SERVER_PORT, GAME_SERVER_LOGIN_CODE, GAME_SERVER_PAST_TUTORIAL, GAME_SERVER_GRADE as for the server alone;
+// GAME_SERVER=host:port uses a server already running on this machine; GAME_ACCOUNT=id logs in as that
+// account, as the platform's login hands the game its account), then the
 // game, and reads typed commands: wait S, click PATH, type PATH TEXT, toggle PATH, choose PATH N,
 // tap PATH, show [PATH], quit.
 using System;
@@ -21,10 +22,12 @@ namespace Host
                 server = new GameServer.Server(int.Parse(Environment.GetEnvironmentVariable("GAME_SERVER_PORT") ?? "0"));
                 server.LoginCode = Environment.GetEnvironmentVariable("GAME_SERVER_LOGIN_CODE") ?? "0";
                 server.PastTutorial = Environment.GetEnvironmentVariable("GAME_SERVER_PAST_TUTORIAL") == "1";
+                server.OpeningGrade = int.Parse(Environment.GetEnvironmentVariable("GAME_SERVER_GRADE") ?? "1");
                 server.Start();
                 port = server.Port;
             }
             Console.WriteLine("host: server on 127.0.0.1:" + port);
+            MyData.accountID = Environment.GetEnvironmentVariable("GAME_ACCOUNT") ?? MyData.accountID;
             Game game = new Game(port);
             game.Wait(Game.FrameTime);
             string line;
@@ -34,7 +37,10 @@ namespace Host
                 Console.Write(game.Run(line));
             }
             if (game.Quit) Console.WriteLine("host: the game quit: " + UnityEngine.StandIn.Player.QuitReason);
+            else UnityEngine.StandIn.Player.SendApplicationQuit();
             if (server != null) server.Stop();
+            // The game's socket thread is a foreground thread, as on a device where the process simply ends.
+            Environment.Exit(0);
             return 0;
         }
     }

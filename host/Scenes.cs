@@ -33,15 +33,53 @@ namespace Host
         /// <summary>The prefabs whose own components or tags no code adds.</summary>
         public static void Prefab(string path, GameObject prefab)
         {
-            switch (System.IO.Path.GetFileName(path))
+            string file = System.IO.Path.GetFileName(path);
+            // A shelf's collider is its first child's first child, named as the scene input reads it.
+            if (file.StartsWith("materialShelf_") || file.StartsWith("bioShelf_"))
+                prefab.transform.GetChild(0).GetChild(0).name = file.Split('_')[0];
+            // An NPC's first child is its Spine body; the NpcTopHint the code adds comes after it.
+            foreach (MyNpc npc in MyDictionary.dicMyNpcDate.Values)
+                if (npc.npcPrefabID == file) { prefab.transform.GetChild(0); break; }
+            // A sprite prefab (MyPoolManager's sprite list) holds a SpriteRenderer showing the sprite of its name.
+            if (path.StartsWith("Sprites/"))
+                prefab.AddComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>(path);
+            switch (file)
             {
                 case "Login":
                     prefab.tag = "highest";
                     prefab.AddComponent<Persistent>();
                     prefab.transform.Find("LoginGame").gameObject.AddComponent<LoginGame>();
                     break;
+                case "DetailedListPrefab2018":
+                    for (int i = 0; i < 5; i++) // the tabs' "selected" marks start off
+                        prefab.transform.Find("DetailedList/ChooseTypeButtons").GetChild(i).GetChild(1).gameObject.SetActive(false);
+                    break;
+                case "BigMapRoot": // the shop's floor tiles and walls, as the shop code labels them
+                    prefab.transform.Find("Shop/Floor").gameObject.tag = "Floor";
+                    prefab.transform.Find("Shop/Wall").gameObject.tag = "WallPaper";
+                    break;
+                case "NpcTopHint":
+                    prefab.transform.Find("talk_talk"); // its first child: the talk collider the NPC code enables
+                    break;
                 case "GameStartLogo":
                     prefab.AddComponent<GameStartLogo>();
+                    break;
+                case "MaterialWarehouse2018": // its two material lists scroll with the project's scroll view
+                    foreach (string list in new[] { "MaterialWarehouse/OrdinaryMaterial/OrdinaryMaterialScroll", "MaterialWarehouse/SeniorMaterial/SeniorMaterialScroll" })
+                        prefab.transform.Find(list).gameObject.AddComponent<MyScrollViewNew>();
+                    break;
+                case "Login_RegisterPanel":
+                    foreach (string field in new[] { "Register/AccountNumber_InputField", "Register/Password_InputField" })
+                    {
+                        Transform t = prefab.transform.Find(field);
+                        t.gameObject.AddComponent<InputField>().textComponent = t.Find("Text").GetComponent<Text>();
+                    }
+                    break;
+                case "MainInterfacePrefabNew": // the icons the gold, diamond and experience fly to
+                    Transform top = prefab.transform.Find("TopPlayerInformation/TopPlayerInformation");
+                    top.Find("GoldAndDiamond/GoldButton/GoldImage").tag = "GoldImage";
+                    top.Find("GoldAndDiamond/DiamondButton/DiamondImage").tag = "flyDiamond";
+                    top.Find("PlayerAttribute/playerLevel").tag = "flyExp";
                     break;
             }
         }
@@ -80,17 +118,19 @@ namespace Host
         static void BuildShop(bool own)
         {
             GameObject cameraPoint = New("CameraPoint", "CameraPoint");
-            GameObject camera = Child(cameraPoint, "Camera");
+            GameObject camera = Child(cameraPoint, "MainCamera");
             camera.tag = "MainCamera";
             camera.AddComponent<Camera>().orthographic = true;
             Child(New("prompt", "prompt"), "Prompt");
             foreach (string tag in new[] { "BigmapPoint", "NpcPoint", "TaskNpcPoint", "sceneProductionBuild", "sceneShopDecoration",
-                "InputBuilding", "SceneBuild", "SceneGoods", "WallPaper", "Floor", "sellMaterialShelf", "sellBioShelf" })
+                "InputBuilding", "SceneBuild", "SceneGoods", "sellMaterialShelf", "sellBioShelf" })
                 New(tag, tag);
             New("WallDecoration", "WallDecoration");
             New("Ornament", "Ornament");
             New("Tree");
-            Child(GameObject.FindWithTag("SceneBuild"), "Npc_Game");
+            Child(Child(GameObject.FindWithTag("SceneBuild"), "Npc_Game"), "Spine");
+            if (own) Child(GameObject.FindWithTag("SceneBuild"), "youxiang").transform.position = new Vector3(-6f, 3f, 0.3f); // the mailbox
+            Child(GameObject.FindWithTag("SceneBuild"), "FriendShop").transform.position = new Vector3(-3f, 3f, 0.3f); // the friend shop stall
             GameObject scene = New(own ? "MySelfHome" : "FriendHome");
             scene.AddComponent<Animator>();
             scene.AddComponent<SceneAnimationController>();

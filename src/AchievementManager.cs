@@ -16,6 +16,17 @@ public class AchievementManager : MonoBehaviour {
         // Loaded in Awake so that Start methods elsewhere can already use Instance and the
         // records.
         dicMyAchievementDB = SqliteMethodImplementation.GetInstance().GetMyAchievement_All();
+        // Achievements of the table that the save does not hold yet start at number 0, level 0.
+        List<MyAchievementDB> listNew = new List<MyAchievementDB>();
+        foreach (int id in MyDictionary.dicMyAchievement.Keys) {
+            if (!dicMyAchievementDB.ContainsKey(id)) {
+                listNew.Add(new MyAchievementDB { Id = id });
+            }
+        }
+        if (listNew.Count > 0) {
+            SqliteMethodImplementation.GetInstance().AddOneNewAchievement(listNew);
+            dicMyAchievementDB = SqliteMethodImplementation.GetInstance().GetMyAchievement_All();
+        }
     }
 
     void Start() {

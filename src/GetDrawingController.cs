@@ -92,7 +92,7 @@ public class GetDrawingController : MonoBehaviour
             {
                 bioTrans = getDrawingUI.GD_HumanoidPoint.GetChild(0);
             }
-            MyTools.ChangCloth_Bone(bioTrans, biology.OriginalBiologyPartsID, 100, '|');
+            MyTools.ChangCloth_Bone(bioTrans, biology.OriginalBiologyPartsID, 100, '|', false);
         }
         else
         {
@@ -109,7 +109,7 @@ public class GetDrawingController : MonoBehaviour
             {
                 bioTrans = getDrawingUI.GD_FourFootPoint.GetChild(0);
             }
-            MyTools.ChangCloth_Bone(bioTrans, biology.OriginalBiologyPartsID, 120, '|');
+            MyTools.ChangCloth_Bone(bioTrans, biology.OriginalBiologyPartsID, 120, '|', false);
         }
         Transform currenrBio = bioTrans.GetChild(0);
         // This assumes the first N children of the body root follow the same order as the
@@ -648,7 +648,7 @@ public class GetDrawingController : MonoBehaviour
             {
                 bioTrans = getDrawingUI.GD_HumanoidPoint.GetChild(0);
             }
-            MyTools.ChangCloth_Bone(bioTrans, biology.OriginalBiologyPartsID, 100, '|');
+            MyTools.ChangCloth_Bone(bioTrans, biology.OriginalBiologyPartsID, 100, '|', false);
         }
         else
         {
@@ -665,7 +665,7 @@ public class GetDrawingController : MonoBehaviour
             {
                 bioTrans = getDrawingUI.GD_FourFootPoint.GetChild(0);
             }
-            MyTools.ChangCloth_Bone(bioTrans, biology.OriginalBiologyPartsID, 120, '|');
+            MyTools.ChangCloth_Bone(bioTrans, biology.OriginalBiologyPartsID, 120, '|', false);
         }
         Transform currenrBio = bioTrans.GetChild(0);
         SpriteMeshInstance[] itemImage = new SpriteMeshInstance[biologyPartsID.Length];

@@ -973,11 +973,18 @@ public class MyFriendPrefab2018Activity : BaseUI, UIMgr.ILoadUIListener
     /// <param name="playerID"></param>
     public void AddGoodFriendItem(string playerID)
     {
-        // The new row is named after the player ID so selection lookups can find it. Its myFriend
-        // is not set here.
+        // The new row is named after the player ID so selection lookups can find it. The friend,
+        // from the searched card, joins the list and the server is told, as a delete is.
         GameObject goodFriendItem = MyPoolManager.instance.GetGameObj("PlayerFriendItem_1", trans_Friend_Content);
         goodFriendItem.name = playerID;
         GoodFriendController goodFriendController = goodFriendItem.AddComponent<GoodFriendController>();
+        RequestUser.UserFriends friend = new RequestUser.UserFriends { playerID = MyData.player.PlayerID, friendID = playerID, friendName = TestData.seachFriendDic[playerID].PlayerNickname,
+            friendHead = TestData.seachFriendDic[playerID].PlayerHeadImg, friendGrade = TestData.friendAttribute[playerID].PlayerLevel, type = RequestUser.UserFriends.UserType.ADDFRIEND };
+        RequestUser.ReturnFriends req = new RequestUser.ReturnFriends();
+        req.userFriends.Add(friend);
+        VelbenoInterfaceimpl.Instance.UpdateData(req);
+        MyData.userFriendsList.Add(friend);
+        goodFriendController.myFriend = friend;
 
         goodFriendItem.gameObject.SetActive(true);
     }

@@ -533,8 +533,8 @@ public class MySceneInputController : BaseUI, UIMgr.ILoadUIListener
 	/// </summary>
 	private void Email()
 	{
-		UIMgr.Instance.ShowUI("DetailedListPrefab2018", typeof(DetailedListPrefab2018Activity), "Canvas/MainCanvas/Prompt", this, null, false);
 		DetailedListPrefab2018Activity.isOpenFromEmai = true;
+		UIMgr.Instance.ShowUI("DetailedListPrefab2018", typeof(DetailedListPrefab2018Activity), "Canvas/MainCanvas/Prompt", this, null, false);
 	}
 
 	/// <summary>

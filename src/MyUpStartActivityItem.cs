@@ -249,10 +249,10 @@ public class MyUpStartActivityItem : BaseUI, UIMgr.ILoadUIListener
 
     public void OnClickItem()
     {
-        // The detail screen reads the static myUpStartActivityItem to find the item it was opened
-        // from.
-        UIMgr.Instance.ShowUI("DrawingUpBioInformation2018", typeof(MyUpstartInformayionActivity2018), "Canvas/MainCanvas/Panel", this, null, false);
+        // The detail screen reads the static myUpStartActivityItem in its Awake to find the item it
+        // was opened from, so it is set before ShowUI.
         MyUpstartInformayionActivity2018.myUpStartActivityItem = this;
+        UIMgr.Instance.ShowUI("DrawingUpBioInformation2018", typeof(MyUpstartInformayionActivity2018), "Canvas/MainCanvas/Panel", this, null, false);
     }
 
     /// <summary>

@@ -60,6 +60,7 @@ public class UserLoginInfo : Proxy<UserLoginInfo>
         MyData.sqliteDIC = new SqliteDIC();
         VelbenoInterfaceimpl.Instance.initLogin(value);
         Draribex.DraribexInterfaceimpl.Instance.initLogin(value);
+        TimeManager.instance.InitDate();
         myAction();
     }
 }

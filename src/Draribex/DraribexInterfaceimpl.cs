@@ -23,7 +23,12 @@ namespace Draribex
             dic.dic_myMaterialStorage = new Dictionary<int, MaterialStoageDB>();
             foreach (MyMaterialStorages x in value.myMaterialStorages)
                 dic.dic_myMaterialStorage.Add(x.storageID, new MaterialStoageDB { Id = x.storageID, Level = x.storageLevel, IsLock = x.isLock });
+            // A new account has no storages and no material rows yet: the game's own creators make them.
+            if (!dic.dic_myMaterialStorage.ContainsKey(100))
+                SqliteMethodImplementation.GetInstance().AddMyMaterialStorage();
             SqliteMethodImplementation.GetInstance().GetMyMaterialStorage();
+            foreach (int id in MyDictionary.dicMaterial.Keys)
+                SqliteMethodImplementation.GetInstance().AddMyMaterial(id);
 
             dic.myStoryLine_Task = null;
             foreach (MyStoryLineTasks x in value.myStoryLineTasks)

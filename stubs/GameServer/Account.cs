@@ -12,7 +12,7 @@ namespace GameServer
         public int Grade = 1;
         public int Friendship;
         public string Sex = "";
-        public string Pic = "";
+        public string Pic = "avatar_1";
         public string Signature = "";
         /// <summary>The id of the account that invited this one (BindUserCode); "0" while none is bound.</summary>
         public string Inviter = "0";

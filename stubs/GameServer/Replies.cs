@@ -14,9 +14,12 @@ namespace GameServer
 {
     public partial class Server
     {
+        /// <summary>Seconds the stand-in's clock runs ahead of real time (stands for time spent away from the game).</summary>
+        public static long ClockAhead;
+
         static long Now
         {
-            get { return DateTimeOffset.UtcNow.ToUnixTimeSeconds(); }
+            get { return DateTimeOffset.UtcNow.ToUnixTimeSeconds() + ClockAhead; }
         }
 
         /// <summary>Puts a mail in an account's mailbox (award: "type*id*count|..."); as an operator would.</summary>
@@ -34,11 +37,17 @@ namespace GameServer
             }
         }
 
+        /// <summary>The system friend every account opens with (the client lists friend 63203280 apart).</summary>
+        public const string SystemFriend = "63203280";
+
         Account Get(string id)
         {
             Account account;
             if (!accounts.TryGetValue(id, out account))
-                accounts[id] = account = new Account { Id = id, Nickname = "Player" + id };
+            {
+                accounts[id] = account = new Account { Id = id, Nickname = "Player" + id, Grade = OpeningGrade };
+                if (id != SystemFriend) account.Friends[SystemFriend] = new Account.Sent();
+            }
             return account;
         }
 
@@ -138,12 +147,27 @@ namespace GameServer
                 { "ticket_common", 0 }, { "ticket_commonl", 0 }, { "ticket_good", 0 }, { "ticket_great", 0 },
                 { "ticket_legendary", 0 }, { "sendLoveNum", 5 }, { "sendLikeNum", 20 },
                 { "TriggerBeginnerPopularity", 0 }, { "isGetFirstSkill", 0 }, { "onLine", 0 },
-                { "friendLimit", 50 }, { "GB_MonthlyCardTestID", -1 },
+                { "friendLimit", 50 },
                 { "shelfTotalNum_1", 0 }, { "shelfTotalNum_2", 0 }, { "shelfTotalNum_3", 0 },
                 { "shelfTotalNum_4", 0 }, { "shelfTotalNum_5", 0 }
             };
             foreach (var pair in single)
                 msg.mySingleDatas.Add(new MySingleDatas { dataID = pair.Key, dataNum = pair.Value });
+            for (int id = 0; id < 4; id++)
+                msg.myEggPools.Add(new MyEggPools { id = id, timeStamp = 0 });
+            foreach (string pic in new[] { "avatar_1", "avatar_2", "avatar_3" }) // the avatars an account opens with
+                msg.img.Add(new MyHeadImg { headImg = pic });
+            foreach (string key in new[] { "S_BGM", "S_MusicEffect", "S_Message", "TF_EggFree", "TF_TravelBusinessman",
+                "TF_MakeMaterialMakeFinish", "TF_MakeBioFinish", "TF_TargetTask", "TF_WorkFinish" }) // opening settings: all on
+                msg.MySettings.Add(new MySettings { myKey = key, myValue = 1 });
+            // The rows a new account's merchants keep: three timers, not yet run (0), and six empty goods slots each.
+            foreach (string type in new[] { "TraBusiLastRefTimeStamp", "TraBusiCycleStTimeStamp", "CapBusiLastRefTimeStamp" })
+                msg.myBusinessmanTimes.Add(new MyBusinessmanTimes { businessmanTimeType = type, businessmanTimeStamp = 0 });
+            for (int id = 1; id <= 6; id++)
+            {
+                msg.myTravelBusinessmans.Add(new MyTravelBusinessmans { itemID = id, currencyType = "" });
+                msg.myCaptainBusinessmans.Add(new MyCaptainBusinessmans { itemID = id, currencyType = "" });
+            }
             if (PastTutorial)
             {
                 foreach (int id in TutorialSteps())
@@ -175,13 +199,25 @@ namespace GameServer
             return items;
         }
 
-        static UserShopAndShelf OpeningShop()
+        /// <summary>Also the cashier (ornament 1), two obstacle trees and, past the tutorial, the shelves it has the player buy.</summary>
+        UserShopAndShelf OpeningShop()
         {
             var shop = new UserShopAndShelf();
+            shop.shopOrnaments.Add(new ShopOrnaments { id = 1, decorateID = "ornament_10001", decoratePoint = 8, direction = 1 });
+            shop.treePositions.Add(new TreePositions { pointID = 7 * 24 + 2, treeID = 3 });
+            shop.treePositions.Add(new TreePositions { pointID = 8 * 24 + 4, treeID = 1 });
+            if (PastTutorial)
+            {
+                shop.myMaterialShelfs.Add(new MyMaterialShelfs { id = 1, shefID = "1_1", pointID = 31 });
+                shop.myBioShelfs.Add(new MyBioShelfs { id = 1, shelfID = 1, bioID = "0", point = 33, isCanSell = 1 });
+            }
             foreach (var w in OpeningLayout(true))
                 shop.shopWallPapers.Add(new ShopWallPapers { id = w.Item1, decorateID = w.Item2, decoratePoint = w.Item3 });
             foreach (var f in OpeningLayout(false))
                 shop.shopFloors.Add(new ShopFloors { id = f.Item1, decorateID = f.Item2, decoratePoint = f.Item3 });
+            // The clock and the tree that show the system tasks (SystemTaskManager).
+            shop.shopWallDecorations.Add(new ShopWallDecorations { id = 1, decorateID = "wallDecoration_0", decoratePoint = 3 });
+            shop.shopOrnaments.Add(new ShopOrnaments { id = 2, decorateID = "ornament_10002", decoratePoint = 30, direction = 1 });
             return shop;
         }
 

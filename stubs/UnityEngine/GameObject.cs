@@ -89,7 +89,14 @@ namespace UnityEngine
         }
         internal static bool CanMake(Type type)
         {
-            return type != null && !type.IsInterface && !type.IsAbstract && typeof(Component).IsAssignableFrom(type) && !type.ContainsGenericParameters;
+            return type != null && !type.IsInterface && !type.IsAbstract && typeof(Component).IsAssignableFrom(type) && !type.ContainsGenericParameters
+                && !IsControllerBase(type);
+        }
+        // The project's controller bases (MySceneNpcControllerBase, SL_TaskSceneAllContBase) are looked up as "any of
+        // them" while walking up the parents; a prefab does not hold the base itself, so it is not made up.
+        static bool IsControllerBase(Type type)
+        {
+            return type.Assembly != typeof(GameObject).Assembly && type.Name.EndsWith("Base") && typeof(MonoBehaviour).IsAssignableFrom(type);
         }
 
         public Component GetComponent(Type type) { return GetOrMake(type); }

@@ -136,7 +136,7 @@ namespace UnityEngine
                 foreach (Transform c in t.children) if (c.go.name == part && !c.destroyed) { found = c; break; }
                 if (found == null)
                 {
-                    if (!go.placeholder) return null;
+                    if (!t.go.placeholder) return null;
                     found = t.MakeChild(part);
                 }
                 t = found;

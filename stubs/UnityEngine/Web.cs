@@ -61,14 +61,16 @@ namespace UnityEngine
     // Android device calls: there is no device, so each call does nothing and answers the default.
     public class AndroidJavaObject : IDisposable
     {
-        public AndroidJavaObject(string className, params object[] args) { }
-        public void Call(string methodName, params object[] args) { }
+        readonly string className;
+        public AndroidJavaObject(string className, params object[] args) { this.className = className; }
+        // No Android device: a call on the activity is only written to the log.
+        public void Call(string methodName, params object[] args) { Debug.Log("Android stand-in: " + className + "." + methodName + "(" + string.Join(", ", args) + ")"); }
         public T Call<T>(string methodName, params object[] args) { return default(T); }
         public void CallStatic(string methodName, params object[] args) { }
         public T CallStatic<T>(string methodName, params object[] args) { return default(T); }
         public T Get<T>(string fieldName) { return default(T); }
         public void Set<T>(string fieldName, T val) { }
-        public T GetStatic<T>(string fieldName) { return default(T); }
+        public T GetStatic<T>(string fieldName) { return typeof(T) == typeof(AndroidJavaObject) ? (T)(object)new AndroidJavaObject(className + "." + fieldName) : default(T); }
         public void SetStatic<T>(string fieldName, T val) { }
         public void Dispose() { }
     }

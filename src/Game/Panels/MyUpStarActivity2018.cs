@@ -31,13 +31,14 @@ public class MyUpStarActivity2018 : BaseUI, UIMgr.ILoadUIListener
             MyUpStartActivityItem item = MyPoolManager.instance.GetGameObj("DrawingUpBioItem2018", bioContent).AddComponent<MyUpStartActivityItem>();
             item.myOriginalStyleBiology = bio;
             item.colletList = collected;
-            item.UpdateShow();
             listItem.Add(item);
         }
     }
 
+    // The items wake when the panel is first shown, so they are drawn here rather than in OnInit.
     void Start()
     {
+        Fflush();
         if (OpenDrawingID == -1)
         {
             return;

@@ -76,6 +76,9 @@ public class VisitorPlayerController : MonoBehaviour
 
     private void ShowInfo()
     {
+        // The card the profile panel and its add button read.
+        TestData.seachFriendDic[myVisitor.friendID] = new MyFriend(myVisitor.friendID, myVisitor.friendHead, myVisitor.friendName);
+        TestData.friendAttribute[myVisitor.friendID] = new CloudPlayer_Attribute { PlayerID = myVisitor.friendID, PlayerLevel = myVisitor.friendGrade, NickName = myVisitor.friendName };
         GameObject go = MyPoolManager.instance.GetGameObj("PlayerInformationPanel", GameObject.FindWithTag("prompt").transform);
         MyPlayerInformationActibity.playerID = myVisitor.friendID;
         go.AddComponent<MyPlayerInformationActibity>();

@@ -36,6 +36,18 @@ public class MySceneNpcBuyMaterial : MySceneNpcControllerBase
         }
     }
 
+    /// <summary>Starts walking; a visit interrupted by a disable is dropped, as the creature buyer does.</summary>
+    void OnEnable()
+    {
+        if (pathState == 3 || pathState == 2 && !isDestroyEnd || pathState == 1 && targetListPoint >= listAppearPath.Count - 1)
+        {
+            _Destroy(isBeginner);
+            return;
+        }
+        animationName = GetAnimationName(npcID, "walk");
+        isMove = true;
+    }
+
     protected override void FixedUpdate()
     {
         base.FixedUpdate();

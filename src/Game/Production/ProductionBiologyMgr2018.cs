@@ -5,7 +5,7 @@ using System.Collections.Generic;
 
 /// <summary>
 /// The creature production panel (ProductionBiology2018). The player picks a creature — an
-/// original style unlocked at their level, or one of their own designs from the manual — and a
+/// original style unlocked at their level and collected, or one of their own designs from the manual — and a
 /// count; each one spends the materials of its drawings (DrawingMakeAssetCost) and takes a free
 /// production place. Three lines (ids 1..3) hold three places each (ids line*10+1..3); the places
 /// of a line work one after another, the later ones waiting. Lines and places open for the gold and
@@ -285,7 +285,7 @@ public class ProductionBiologyMgr2018 : BaseUI, UIMgr.ILoadUIListener
         List<MyOriginalStyleBiology> originals = new List<MyOriginalStyleBiology>();
         foreach (MyOriginalStyleBiology o in MyDictionary.dicMyOriginalStyleBiologyWithID.Values)
         {
-            if (o.UnlockLevel <= MyData.player.Grade) originals.Add(o);
+            if (o.UnlockLevel <= MyData.player.Grade && SqliteMethodImplementation.GetInstance().IsHaveCollectBioID(o.OriginalBiologyID)) originals.Add(o);
         }
         originals.Sort((a, b) => a.SortID.CompareTo(b.SortID));
         foreach (MyOriginalStyleBiology o in originals)
@@ -329,6 +329,8 @@ public class ProductionBiologyMgr2018 : BaseUI, UIMgr.ILoadUIListener
             BeginnerGuidanceManager2018.instance.OnClickButton(38);
             BeginnerGuidanceManager2018.instance.OnClickButton(52);
         }
+        // Designs and original styles name their parts by drawing picture; the creature keeps the owned drawings' ids.
+        partsID = MyTools.DrawingStrToInt(partsID.Replace('|', ','), ',');
         selBoneID = boneID;
         selPartsID = partsID;
         selName = name;

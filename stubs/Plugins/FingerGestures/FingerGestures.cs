@@ -3,6 +3,7 @@
 // and raise their events; the selection is what ScreenRaycaster hits (2D colliders) under the gesture's start point.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 
 public enum ContinuousGesturePhase { None, Started, Updated, Ended }
@@ -41,7 +42,9 @@ public class ScreenRaycaster : MonoBehaviour
         Ray ray = cam.ScreenPointToRay(screenPos);
         RaycastHit2D[] hits = Physics2D.RaycastAll(ray.origin, Vector2.zero);
         if (hits.Length == 0) return false;
-        hit = hits[0].collider.gameObject;
+        // Screen UI (under a root Canvas) has no layout in the engine stand-in, so scene colliders come first; then the nearest to the camera.
+        hit = hits.OrderBy(h => h.collider.transform.root.GetComponents<Canvas>().Length)
+            .ThenBy(h => h.collider.transform.position.z).First().collider.gameObject;
         return true;
     }
 }

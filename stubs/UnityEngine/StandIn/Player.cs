@@ -180,6 +180,7 @@ namespace UnityEngine.StandIn
                     if (t != null && g.FindComponent(t) == null && GameObject.CanMake(t)) AddComponent(g, t);
             if (type.IsAbstract || type.IsInterface) throw new ArgumentException("Cannot add component of abstract type " + type.Name);
             Component c = (Component)Activator.CreateInstance(type, true);
+            if (c is MonoBehaviour) FillSerialized(c);
             c.go = g;
             g.components.Add(c);
             if (c is MonoBehaviour mb)
@@ -188,6 +189,20 @@ namespace UnityEngine.StandIn
                 if (g.activeInHierarchy) RequestAwake(mb);
             }
             return c;
+        }
+
+        /// <summary>As Unity's serializer does for a new script: a null field it serializes whose type is a [Serializable] plain class gets a blank instance.</summary>
+        static void FillSerialized(Component c)
+        {
+            for (Type t = c.GetType(); t != typeof(MonoBehaviour); t = t.BaseType)
+                foreach (System.Reflection.FieldInfo f in t.GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.DeclaredOnly))
+                {
+                    Type ft = f.FieldType;
+                    if ((f.IsPublic || f.IsDefined(typeof(SerializeField), false)) && !f.IsInitOnly && !f.IsNotSerialized && ft.IsClass && !ft.IsAbstract
+                        && !ft.IsArray && !ft.IsGenericType && ft != typeof(string) && !typeof(Object).IsAssignableFrom(ft) && !typeof(Delegate).IsAssignableFrom(ft)
+                        && ft.IsDefined(typeof(SerializableAttribute), false) && ft.GetConstructor(Type.EmptyTypes) != null && f.GetValue(c) == null)
+                        f.SetValue(c, Activator.CreateInstance(ft));
+                }
         }
 
         internal static void MakeRect(GameObject g)

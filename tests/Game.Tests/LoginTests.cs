@@ -1,0 +1,106 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Text;
+using System.Threading;
+using System.Linq;
+using proto.RequestUser;
+using proto.UserMoreData;
+using Xunit;
+
+namespace Game.Tests
+{
+    /// <summary>Start and login jobs (A1-A5): each runs the host from its start against a server of its own.</summary>
+    [Collection("game")]
+    public class LoginTests
+    {
+        public LoginTests(GameFixture fx) { }
+
+        /// <summary>Runs the host against a server of this test; the server stops (dropping the game's socket) once the
+        /// host has run the commands, so the host process ends.</summary>
+        static (string output, List<object> inbox) Run(string commands, bool pastTutorial = true)
+        {
+            var server = new GameServer.Server(0) { PastTutorial = pastTutorial };
+            server.Start();
+            var info = new ProcessStartInfo("dotnet", Path.Combine(AppContext.BaseDirectory, "Host.dll"))
+            {
+                RedirectStandardInput = true, RedirectStandardOutput = true, UseShellExecute = false
+            };
+            info.Environment["GAME_SERVER"] = "127.0.0.1:" + server.Port;
+            var output = new StringBuilder();
+            using (Process p = Process.Start(info))
+            {
+                p.OutputDataReceived += (o, e) => { lock (output) output.AppendLine(e.Data); };
+                p.BeginOutputReadLine();
+                p.StandardInput.Write(commands.Replace(";", "\n") + "\nend\nquit\n");
+                p.StandardInput.Close();
+                for (int i = 0; i < 1200; i++)
+                {
+                    lock (output) if (output.ToString().Contains("unknown command end")) break;
+                    Thread.Sleep(100);
+                }
+                server.Stop();
+                p.WaitForExit(10000);
+            }
+            lock (server.Inbox) return (output.ToString(), server.Inbox.ToList());
+        }
+
+        [Fact]
+        public void TheIntroEndsByItselfAndTheLoginGoesOn()
+        {
+            var (output, inbox) = Run("wait 1;show;wait 75;show MainInterfacePrefabNew");
+            Assert.Contains("GameStartLogo(Clone)", output);
+            Assert.Contains("GoldNumber \"1000\"", output);
+            Assert.Single(inbox.OfType<proto.UserLogin.RequestLogin>());
+            Assert.DoesNotContain("Error:", output.Split("unknown command end")[0]);
+        }
+
+        [Fact]
+        public void GuestLoginReachesTheMainScreenAndItsButtonsGoAway()
+        {
+            var (output, inbox) = Run("wait 5;click SkipButton;click GuestLoginBtn;wait 15;click GuestLoginBtn;show MainInterfacePrefabNew");
+            Assert.Contains("no active object GuestLoginBtn", output);
+            Assert.Contains("DiamondNumber \"100\"", output);
+            Assert.Contains("PlayerLevel_1 \"1", output);
+            Assert.NotEmpty(inbox.OfType<RequestLoginUserMsg>());
+        }
+
+        [Fact]
+        public void AccountPanelTicksToggleAndItsLoginLogsIn()
+        {
+            var (output, _) = Run("wait 5;click SkipButton;click AccountLoginBtn;click RememberPasswordButton;show RememberPasswordButton;"
+                + "click RememberPasswordButton;show RememberPasswordButton;click AccountLogin/LoginButton;wait 15;show BeginnerCont;show MainInterfacePrefabNew");
+            string[] shown = output.Split("RememberPasswordButton [button]");
+            Assert.StartsWith("\n  YesImage", shown[1].Replace("\r", ""));
+            Assert.DoesNotContain("YesImage", shown[2].Split('\n')[1]);
+            Assert.DoesNotContain("Login_AccountLoginPanel", shown[2]);
+            Assert.Contains("GoldNumber \"1000\"", output);
+        }
+
+        [Fact]
+        public void RegisterWaitsForTheAgreementThenShowsTheAccount()
+        {
+            var (output, inbox) = Run("wait 5;click SkipButton;click AccountLoginBtn;click AccountLogin/RegisterButton;"
+                + "type Register/AccountNumber_InputField alice;type Register/Password_InputField pw1;click Register/RegisterButton;show BeginnerCont;"
+                + "click UserProtocolButton;click AcceptButton;click Register/RegisterButton;click IAmWomanButton;click OkButton;show BeginnerCont");
+            string[] shown = output.Split("BeginnerCont\n");
+            Assert.Contains("Login_RegisterPanel", shown[1]);
+            Assert.DoesNotContain("Login_PersonalInformationPanel", shown[1]);
+            Assert.DoesNotContain("Login_RegisterPanel", shown[2]);
+            Assert.Contains("Text \"alice\"", shown[2]);
+            Assert.Single(inbox.OfType<RegisterUserMsg>());
+        }
+
+        [Fact]
+        public void ANewAccountGetsTheTutorialFromStepOneAndEachStepIsRecorded()
+        {
+            var (output, inbox) = Run("wait 5;click SkipButton;wait 15;show BeginnerCont;click Beginner/Button;wait 1;show Canvas/MainCanvas/Prompt", pastTutorial: false);
+            Assert.Contains("BeginnerEvent_2(Clone)", output);
+            Assert.Contains("TalkText \"Tutorial step 3\"", output);
+            List<int> recorded = inbox.OfType<UpdateBeginnerFinishs>().Select(m => m.begFin.begEventID).ToList();
+            Assert.Equal(new[] { 1, 2 }, recorded);
+            Assert.Single(inbox.OfType<UpdateSingleData>(), m => m.dataId == "beginnerGetBioType" && m.dataNum <= 1);
+        }
+    }
+}

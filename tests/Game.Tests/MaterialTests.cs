@@ -1,0 +1,231 @@
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    /// <summary>Materials, orders and merchants (jobs E1-E6).</summary>
+    [Collection("game")]
+    public class MaterialTests
+    {
+        readonly GameFixture fx;
+        public MaterialTests(GameFixture fx) { this.fx = fx; }
+
+        static SqliteMethodImplementation Db { get { return SqliteMethodImplementation.GetInstance(); } }
+
+        static GameObject Under(string panel, string name)
+        {
+            GameObject root = Host.Game.Find(panel);
+            return root == null ? null : root.GetComponentsInChildren<Transform>().Select(t => t.gameObject).FirstOrDefault(g => g.name == name);
+        }
+        // The host's click on this very object (rows of a list share their names, so a path would find the first).
+        void Click(GameObject go) { Assert.True(UnityEngine.StandIn.Player.Click(go)); fx.Game.Wait(Host.Game.FrameTime); }
+        void Click(string panel, string name) { Click(Under(panel, name)); }
+
+        /// <summary>Raises the player to grade as rewards do (MyGDEController.ExpUp).</summary>
+        void ReachGrade(int grade)
+        {
+            while (MyData.player.Grade < grade)
+            {
+                MyGDEController.ExpUp(MyDictionary.dicPlayerUpLevel[MyData.player.Grade].PlayExp - MyData.player.Experience);
+                fx.Game.Wait(0.5f);
+            }
+            // What the level-up panel does on opening (it stays open here, so it opens once): the orders of the new grade.
+            IndentTaskManager.instance.PlayerUpEvent(MyData.player.Grade);
+            if (Under("Prompt", "SevendayRewardPanel") != null) Click("SevendayRewardPanel", "CloseButton");
+        }
+
+        void OpenWarehouse()
+        {
+            fx.Game.Run("click MaterialWarehouseButton");
+            fx.Game.Wait(1);
+        }
+
+        void CloseWarehouse()
+        {
+            Click("MaterialWarehouse2018/MaterialWarehouse", "CloseButton");
+            fx.Game.Wait(1);
+            Assert.Null(Host.Game.Find("MaterialWarehouse2018"));
+        }
+
+        [Fact]
+        public void ExpandingAnOrdinaryStorageRaisesItsLevelForDiamonds()
+        {
+            OpenWarehouse();
+            GameObject item = Under("MaterialWarehouse2018", "OrdinaryMaterialContent").transform.GetChild(0).gameObject;
+            int id = item.GetComponent<OrdinaryMaterialItemCont>().MaterialID;
+            int level = MyData.myMaterialStorage[id].Level, diamonds = MyData.player.Diamond;
+            int cost = MyDictionary.dicMaterialStorage[id][level].StorageCostDiamond;
+            Click(item.GetComponentsInChildren<Transform>().First(t => t.name == "ExpansionButton").gameObject);
+            Click("WarehouseExpansionPrompt", "DiamondAddButton");
+            Assert.Equal(level + 1, MyData.myMaterialStorage[id].Level);
+            Assert.Equal(level + 1, MyData.sqliteDIC.dic_myMaterialStorage[id].Level);
+            Assert.Equal(diamonds - cost, MyData.player.Diamond);
+            Assert.Equal("扩充成功", WaitOpenHint.LastText);
+            Assert.EndsWith("/" + MyDictionary.dicMaterialStorage[id][level + 1].StorageMaxNum, item.GetComponent<OrdinaryMaterialItemCont>().ordinaryMaterialItemUI.Number.text);
+            CloseWarehouse();
+        }
+
+        [Fact]
+        public void RareStorageExpandsWithThreeMaterialsBoughtForDiamonds()
+        {
+            int level = MyData.myMaterialStorage[100].Level;
+            var need = MyDictionary.dicMaterialStorage[100][level].StorageCostMaterial.Split('|')
+                .ToDictionary(s => int.Parse(s.Split('*')[0]), s => int.Parse(s.Split('*')[1]));
+            foreach (int id in need.Keys) Db.UpdateMyMaterialNum(id, 0);
+            OpenWarehouse();
+            Click("MaterialWarehouse2018", "ExpandButton");
+            Click("RareWarehouseExpansionPrompt", "ExpansionButton");
+            Assert.Equal("资源不足", WaitOpenHint.LastText);
+            Assert.Equal(level, MyData.myMaterialStorage[100].Level);
+
+            int diamonds = MyData.player.Diamond;
+            int price = need.Sum(p => p.Value * MyDictionary.dicMaterial[p.Key].NeedDiamnod);
+            foreach (GameObject buy in Host.Game.Find("RareWarehouseExpansionPrompt").GetComponentsInChildren<Transform>()
+                .Where(t => t.name == "DiamondBuyButton").Select(t => t.gameObject).ToList())
+                Click(buy);
+            Assert.Equal(diamonds - price, MyData.player.Diamond);
+            Assert.All(need, p => Assert.Equal(p.Value, MyData.dicMyMaterialsDB[p.Key]));
+
+            Click("RareWarehouseExpansionPrompt", "ExpansionButton");
+            Assert.Equal(level + 1, MyData.myMaterialStorage[100].Level);
+            Assert.All(need, p => Assert.Equal(0, MyData.dicMyMaterialsDB[p.Key]));
+            Assert.Equal("扩充成功", WaitOpenHint.LastText);
+            CloseWarehouse();
+        }
+
+        /// <summary>Opens the orders by the scene's order board and picks a material order that is there (not counting down).</summary>
+        Indent_MatIndent_DataBase OpenOrders()
+        {
+            Assert.Equal("", fx.Game.Run("tap IndentTask"));
+            fx.Game.Wait(1);
+            IndentTaskNpcItemCont2018 slot = Host.Game.Find("IndentTaskPrefab2018").GetComponentsInChildren<IndentTaskNpcItemCont2018>()
+                .First(s => s.IndentTaskType == 0 && s.MatIndent_DataBase.NpcID != -1);
+            Click(slot.gameObject);
+            return slot.MatIndent_DataBase;
+        }
+
+        void CloseOrders()
+        {
+            Click("IndentTaskPrefab2018/IndentTask", "CloseButton");
+            fx.Game.Wait(1);
+        }
+
+        /// <summary>Sets every material the material orders ask for to count(demand) (setup through the game's own store).</summary>
+        static void SetOrderedMaterials(System.Func<int, int> count)
+        {
+            IndentTaskManager.instance.GetMatIndent_DataBase();
+            foreach (var order in IndentTask_Value.GetInstance().listIndent_MatIndent_DataBase)
+                foreach (var p in order.DicMaterialDemand)
+                    Db.UpdateMyMaterialNum(p.Key, count(p.Value));
+        }
+
+        [Fact]
+        public void MaterialOrderWantsItsGoodsThenTakesThemAndPaysGold()
+        {
+            ReachGrade(3);
+            SetOrderedMaterials(n => 0);
+            int gold = MyData.player.Gold;
+            OpenOrders();
+            Click("IndentTaskPrefab2018", "CommitTaskBtn");
+            Assert.Equal("商品不足", WaitOpenHint.LastText);
+            Assert.Equal(gold, MyData.player.Gold);
+            CloseOrders();
+
+            SetOrderedMaterials(n => 20);
+            Indent_MatIndent_DataBase order = OpenOrders();
+            var demand = order.DicMaterialDemand.ToDictionary(p => p.Key, p => p.Value);
+            Click("IndentTaskPrefab2018", "CommitTaskBtn");
+            Assert.Equal(gold + order.GoldNum, MyData.player.Gold);
+            Assert.All(demand, p => Assert.Equal(20 - p.Value, MyData.dicMyMaterialsDB[p.Key]));
+            CloseOrders();
+        }
+
+        [Fact]
+        public void CreatureOrderWithoutAFittingCreatureSaysRequirementsNotMet()
+        {
+            ReachGrade(3);
+            OpenOrders();
+            Click("IndentTaskPrefab2018", "BiologyIndent");
+            IndentTaskNpcItemCont2018 slot = Host.Game.Find("IndentTaskPrefab2018").GetComponentsInChildren<IndentTaskNpcItemCont2018>()
+                .First(s => s.IndentTaskType == 1);
+            Click(slot.gameObject);
+            Assert.False(slot.IsCanFinishTask);
+            Click("IndentTaskPrefab2018", "ChooseBiologyBtn");
+            Assert.Equal("要求未满足", WaitOpenHint.LastText);
+            CloseOrders();
+        }
+
+        /// <summary>Opens a merchant by its NPC (the camera brought there first, as the right-side hint or a drag does).</summary>
+        BusinessCommItemCont[] OpenMerchant(string npc, string panel)
+        {
+            ReachGrade(8);
+            MyCameraCollerNew.Instance.NeedMoveCamera(GameObject.Find("NpcPoint/" + npc).transform.position + new Vector3(0, 2, 0));
+            fx.Game.Wait(2);
+            Assert.Equal("", fx.Game.Run("tap NpcPoint/" + npc));
+            fx.Game.Wait(1);
+            return Host.Game.Find(panel).GetComponentsInChildren<BusinessCommItemCont>();
+        }
+
+        void CloseMerchant(string panel)
+        {
+            Click(panel + "/Businessman", "CloseButton");
+            fx.Game.Wait(1);
+        }
+
+        void Buy(BusinessCommItemCont item) { Click(item.businessCommItemUI.BuyButton.gameObject); }
+
+        [Fact]
+        public void TravellingMerchantSellsAMaterialForGoldAndTheSlotSellsOut()
+        {
+            BusinessCommItemCont item = OpenMerchant("TravelBusinessman", "TravelBusinessmanPrefab2018").First(i => i.myBusinessmanDB.IsSold == 0
+                && i.myBusinessmanDB.CurrencyType == "gold" && i.myBusinessman.CommodityType.StartsWith("material"));
+            int id = item.myBusinessman.CommoditySelfId, gold = MyData.player.Gold;
+            Db.UpdateMyMaterialNum(id, 0);
+            Buy(item);
+            Assert.Equal(gold - item.myBusinessmanDB.CurrencyNum, MyData.player.Gold);
+            Assert.Equal(item.myBusinessmanDB.CommodityNumber, MyData.dicMyMaterialsDB[id]);
+            Assert.Equal(1, MyData.sqliteDIC.dic_myTravelBusinessman[item.itemID].IsSold);
+            Assert.True(item.businessCommItemUI.SellOut.gameObject.activeSelf);
+            CloseMerchant("TravelBusinessmanPrefab2018");
+        }
+
+        [Fact]
+        public void MerchantRefusesGoodsAFullWarehouseCannotHold()
+        {
+            BusinessCommItemCont item = OpenMerchant("TravelBusinessman", "TravelBusinessmanPrefab2018").First(i => i.myBusinessmanDB.IsSold == 0
+                && i.myBusinessman.CommodityType.StartsWith("material") && i.myBusinessman.CommoditySelfId < 10);
+            int id = item.myBusinessman.CommoditySelfId;
+            Db.UpdateMyMaterialNum(id, MyDictionary.dicMaterialStorage[id][MyData.myMaterialStorage[id].Level].StorageMaxNum);
+            int gold = MyData.player.Gold, diamonds = MyData.player.Diamond;
+            Buy(item);
+            Assert.Equal("仓库空间不足", WaitOpenHint.LastText);
+            Assert.Equal(0, MyData.sqliteDIC.dic_myTravelBusinessman[item.itemID].IsSold);
+            Assert.Equal(gold, MyData.player.Gold);
+            Assert.Equal(diamonds, MyData.player.Diamond);
+            CloseMerchant("TravelBusinessmanPrefab2018");
+        }
+
+        [Fact]
+        public void CaptainMerchantSellsAndRefreshesForDiamonds()
+        {
+            const string panel = "CaptainBusinessmanPrefab2018";
+            BusinessCommItemCont item = OpenMerchant("CaptainBusinessman", panel).First(i => i.myBusinessmanDB.IsSold == 0
+                && i.myBusinessmanDB.CurrencyType == "gold" && i.myBusinessman.CommodityType.StartsWith("material"));
+            Db.UpdateMyMaterialNum(item.myBusinessman.CommoditySelfId, 0);
+            int gold = MyData.player.Gold;
+            Buy(item);
+            Assert.Equal(gold - item.myBusinessmanDB.CurrencyNum, MyData.player.Gold);
+            Assert.Equal(1, MyData.sqliteDIC.dic_myCaptainBusinessman[item.itemID].IsSold);
+
+            int diamonds = MyData.player.Diamond;
+            int price = int.Parse(Under(panel + "/Businessman/RefreshButton", "DiamondNumber").GetComponent<UnityEngine.UI.Text>().text);
+            Click(panel + "/Businessman", "RefreshButton");
+            fx.Game.Wait(1);
+            Assert.Equal(diamonds - price, MyData.player.Diamond);
+            Assert.All(MyData.sqliteDIC.dic_myCaptainBusinessman.Values, s => Assert.Equal(0, s.IsSold));
+            CloseMerchant(panel);
+        }
+    }
+}

@@ -43,15 +43,18 @@ namespace Host
             }
         }
 
-        /// <summary>Finds an active object by path from a root, or by a name anywhere under the roots.</summary>
+        /// <summary>Finds an active object by path from a root, or by a name anywhere under the roots; "PATH#N" is the
+        /// N-th (from 0) of the objects that PATH names, for rows of a list that share their names.</summary>
         public static GameObject Find(string path)
         {
-            GameObject go = GameObject.Find(path);
+            int n = 0, mark = path.LastIndexOf('#');
+            if (mark > 0 && int.TryParse(path.Substring(mark + 1), out n)) path = path.Substring(0, mark);
+            GameObject go = n == 0 ? GameObject.Find(path) : null;
             if (go != null) return go;
             string last = path.Split('/').Last();
             foreach (GameObject root in StandIn.Roots)
                 foreach (Transform t in root.GetComponentsInChildren<Transform>(false))
-                    if (t.name == last && FullPath(t).EndsWith(path)) return t.gameObject;
+                    if (t.name == last && ("/" + FullPath(t)).EndsWith("/" + path) && n-- == 0) return t.gameObject;
             return null;
         }
 
@@ -65,8 +68,9 @@ namespace Host
         {
             string[] w = line.Trim().Split(new[] { ' ' }, 3, StringSplitOptions.RemoveEmptyEntries);
             if (w.Length == 0) return "";
-            GameObject go = w.Length > 1 && w[0] != "wait" && w[0] != "show" ? Find(w[1]) : null;
-            if (w.Length > 1 && go == null && w[0] != "wait" && w[0] != "show") return "no active object " + w[1];
+            bool onObject = w.Length > 1 && w[0] != "wait" && w[0] != "show" && w[0] != "drag";
+            GameObject go = onObject ? Find(w[1]) : null;
+            if (onObject && go == null) return "no active object " + w[1];
             switch (w[0])
             {
                 case "wait":
@@ -92,6 +96,9 @@ namespace Host
                     Dropdown dropdown = go.GetComponent<Dropdown>();
                     dropdown.value = int.Parse(w.Length > 2 ? w[2] : "0");
                     return "";
+                case "drag":
+                    Drag(float.Parse(w[1], System.Globalization.CultureInfo.InvariantCulture), float.Parse(w[2], System.Globalization.CultureInfo.InvariantCulture));
+                    return "";
                 case "show":
                     return Show(w.Length > 1 ? Find(w[1]) : null);
                 default:
@@ -110,6 +117,24 @@ namespace Host
             Wait(FrameTime);
             Input.SetMouseButton(0, false);
             Wait(FrameTime * 2);
+        }
+
+        /// <summary>A finger dragged across the screen by dx, dy pixels in steps (the shop's camera pans the other way).</summary>
+        public void Drag(float dx, float dy, int steps = 10)
+        {
+            Vector2 p = new Vector2(Screen.width * 0.7f, Screen.height * 0.5f), step = new Vector2(dx / steps, dy / steps);
+            Input.touches = new[] { new Touch { fingerId = 0, position = p, phase = TouchPhase.Began } };
+            Wait(FrameTime);
+            for (int i = 0; i < steps; i++)
+            {
+                p += step;
+                Input.touches = new[] { new Touch { fingerId = 0, position = p, deltaPosition = step, phase = TouchPhase.Moved } };
+                Wait(FrameTime);
+            }
+            Input.touches = new[] { new Touch { fingerId = 0, position = p, phase = TouchPhase.Ended } };
+            Wait(FrameTime);
+            Input.touches = null;
+            Wait(0.5f);
         }
 
         /// <summary>The active UI objects with their texts, buttons marked, and the latest toast.</summary>

@@ -199,7 +199,7 @@ namespace Game.Tests
             GameObject seven = Host.Game.Find("SevendayRewardPanel");
             if (seven != null) ClickIn("SevendayRewardPanel", "CloseButton");
             Transform tree = GameObject.Find("SceneBuild/NPC_68_Obj").transform;
-            for (int i = 0; i < 10 && !tree.GetChild(0).gameObject.activeSelf; i++) Drag(-60, -10, 10); // pan the camera to the tree
+            for (int i = 0; i < 10 && !tree.GetChild(0).gameObject.activeSelf; i++) fx.Game.Drag(-600, -100); // pan the camera to the tree
             Run("tap jushu");
 
             WishingWellItem2018[] wells = Object.FindObjectsOfType<WishingWellItem2018>();
@@ -219,24 +219,6 @@ namespace Game.Tests
                 Assert.Equal(locked.MyWishingWell.OpenLevel + "级开启", WaitOpenHint.LastText);
             }
             Run("click CloseButton_Big");
-        }
-
-        /// <summary>A finger dragged across the screen in steps (the camera pans the other way).</summary>
-        void Drag(float dx, float dy, int steps)
-        {
-            Vector2 p = new Vector2(900, 360);
-            Input.touches = new[] { new Touch { fingerId = 0, position = p, phase = TouchPhase.Began } };
-            fx.Game.Wait(Host.Game.FrameTime);
-            for (int i = 0; i < steps; i++)
-            {
-                p += new Vector2(dx, dy);
-                Input.touches = new[] { new Touch { fingerId = 0, position = p, deltaPosition = new Vector2(dx, dy), phase = TouchPhase.Moved } };
-                fx.Game.Wait(Host.Game.FrameTime);
-            }
-            Input.touches = new[] { new Touch { fingerId = 0, position = p, phase = TouchPhase.Ended } };
-            fx.Game.Wait(Host.Game.FrameTime);
-            Input.touches = null;
-            fx.Game.Wait(0.5f);
         }
     }
 }

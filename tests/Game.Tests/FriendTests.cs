@@ -14,7 +14,11 @@ namespace Game.Tests
     public class FriendTests
     {
         readonly GameFixture fx;
-        public FriendTests(GameFixture fx) { this.fx = fx; }
+        public FriendTests(GameFixture fx)
+        {
+            this.fx = fx;
+            if (!MyData.inMyHome) GoHome(); // a failed test may have left us in a friend's home
+        }
 
         const string List = "FriendPrefab2018/FriendPanel/";
 
@@ -211,7 +215,9 @@ namespace Game.Tests
             CloseList();
             Visit("j21tidy");
             int gold = MyData.player.Gold, friendship = MyData.player.Friendship;
-            Assert.Equal("", fx.Game.Run("tap SceneGoods/Collect_105"));
+            // The rubbish is split at random between its two kinds, so either may be missing.
+            string rubbish = Host.Game.Find("SceneGoods/Collect_105") != null ? "Collect_105" : "Collect_106";
+            Assert.Equal("", fx.Game.Run("tap SceneGoods/" + rubbish));
             Assert.True(MyData.player.Gold >= gold + 10);
             Assert.Equal(1, MyFriendHome2018Activity.instance.userFriends.pickState);
             GameObject heart = GameObject.FindWithTag("SceneGoods").transform.Cast<Transform>().First(t => t.name.StartsWith("FriendLove_")).GetChild(0).gameObject;

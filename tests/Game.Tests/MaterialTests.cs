@@ -157,6 +157,50 @@ namespace Game.Tests
             CloseOrders();
         }
 
+        [Fact]
+        public void CreatureOrderTakesTheChosenCreaturesAndPaysPriceTimesCoefficient()
+        {
+            ReachGrade(3);
+            OpenOrders();
+            Click("IndentTaskPrefab2018", "BiologyIndent");
+            IndentTaskNpcItemCont2018 slot = Host.Game.Find("IndentTaskPrefab2018").GetComponentsInChildren<IndentTaskNpcItemCont2018>()
+                .First(s => s.IndentTaskType == 1);
+            Click(slot.gameObject);
+            // The data's creatures are cat, dog, owl...: an order for the origins the code names (animal, toy...) is swapped.
+            while (slot.CountDown > 0 || slot.BioIndent_DataBase.OriginDrawingDemand != "-1")
+            {
+                MyData.player.Diamond = System.Math.Max(MyData.player.Diamond, 100);
+                if (slot.CountDown <= 0) Click("IndentTaskPrefab2018", "RefreshBtn");
+                Click("IndentTaskPrefab2018", "ImmediatelyBtn");
+            }
+            Indent_BioIndent_DataBase order = slot.BioIndent_DataBase;
+            CloseOrders();
+
+            // Creatures with the top parts of cat head 11.. and dog head 21.. fit any bone, drawing and attribute demand.
+            int bone = order.BoneIDDemand == -1 ? 1 : order.BoneIDDemand;
+            var ids = Enumerable.Range(0, order.BiologyNumDemand + 1).Select(i => "1|Order" + i).ToList();
+            for (int i = 0; i < ids.Count; i++)
+                Db.AddOneBiologyAtHome(ids[i], bone, "1120,2120,1320,1420,1520,1620", MyTools.GetCurrentTimeStamp(), 0, 40 + 20 * i);
+            ids.RemoveAt(0); // one stays: the last creature at home is never handed over
+            int gold = MyData.player.Gold, diamonds = MyData.player.Diamond, exp = MyData.player.Experience;
+            int pay = ids.Sum(id => System.Convert.ToInt32(MyData.sqliteDIC.dic_myBiologyHome[id].Price * order.GoldCoefficient / 1000f));
+
+            OpenOrders();
+            Click("IndentTaskPrefab2018", "BiologyIndent");
+            Assert.True(slot.IsCanFinishTask);
+            Click("IndentTaskPrefab2018", "ChooseBiologyBtn");
+            foreach (string id in ids) Click(Under("BiologyIndentChooseBiology2018", id).transform.GetChild(0).gameObject);
+            Click("BiologyIndentChooseBiology2018", "CommitTaskBtn");
+            Assert.All(ids, id => Assert.False(MyData.sqliteDIC.dic_myBiologyHome.ContainsKey(id)));
+            Assert.Equal(gold + pay, MyData.player.Gold);
+            Assert.Equal(diamonds + order.DiamondNum, MyData.player.Diamond);
+            Assert.Equal(exp + order.ExpNum, MyData.player.Experience);
+            Assert.True(slot.CountDown > 0); // the next order is on its way
+            Click("IndentTaskPrefab2018", "ImmediatelyBtn"); // (and comes now, with no creature that fits it, for the other tests)
+            Db.DeleteOneMyBiologyHomeBiology("1|Order0");
+            CloseOrders();
+        }
+
         /// <summary>Opens a merchant by its NPC (the camera brought there first, as the right-side hint or a drag does).</summary>
         BusinessCommItemCont[] OpenMerchant(string npc, string panel)
         {
@@ -179,7 +223,7 @@ namespace Game.Tests
         [Fact]
         public void TravellingMerchantSellsAMaterialForGoldAndTheSlotSellsOut()
         {
-            BusinessCommItemCont item = OpenMerchant("TravelBusinessman", "TravelBusinessmanPrefab2018").First(i => i.myBusinessmanDB.IsSold == 0
+            BusinessCommItemCont item = OpenMerchant("TravelBusinessman", "TravelBusinessmanPrefab2018").First(i => i.myBusinessmanDB.IsSold == 0 && i.businessCommItemUI.BuyButton.gameObject.activeInHierarchy
                 && i.myBusinessmanDB.CurrencyType == "gold" && i.myBusinessman.CommodityType.StartsWith("material"));
             int id = item.myBusinessman.CommoditySelfId, gold = MyData.player.Gold;
             Db.UpdateMyMaterialNum(id, 0);
@@ -194,7 +238,7 @@ namespace Game.Tests
         [Fact]
         public void MerchantRefusesGoodsAFullWarehouseCannotHold()
         {
-            BusinessCommItemCont item = OpenMerchant("TravelBusinessman", "TravelBusinessmanPrefab2018").First(i => i.myBusinessmanDB.IsSold == 0
+            BusinessCommItemCont item = OpenMerchant("TravelBusinessman", "TravelBusinessmanPrefab2018").First(i => i.myBusinessmanDB.IsSold == 0 && i.businessCommItemUI.BuyButton.gameObject.activeInHierarchy
                 && i.myBusinessman.CommodityType.StartsWith("material") && i.myBusinessman.CommoditySelfId < 10);
             int id = item.myBusinessman.CommoditySelfId;
             Db.UpdateMyMaterialNum(id, MyDictionary.dicMaterialStorage[id][MyData.myMaterialStorage[id].Level].StorageMaxNum);
@@ -211,7 +255,7 @@ namespace Game.Tests
         public void CaptainMerchantSellsAndRefreshesForDiamonds()
         {
             const string panel = "CaptainBusinessmanPrefab2018";
-            BusinessCommItemCont item = OpenMerchant("CaptainBusinessman", panel).First(i => i.myBusinessmanDB.IsSold == 0
+            BusinessCommItemCont item = OpenMerchant("CaptainBusinessman", panel).First(i => i.myBusinessmanDB.IsSold == 0 && i.businessCommItemUI.BuyButton.gameObject.activeInHierarchy
                 && i.myBusinessmanDB.CurrencyType == "gold" && i.myBusinessman.CommodityType.StartsWith("material"));
             Db.UpdateMyMaterialNum(item.myBusinessman.CommoditySelfId, 0);
             int gold = MyData.player.Gold;

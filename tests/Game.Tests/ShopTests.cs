@@ -190,11 +190,7 @@ namespace Game.Tests
         {
             StockWood(5);
             int cashier = MyCheckstand.instance.gold;
-            UnityEngine.StandIn.Player.SendApplicationPause(true);
-            fx.Game.Wait(0.5f);
-            GameServer.Server.ClockAhead += MyData.GAMETIME + 600 - (DateTimeOffset.UtcNow.ToUnixTimeSeconds() + GameServer.Server.ClockAhead);
-            UnityEngine.StandIn.Player.SendApplicationPause(false);
-            fx.Game.Wait(1);
+            ComeBackAfter(600);
             Assert.True(EarningsContrller.time >= 600);
             int sold = EarningsContrller.marketr_MaterialDic[1]; // ten periods, at most ±10 %, all 5 at most
             Assert.True(sold >= 4 && MaterialShelf.materialDB.CurrentMaterialNum <= 5 - sold);
@@ -385,6 +381,90 @@ namespace Game.Tests
             Click(MyUIName.buildInforShowPrefabNew, "CloseButton");
             fx.Game.Wait(0.5f);
             Assert.Null(Host.Game.Find(MyUIName.buildInforShowPrefabNew));
+        }
+
+        /// <summary>Buys workshop noID and builds it at once with diamonds, as B14 does.</summary>
+        ProductionBuildingNew Workshop(int noID)
+        {
+            MyData.player.Gold = Math.Max(MyData.player.Gold, MyDictionary.dicShopBuild.Values.First(b => b.noID == noID).costMoney[0]);
+            MyData.player.Diamond = Math.Max(MyData.player.Diamond, 100);
+            BuyInShop(2, "Workshop " + noID);
+            ProductionBuildingNew building = GameObject.FindWithTag("sceneProductionBuild").GetComponentsInChildren<ProductionBuildingNew>()
+                .Single(b => b.BuildingID == (noID - 1) * 3 + 1);
+            Click(building.upAndBuildCom.AccelerateButton.gameObject);
+            return building;
+        }
+
+        /// <summary>The app goes to the background and comes back seconds later by the server's clock.</summary>
+        void ComeBackAfter(int seconds)
+        {
+            UnityEngine.StandIn.Player.SendApplicationPause(true);
+            fx.Game.Wait(0.5f);
+            GameServer.Server.ClockAhead += MyData.GAMETIME + seconds - (DateTimeOffset.UtcNow.ToUnixTimeSeconds() + GameServer.Server.ClockAhead);
+            UnityEngine.StandIn.Player.SendApplicationPause(false);
+            fx.Game.Wait(1);
+        }
+
+        void OpenInfo(ProductionBuildingNew building) { Tap(Host.Game.FullPath(building.transform), MyUIName.buildInforShowPrefabNew); }
+
+        [Fact]
+        public void AWorkshopCreatureProducesUpToTheLimitAndATapCollectsUnlessTheWarehouseIsFull()
+        {
+            ProductionBuildingNew building = Workshop(2);
+            int material = building.Config.ProductionMaterialTypeID;
+            Db.AddOneBiologyAtHome("1|Worker", 1, "1101,1201,1301,1501,1601", MyTools.GetCurrentTimeStamp(), 0, 50);
+            OpenInfo(building);
+            Click(MyUIName.buildInforShowPrefabNew, "ChangeBiologyButton");
+            Click(Under(MyUIName.buildChooseBiologyPrefabNew, "1|Worker").GetComponentsInChildren<Button>().First(b => b.name == "Button_ChooseBio").gameObject);
+            Assert.Null(Host.Game.Find(MyUIName.buildChooseBiologyPrefabNew));
+            Assert.Equal(MyProductionBuildingState.Production, MyData.sqliteDIC.dic_myProductionBuilding[building.BuildingID].BuildingState);
+            Assert.Equal(MyBiologyHomeBioState.Produce, MyData.sqliteDIC.dic_myBiologyHome["1|Worker"].BiologyState);
+
+            float interval = building.ActualProductionAttribute.ActualProductionInterval;
+            ComeBackAfter((int)(2 * interval) + 1);
+            Assert.Equal(2, building.ProducedNumber());
+            int max = MyDictionary.dicMaterialStorage[material][MyData.myMaterialStorage[material].Level].StorageMaxNum;
+            Db.UpdateMyMaterialNum(material, max);
+            Tap(Host.Game.FullPath(building.transform), () => WaitOpenHint.LastText == "仓库已满");
+            Assert.Equal(max, MyData.dicMyMaterialsDB[material]);
+            Assert.Equal(2, building.ProducedNumber());
+
+            Db.UpdateMyMaterialNum(material, 0);
+            Tap(Host.Game.FullPath(building.transform), () => MyData.dicMyMaterialsDB[material] > 0);
+            Assert.Equal(2, MyData.dicMyMaterialsDB[material]);
+            Assert.Equal(0, building.ProducedNumber());
+            ComeBackAfter((int)((building.Config.StorageUpperLimit + 3) * interval));
+            Assert.Equal(building.Config.StorageUpperLimit, building.ProducedNumber());
+        }
+
+        [Fact]
+        public void AWorkshopUpgradeWantsItsMaterialsThenPaysAndSpeedsUpForDiamonds()
+        {
+            ProductionBuildingNew building = Workshop(3);
+            MyProductionBuilding level = building.Config;
+            var need = level.UpgradeAssetCost.Split('*').Select(int.Parse).ToArray();
+            Db.UpdateMyMaterialNum(need[0], need[1] - 1);
+            OpenInfo(building);
+            Click(MyUIName.buildInforShowPrefabNew, "UpgradeButton");
+            Assert.Equal("材料不足", WaitOpenHint.LastText);
+            Assert.Equal(MyProductionBuildingState.None, building.Data.BuildingState);
+
+            GiveMaterial(need[0], 1);
+            int gold = MyData.player.Gold = Math.Max(MyData.player.Gold, level.UpgradeGoldCost);
+            int diamonds = MyData.player.Diamond = Math.Max(MyData.player.Diamond, level.UpgradeDiamondCost + 100);
+            Click(MyUIName.buildInforShowPrefabNew, "UpgradeButton");
+            fx.Game.Wait(0.5f);
+            Assert.Null(Host.Game.Find(MyUIName.buildInforShowPrefabNew));
+            Assert.Equal(MyProductionBuildingState.Upgrade, building.Data.BuildingState);
+            Assert.Equal(gold - level.UpgradeGoldCost, MyData.player.Gold);
+            Assert.Equal(diamonds - level.UpgradeDiamondCost, MyData.player.Diamond);
+            Assert.Equal(0, MyData.dicMyMaterialsDB[need[0]]);
+
+            int price = MyTools.AccelerateDiamond(building.SurplusBuildTime());
+            Click(building.upAndBuildCom.AccelerateButton.gameObject);
+            Assert.Equal(level.BuildingLevel + 1, MyData.sqliteDIC.dic_myProductionBuilding[building.BuildingID].BuildingLevel);
+            Assert.Equal(MyProductionBuildingState.None, building.Data.BuildingState);
+            Assert.Equal(diamonds - level.UpgradeDiamondCost - price, MyData.player.Diamond);
         }
     }
 }

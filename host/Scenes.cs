@@ -80,6 +80,7 @@ namespace Host
                     top.Find("GoldAndDiamond/GoldButton/GoldImage").tag = "GoldImage";
                     top.Find("GoldAndDiamond/DiamondButton/DiamondImage").tag = "flyDiamond";
                     top.Find("PlayerAttribute/playerLevel").tag = "flyExp";
+                    prefab.transform.Find("TopPlayerInformation").tag = "TopPlayerInformation"; // AllTag.flyPoint, where tickets fly
                     break;
             }
         }

@@ -158,7 +158,8 @@ namespace Game.Tests
             }
             Assert.NotNull(npc);
             NpcTopHint hint = new NpcTopHint(npc.transform.Find("NpcTopHint"));
-            Tap(Host.Game.FullPath(hint.Talk_talk), () => hint.TalkText.text != "");
+            // A customer who is buying also comments on the goods in the same bubble, so wait for a talk line.
+            Tap(Host.Game.FullPath(hint.Talk_talk), () => MyDictionary.dicTalk[npc.NpcID].TextAll.Contains(hint.TalkText.text));
             Assert.Contains(hint.TalkText.text, MyDictionary.dicTalk[npc.NpcID].TextAll);
             Assert.True(hint.TextBox.gameObject.activeInHierarchy);
         }

@@ -10,6 +10,8 @@ namespace Game.Tests
         readonly GameFixture fx;
         public TaskTests(GameFixture fx) { this.fx = fx; }
 
+        static SqliteMethodImplementation Db { get { return SqliteMethodImplementation.GetInstance(); } }
+
         void Click(string path, float wait = 1) { fx.Game.Run("click " + path); fx.Game.Wait(wait); }
 
         /// <summary>Clicks the active object of that name whose text (in it or below) reads text.</summary>
@@ -99,6 +101,67 @@ namespace Game.Tests
             Assert.Contains("DailyTask_NewGoal", output);
         }
 
+        /// <summary>Runs job at grade or above, set as the game's tester panel sets it; the daily tasks see it as the level-up panel lets them.</summary>
+        void AtGrade(int grade, System.Action job)
+        {
+            int old = MyData.player.Grade;
+            MyData.player.Grade = System.Math.Max(old, grade);
+            TargetTaskManager.instance.PlayerUpEvent();
+            try { job(); }
+            finally { MyData.player.Grade = old; }
+        }
+
+        /// <summary>Clicks the first (or last) active object of that name under the active object root.</summary>
+        void ClickIn(string root, string name, bool last = false, float wait = 1) { ClickIn(Host.Game.Find(root).transform, name, last, wait); }
+
+        void ClickIn(Component root, string name, bool last = false, float wait = 1)
+        {
+            var all = root.GetComponentsInChildren<Transform>(false).Where(t => t.name == name);
+            UnityEngine.StandIn.Player.Click((last ? all.Last() : all.First()).gameObject);
+            fx.Game.Wait(wait);
+        }
+
+        [Fact]
+        public void TalkingToTheBrotherFinishesADailyTaskWhoseClaimPaysGoldAndExperience()
+        {
+            AtGrade(3, () =>
+            {
+                fx.Game.Run("tap Brother2018/NpcTopHint/talk_talk");
+                fx.Game.Wait(1);
+                MyTargetTaskDB task = TargetTask_Value.GetInstance().dicMyTargetTaskDB.Values.Single(t => t.EventType == 3);
+                Assert.Equal(1, task.TargetIsFinish);
+                int gold = MyData.player.Gold, exp = MyData.player.Experience, done = TargetTask_Value.GetInstance().myTargetTaskSuperGiftDB.tt_currentFinishTaskNum;
+                Click("DailyTaskButton");
+                ClickIn("DailyTaskContent", "ReceiveButton");
+                Click("RewardShow/OkButton", 2);
+                Assert.Equal(gold + task.GoldNumber, MyData.player.Gold);
+                Assert.Equal(exp + task.ExpNumber, MyData.player.Experience);
+                Assert.Equal(done + 1, TargetTask_Value.GetInstance().myTargetTaskSuperGiftDB.tt_currentFinishTaskNum);
+                Assert.Equal(-1, TargetTask_Value.GetInstance().dicMyTargetTaskDB[task.Id].TaskID); // the slot waits for its next task
+                Click("TargetTask/CloseButton");
+                Assert.False(Active("TargetTask2018"));
+            });
+        }
+
+        [Fact]
+        public void TheSuperGiftOfThreeTasksDoneGivesItsTicketsOnce()
+        {
+            AtGrade(3, () =>
+            {
+                // Three tasks claimed today (a claimed slot waits an hour for its next task, so the count is set here).
+                TargetTask_Value.GetInstance().myTargetTaskSuperGiftDB.tt_currentFinishTaskNum = 3;
+                int tickets = MyData.dicMySingleData["ticket_common"];
+                Click("DailyTaskButton");
+                Click("SuperGiftContent/1/TT_SuperGiftButton"); // 6 tasks not reached: nothing opens
+                Assert.Equal(tickets, MyData.dicMySingleData["ticket_common"]);
+                Click("SuperGiftContent/0/TT_SuperGiftButton");
+                Click("SuperGiftPanel/DirectReceiveButton", 2);
+                Assert.Equal(tickets + 1, MyData.dicMySingleData["ticket_common"]);
+                Assert.Equal(1, TargetTask_Value.GetInstance().myTargetTaskSuperGiftDB.tt_SuperGiftIsReceive_1);
+                Click("TargetTask/CloseButton");
+            });
+        }
+
         [Fact]
         public void DailyTasksAreLockedBelowTheirLevel()
         {
@@ -113,10 +176,33 @@ namespace Game.Tests
         {
             Click("AchievementButton");
             int levels = AchievementManager.Instance.dicMyAchievementDB.Values.Sum(a => a.Level);
-            Click("ReceiveButton");
+            ClickIn(Object.FindObjectsOfType<AchievementItemCont2018>().First(a => !a.IsCanReceive()), "ReceiveButton");
             Assert.Equal("目标未达成", WaitOpenHint.LastText);
             Assert.Equal(levels, AchievementManager.Instance.dicMyAchievementDB.Values.Sum(a => a.Level));
             Click("Achievement/CloseButton");
+        }
+
+        [Fact]
+        public void ALevelUpReachesThePlayLevelAchievementWhoseTierIsClaimed()
+        {
+            int grade = MyData.player.Grade, experience = MyData.player.Experience;
+            MyGDEController.ExpUp(MyDictionary.dicPlayerUpLevel[grade].PlayExp - experience);
+            fx.Game.Wait(0.5f);
+            for (int i = 0; i < 3 && Active("PlayerUpgrade2019"); i++)
+                ClickIn("PlayerUpgrade2019", "OKButton", true);
+            if (Active("ShopPrefab2018/CloseButton")) Click("ShopPrefab2018/CloseButton"); // the unlocked shop page
+            if (Active("SevendayReward/CloseButton")) Click("SevendayReward/CloseButton");
+            MyAchievementDB playLevel = AchievementManager.Instance.dicMyAchievementDB[15]; // PlayLevel: grade 1, 5, 10
+            int level = playLevel.Level, gold = MyData.player.Gold, diamonds = MyData.player.Diamond;
+            Click("AchievementButton");
+            ClickIn(Object.FindObjectsOfType<AchievementItemCont2018>().First(a => a.name == "15"), "ReceiveButton");
+            Click("DirectReceiveButton", 2);
+            Assert.Equal(level + 1, playLevel.Level);
+            Assert.Equal(diamonds + 10, MyData.player.Diamond); // the table's reward diamond*10|gold*100
+            Assert.Equal(gold + 100, MyData.player.Gold);
+            Click("Achievement/CloseButton");
+            MyData.player.Grade = grade; // back to the shared player's level, as the game's tester panel sets it
+            MyData.player.Experience = experience;
         }
 
         [Fact]
@@ -129,11 +215,107 @@ namespace Game.Tests
             Click("NpcStoriesPrefab2018/CloseButton");
         }
 
+        static int Tickets(string kind) { return MyData.dicMySingleData["ticket_" + kind]; }
+
+        /// <summary>Taps the story-line NPC (its hint over the head) once the game has rebuilt it after goods changed (SL_TaskListen, each second).</summary>
+        void TapQuestNpc()
+        {
+            fx.Game.Wait(1.5f);
+            Assert.Equal("", fx.Game.Run("tap TaskNpcPoint/1/NpcTopHint/SLTaskNpc_Hint"));
+            fx.Game.Wait(1);
+        }
+
+        /// <summary>Taps the NPC and reads the talk to its end.</summary>
+        void TalkToQuestNpc()
+        {
+            TapQuestNpc();
+            Click("SL_TaskTalk/CheckButton", 3); // the camera moves to the NPC of the next step
+        }
+
+        /// <summary>Clicks the row of that creature in the choose panel (its first child is the row's button).</summary>
+        void ChooseCreature(string id)
+        {
+            UnityEngine.StandIn.Player.Click(Host.Game.Find(id).transform.GetChild(0).gameObject);
+            fx.Game.Wait(0.5f);
+        }
+
+        [Fact]
+        public void TheStoryLineTalksTakesDeliveriesAndPickUpsAndPaysItsRewards()
+        {
+            SL_TaskValue story = SL_TaskValue.GetInstance();
+            if (story.CurrentSL_TaskID == 100001) TalkToQuestNpc(); // the opening talk (its letter and goods: see TheLetterAndGoodsFromTheStoryAreMarkedSeenOnceOpened)
+            Assert.Equal(100002, story.CurrentSL_TaskID);
+            int common = Tickets("common"), gold = MyData.player.Gold;
+            TalkToQuestNpc();
+            Assert.Equal(2, story.myStoryLine_TaskDB.CurrentSL_TaskSchedule);
+
+            // 5 wood and 100 gold: with 3 wood the delivery is refused
+            Db.UpdateMyMaterialNum(1, 3);
+            TapQuestNpc();
+            ClickIn("SL_TaskDeliverMaterialPanel", "CommitButton");
+            Assert.Equal("需求未满足", WaitOpenHint.LastText);
+            ClickIn("SL_TaskDeliverMaterialPanel", "CloseButton");
+            Db.UpdateMyMaterialNum(1, 7);
+            TapQuestNpc();
+            ClickIn("SL_TaskDeliverMaterialPanel", "CommitButton");
+            Assert.Equal(2, MyData.dicMyMaterialsDB[1]);
+            Assert.Equal(gold - 100, MyData.player.Gold);
+            Click("SL_TaskTalk/CheckButton");
+            Assert.Equal(common + 2, Tickets("common"));
+            Assert.Equal(100003, story.CurrentSL_TaskID);
+
+            // two cats out of three: one is refused, the chosen two leave the home
+            string[] cats = new[] { "SLCat1", "SLCat2", "SLCat3" }.Select(n => "1|" + n).ToArray();
+            foreach (string id in cats)
+                Db.AddOneBiologyAtHome(id, 1, "1101,1201,1301,1401,1501,1601", MyTools.GetCurrentTimeStamp(), 0, 50, 0, 0, MyBiologyHomeBioState.Rest, 0, 0, "0", 0, 0, 0);
+            TalkToQuestNpc();
+            TapQuestNpc();
+            ClickIn("SL_TaskDeliverBiologyPanel", "ChooseBiologyButton", wait: 2);
+            ChooseCreature(cats[0]);
+            ClickIn("SL_TaskChooseBiologyPanel", "CommitTaskBtn");
+            Assert.Equal("宠物数量不足", WaitOpenHint.LastText);
+            ChooseCreature(cats[1]);
+            ClickIn("SL_TaskChooseBiologyPanel", "CommitTaskBtn");
+            Assert.False(MyData.sqliteDIC.dic_myBiologyHome.ContainsKey(cats[0]) || MyData.sqliteDIC.dic_myBiologyHome.ContainsKey(cats[1]));
+            Click("SL_TaskTalk/CheckButton");
+            Assert.Equal(common + 3, Tickets("common"));
+            Assert.Equal(100004, story.CurrentSL_TaskID);
+            Db.DeleteOneMyBiologyHomeBiology(cats[2]);
+
+            // two shells to pick up in the shop, then the last talk
+            int good = Tickets("good");
+            TalkToQuestNpc();
+            Assert.Equal(2, UnityEngine.Object.FindObjectsOfType<Transform>().Count(t => t.name == "Collect_104"));
+            for (int i = 0; i < 6 && Active("Collect_104"); i++) // a passer-by may stand over a shell
+            {
+                fx.Game.Run("tap Collect_104");
+                fx.Game.Wait(1);
+            }
+            TalkToQuestNpc();
+            Assert.Equal(good + 1, Tickets("good"));
+            Assert.Equal(-1, story.CurrentSL_TaskID); // the story line is done
+        }
+
+        [Fact]
+        public void TheLetterAndGoodsFromTheStoryAreMarkedSeenOnceOpened()
+        {
+            if (SL_TaskValue.GetInstance().CurrentSL_TaskID == 100001) TalkToQuestNpc(); // its reward: the sister's letter 1 and goods 1
+            Assert.Equal(0, MyData.sqliteDIC.dic_myStoryLine_Letter[1].IsSee);
+            Click("SisAndBroHomeButton");
+            Click("1/LetterItem");
+            Assert.Equal(1, MyData.sqliteDIC.dic_myStoryLine_Letter[1].IsSee);
+            Click("GoodsButton");
+            Click("1/GoodsItem");
+            Assert.Equal(1, MyData.sqliteDIC.dic_myStoryLine_Goods[1].IsSee);
+            Click("SisterAndBrotherHome2018/CloseButton");
+            Assert.Equal(Vector3.zero, Host.Game.Find("SisterAndBrotherHome2018").transform.localScale); // the home closes by shrinking
+        }
+
         [Fact]
         public void ALetterNotYetGotSaysNotObtained()
         {
             Click("SisAndBroHomeButton");
-            Click("1/LetterItem", 0.5f);
+            Click("3/LetterItem", 0.5f); // the sister's second letter: no story reward gives it
             Assert.Equal("未获得", WaitOpenHint.LastText);
             Click("SisterAndBrotherHome2018/CloseButton");
         }

@@ -23,6 +23,7 @@ namespace Host
                 server.LoginCode = Environment.GetEnvironmentVariable("GAME_SERVER_LOGIN_CODE") ?? "0";
                 server.PastTutorial = Environment.GetEnvironmentVariable("GAME_SERVER_PAST_TUTORIAL") == "1";
                 server.OpeningGrade = int.Parse(Environment.GetEnvironmentVariable("GAME_SERVER_GRADE") ?? "1");
+                server.TutorialFrom = int.Parse(Environment.GetEnvironmentVariable("GAME_SERVER_TUTORIAL_FROM") ?? "0");
                 server.Start();
                 port = server.Port;
             }

@@ -58,6 +58,32 @@ namespace Host
                     prefab.transform.Find("Shop/Floor").gameObject.tag = "Floor";
                     prefab.transform.Find("Shop/Wall").gameObject.tag = "WallPaper";
                     break;
+                case "GetDrawing": // a slot a part: six for a humanoid, five for a four-footed creature (MyTools.GetDrawingItemIndex)
+                    prefab.transform.Find("HumanoidDrawingContent").GetChild(5);
+                    prefab.transform.Find("FourFootDrawingContent").GetChild(4);
+                    break;
+                case "Humanoid": // the body (first child) holds a part a slot, in the order of a creature's part list
+                case "FourFoot":
+                    Transform body = prefab.transform.GetChild(0);
+                    foreach (string part in file == "Humanoid" ? new[] { "head", "face", "body", "hand", "foot", "tail" } : new[] { "head", "face", "body", "foot", "tail" })
+                        body.Find(part);
+                    break;
+                case "FourFoot_100": // the tutorial creature: its show (beginnerAnim 2) ends with the event that lets the talk go on
+                    var show = new RuntimeAnimatorController();
+                    show.stateEvents["beginnerAnim=2"] = new[] { new AnimationEvent { functionName = "Event_2" } };
+                    prefab.AddComponent<Animator>().runtimeAnimatorController = show;
+                    break;
+                case "GetDrawingAnimation": // each slot's light-up clip ends with the event that lights the creature
+                    Animation light = prefab.AddComponent<Animation>();
+                    prefab.AddComponent<GetDrawingAnimationEvent>();
+                    for (int bone = 0; bone < 2; bone++)
+                        for (int slot = 0; slot < 6 - bone; slot++)
+                        {
+                            var clip = new AnimationClip();
+                            clip.AddEvent(new AnimationEvent { functionName = "Event" });
+                            light.AddClip(clip, MyTools.GetDrawingAnimationName(bone, slot));
+                        }
+                    break;
                 case "NpcTopHint":
                     prefab.transform.Find("talk_talk"); // its first child: the talk collider the NPC code enables
                     break;

@@ -168,9 +168,9 @@ namespace GameServer
                 msg.myTravelBusinessmans.Add(new MyTravelBusinessmans { itemID = id, currencyType = "" });
                 msg.myCaptainBusinessmans.Add(new MyCaptainBusinessmans { itemID = id, currencyType = "" });
             }
-            if (PastTutorial)
+            foreach (int id in TutorialSteps())
             {
-                foreach (int id in TutorialSteps())
+                if (PastTutorial || id < TutorialFrom)
                     msg.myBeginnerFinishs.Add(new MyBeginnerFinishs { begEventID = id });
             }
             return msg;

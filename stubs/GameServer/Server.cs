@@ -20,6 +20,8 @@ namespace GameServer
         public string LoginCode = "0";
         /// <summary>New accounts start with every tutorial step of the BeginnerGuidance table done.</summary>
         public bool PastTutorial;
+        /// <summary>New accounts start with the tutorial steps below this one done (GAME_SERVER_TUTORIAL_FROM).</summary>
+        public int TutorialFrom;
         /// <summary>The grade a new account starts at (GAME_SERVER_GRADE).</summary>
         public int OpeningGrade = 1;
 
@@ -132,7 +134,8 @@ namespace GameServer
 
         /// <summary>
         /// dotnet run --project stubs/GameServer [port]; settings: GAME_SERVER_PORT (default 9191),
-        /// GAME_SERVER_LOGIN_CODE (default "0"), GAME_SERVER_PAST_TUTORIAL=1, GAME_SERVER_GRADE (default 1).
+        /// GAME_SERVER_LOGIN_CODE (default "0"), GAME_SERVER_PAST_TUTORIAL=1, GAME_SERVER_GRADE (default 1),
+        /// GAME_SERVER_TUTORIAL_FROM.
         /// </summary>
         public static void Main(string[] args)
         {
@@ -141,6 +144,7 @@ namespace GameServer
             server.LoginCode = Environment.GetEnvironmentVariable("GAME_SERVER_LOGIN_CODE") ?? "0";
             server.PastTutorial = Environment.GetEnvironmentVariable("GAME_SERVER_PAST_TUTORIAL") == "1";
             server.OpeningGrade = int.Parse(Environment.GetEnvironmentVariable("GAME_SERVER_GRADE") ?? "1");
+            server.TutorialFrom = int.Parse(Environment.GetEnvironmentVariable("GAME_SERVER_TUTORIAL_FROM") ?? "0");
             server.Start();
             Console.WriteLine("game server stand-in listening on 127.0.0.1:" + server.Port);
             Thread.Sleep(Timeout.Infinite);

@@ -129,6 +129,15 @@ namespace UnityEngine
         public bool legacy { get; set; } = true;
         public bool isLooping { get { return wrapMode == WrapMode.Loop || wrapMode == WrapMode.PingPong; } }
         public void SampleAnimation(GameObject go, float time) { }
+        readonly List<AnimationEvent> eventList = new List<AnimationEvent>();
+        public AnimationEvent[] events { get { return eventList.ToArray(); } set { eventList.Clear(); eventList.AddRange(value); } }
+        public void AddEvent(AnimationEvent evt) { eventList.Add(evt); }
+    }
+    /// <summary>A clip's event: the method sent to the animated object when the clip has played.</summary>
+    public class AnimationEvent
+    {
+        public string functionName { get; set; }
+        public float time { get; set; }
     }
     public class AnimationState
     {
@@ -179,6 +188,8 @@ namespace UnityEngine
             if (s == null) return false;
             LastPlayed = animation;
             s.time = s.length;
+            foreach (AnimationEvent e in s.clip.events)
+                StandIn.Player.NextFrame(() => { if (this != null) gameObject.SendMessage(e.functionName, SendMessageOptions.DontRequireReceiver); });
             return true;
         }
         public void CrossFade(string animation) { Play(animation); }
@@ -197,7 +208,12 @@ namespace UnityEngine
         public IEnumerator GetEnumerator() { return states.ToArray().GetEnumerator(); }
     }
 
-    public class RuntimeAnimatorController : Object { public AnimationClip[] animationClips { get { return new AnimationClip[0]; } } }
+    public class RuntimeAnimatorController : Object
+    {
+        public AnimationClip[] animationClips { get { return new AnimationClip[0]; } }
+        /// <summary>Stand-in: the events of the state that "parameter=value" leads to, sent to the animated object.</summary>
+        public readonly Dictionary<string, AnimationEvent[]> stateEvents = new Dictionary<string, AnimationEvent[]>();
+    }
     public enum AnimatorControllerParameterType { Float = 1, Int = 3, Bool = 4, Trigger = 9 }
     public enum AnimatorCullingMode { AlwaysAnimate = 0, CullUpdateTransforms = 1, CullCompletely = 2 }
     public enum AnimatorUpdateMode { Normal = 0, AnimatePhysics = 1, UnscaledTime = 2 }
@@ -227,15 +243,22 @@ namespace UnityEngine
         public bool isInitialized { get { return true; } }
         public int layerCount { get { return 1; } }
         public static int StringToHash(string name) { unchecked { int h = 17; foreach (char c in name) h = h * 31 + c; return h; } }
-        public void SetTrigger(string name) { parameters[StringToHash(name)] = true; }
+        public void SetTrigger(string name) { parameters[StringToHash(name)] = true; Enter(name); }
         public void SetTrigger(int id) { parameters[id] = true; }
         public void ResetTrigger(string name) { parameters.Remove(StringToHash(name)); }
         public void ResetTrigger(int id) { parameters.Remove(id); }
-        public void SetBool(string name, bool value) { parameters[StringToHash(name)] = value; }
+        public void SetBool(string name, bool value) { parameters[StringToHash(name)] = value; Enter(name + "=" + value); }
         public void SetBool(int id, bool value) { parameters[id] = value; }
         public bool GetBool(string name) { return GetBool(StringToHash(name)); }
         public bool GetBool(int id) { return parameters.TryGetValue(id, out object v) && v is bool b && b; }
-        public void SetInteger(string name, int value) { parameters[StringToHash(name)] = value; }
+        public void SetInteger(string name, int value) { parameters[StringToHash(name)] = value; Enter(name + "=" + value); }
+        void Enter(string transition)
+        {
+            AnimationEvent[] events;
+            if (runtimeAnimatorController == null || !runtimeAnimatorController.stateEvents.TryGetValue(transition, out events)) return;
+            foreach (AnimationEvent e in events)
+                StandIn.Player.NextFrame(() => { if (this != null) gameObject.SendMessage(e.functionName, SendMessageOptions.DontRequireReceiver); });
+        }
         public void SetInteger(int id, int value) { parameters[id] = value; }
         public int GetInteger(string name) { return GetInteger(StringToHash(name)); }
         public int GetInteger(int id) { return parameters.TryGetValue(id, out object v) && v is int i ? i : 0; }

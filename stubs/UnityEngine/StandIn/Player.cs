@@ -63,6 +63,8 @@ namespace UnityEngine.StandIn
             foreach (MonoBehaviour mb in snap) if (Live(mb)) LifeCycle.Of(mb).Update?.Invoke(mb);
             Invokes.Tick();
             Coroutines.Tick(Coroutines.Phase.Update);
+            Action[] due = nextFrame.ToArray(); nextFrame.Clear();
+            foreach (Action a in due) LifeCycle.Guard(a);
             foreach (MonoBehaviour mb in snap) if (Live(mb)) LifeCycle.Of(mb).LateUpdate?.Invoke(mb);
             Coroutines.Tick(Coroutines.Phase.EndOfFrame);
             for (int i = timedDestroys.Count - 1; i >= 0; i--)
@@ -86,6 +88,9 @@ namespace UnityEngine.StandIn
         }
         static bool Live(MonoBehaviour mb) { return !mb.destroyed && mb.started && mb.enableCalled && mb.enabledField && mb.go.activeInHierarchy; }
 
+        static readonly List<Action> nextFrame = new List<Action>();
+        /// <summary>Runs the action in the next frame's update (animation events).</summary>
+        internal static void NextFrame(Action a) { nextFrame.Add(a); }
         static void RunPendingStarts()
         {
             while (pendingStart.Count > 0)
@@ -420,7 +425,7 @@ namespace UnityEngine.StandIn
             foreach (GameObject p in prefabs.Values) DestroyNow(p);
             objects.Clear(); roots.Clear(); behaviours.Clear(); pendingStart.Clear(); pendingAwake.Clear();
             destroyQueue.Clear(); timedDestroys.Clear(); prefabs.Clear(); assets.Clear();
-            Coroutines.Clear(); Invokes.Clear(); version++;
+            Coroutines.Clear(); Invokes.Clear(); nextFrame.Clear(); version++;
             sceneBuilding = false;
             QuitRequested = false; QuitReason = null;
             Time.Reset(); Input.Reset(); PlayerPrefs.Forget(); SceneManager.Reset(); EventSystem.current = null;

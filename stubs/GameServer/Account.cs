@@ -21,6 +21,8 @@ namespace GameServer
         /// <summary>Who has visited this account's home.</summary>
         public List<UserFriendFlag> Visitors = new List<UserFriendFlag>();
         public List<AwardEmailBack> Mail = new List<AwardEmailBack>();
+        /// <summary>The tutorial steps the client has reported finished (UpdateBeginnerFinishs).</summary>
+        public HashSet<int> Tutorial = new HashSet<int>();
 
         public class Sent
         {

@@ -9,6 +9,7 @@ using proto.RequestUser;
 using proto.ResponseSuccess;
 using proto.ResponseUserMsg;
 using proto.UserLogin;
+using proto.UserMoreData;
 
 namespace GameServer
 {
@@ -116,6 +117,10 @@ namespace GameServer
                 case BindUserCode m:
                     Get(m.playerID).Inviter = m.bindID;
                     return null;
+                case UpdateBeginnerFinishs m:
+                    if (m.type == UpdateBeginnerFinishs.FinType.ADD)
+                        Get(m.playerID).Tutorial.Add(m.begFin.begEventID);
+                    return null;
                 case UpdateUserMsg m:
                     Account account = Get(m.accountid);
                     account.Grade = m.grade;
@@ -170,7 +175,7 @@ namespace GameServer
             }
             foreach (int id in TutorialSteps())
             {
-                if (PastTutorial || id < TutorialFrom)
+                if (PastTutorial || id < TutorialFrom || a.Tutorial.Contains(id))
                     msg.myBeginnerFinishs.Add(new MyBeginnerFinishs { begEventID = id });
             }
             return msg;

@@ -90,6 +90,11 @@ namespace Host
                 case "GameStartLogo":
                     prefab.AddComponent<GameStartLogo>();
                     break;
+                case "SystemTask2018": // four reward slots: three currencies, the fourth a drawing
+                    prefab.transform.Find("SystemTask/RightTaskInformation/Reward").GetChild(3);
+                    Transform tasks = prefab.transform.Find("SystemTask/SystemItemScroll"); // the task list scrolls with the project's scroll view
+                    tasks.gameObject.AddComponent<MyScrollViewNew>().content = tasks.Find("Viewport/SystemItemContent").GetComponent<RectTransform>();
+                    break;
                 case "MaterialWarehouse2018": // its two material lists scroll with the project's scroll view
                     foreach (string list in new[] { "MaterialWarehouse/OrdinaryMaterial/OrdinaryMaterialScroll", "MaterialWarehouse/SeniorMaterial/SeniorMaterialScroll" })
                         prefab.transform.Find(list).gameObject.AddComponent<MyScrollViewNew>();

@@ -155,6 +155,8 @@ namespace GameServer
                 msg.mySingleDatas.Add(new MySingleDatas { dataID = pair.Key, dataNum = pair.Value });
             for (int id = 0; id < 4; id++)
                 msg.myEggPools.Add(new MyEggPools { id = id, timeStamp = 0 });
+            // The creature workshop every account has (building 0, where the client's AddFirstMyProductionBuilding puts it).
+            msg.myProductionBuildings.Add(new MyProductionBuildings { buildingID = 0, buildingLevel = 1, buildingState = "None", biologyID = "0", buildingPoint = 435, direction = 1 });
             foreach (string pic in new[] { "avatar_1", "avatar_2", "avatar_3" }) // the avatars an account opens with
                 msg.img.Add(new MyHeadImg { headImg = pic });
             foreach (string key in new[] { "S_BGM", "S_MusicEffect", "S_Message", "TF_EggFree", "TF_TravelBusinessman",

@@ -106,7 +106,6 @@ public partial class BeginnerGuidanceManager2018 : MonoBehaviour
     }
 
     private void TalkNow() { StartCoroutine(IeTalk(() => true, true, new Vector3(-459f, -306f, 0f))); }
-    private void ProBioTalk() { StartCoroutine(IeTalk(() => ProductionBiologyMgr2018.Instance != null, false, new Vector3(414f, -91f, 0f))); }
     private void TargetTaskTalk() { StartCoroutine(IeTalk(() => TargetTaskMgr2018.instance != null, true, new Vector3(-516f, -65f, 0f))); }
     #endregion
 
@@ -126,16 +125,17 @@ public partial class BeginnerGuidanceManager2018 : MonoBehaviour
     // 87: hand on the production building; MySceneInputController.OpenProductionBiology ends it.
     void Event87_Start() { Event37_Start(); }
     void Event87_End() { Event37_End(); }
-    // 88-91: talks in the production window; tap ends them.
-    void Event88_Start() { ProBioTalk(); }
-    void Event88_End() { StepEnd(); }
-    void Event89_Start() { ProBioTalk(); }
-    void StartBeginner_Event89() { ProBioTalk(); }
-    void Event89_End() { StepEnd(); }
-    void Event90_Start() { ProBioTalk(); }
-    void Event90_End() { StepEnd(); }
-    void Event91_Start() { ProBioTalk(); }
-    void Event91_End() { StepEnd(); }
+    // 88-91: a second creature made as in 38-41 (87 skips to 90/91 as 37 does to 40/41): choose it,
+    // make it (the panel reports 89 when the chosen creature is shown), speed it up, collect it.
+    void Event88_Start() { Event38_Start(); }
+    void Event88_End() { Event38_End(); }
+    void Event89_Start() { BeginnerTransShow(1, false, false, true, true); }
+    void StartBeginner_Event89() { StartCoroutine(IeEvent39_Start()); }
+    void Event89_End() { Event39_End(); }
+    void Event90_Start() { Event40_Start(); }
+    void Event90_End() { Event40_End(); }
+    void Event91_Start() { Event41_Start(); }
+    void Event91_End() { Event41_End(); }
     // 92: level-up talk.
     void Event92_Start() { StartCoroutine(Ie_Event11()); }
     void Event92_End() { Event11_End(); }

@@ -328,6 +328,7 @@ public class ProductionBiologyMgr2018 : BaseUI, UIMgr.ILoadUIListener
         {
             BeginnerGuidanceManager2018.instance.OnClickButton(38);
             BeginnerGuidanceManager2018.instance.OnClickButton(52);
+            BeginnerGuidanceManager2018.instance.OnClickButton(88);
         }
         // Designs and original styles name their parts by drawing picture; the creature keeps the owned drawings' ids.
         partsID = MyTools.DrawingStrToInt(partsID.Replace('|', ','), ',');
@@ -360,6 +361,10 @@ public class ProductionBiologyMgr2018 : BaseUI, UIMgr.ILoadUIListener
         u.BiologyName.text = name;
         u.MakeTimeText.text = MyTools.CountDown_NoneBlank(selTime);
         ShowInfor();
+        if (BeginnerGuidanceManager2018.instance != null)
+        {
+            BeginnerGuidanceManager2018.instance.StartBeginner_Event(this, 89);
+        }
     }
 
     void ShowInfor()
@@ -449,6 +454,7 @@ public class ProductionBiologyMgr2018 : BaseUI, UIMgr.ILoadUIListener
         {
             BeginnerGuidanceManager2018.instance.OnClickButton(39);
             BeginnerGuidanceManager2018.instance.OnClickButton(53);
+            BeginnerGuidanceManager2018.instance.OnClickButton(89);
         }
         long now = MyTools.GetCurrentTimeStamp();
         for (int k = 0; k < makeNumber; k++)
@@ -511,6 +517,7 @@ public class ProductionBiologyMgr2018 : BaseUI, UIMgr.ILoadUIListener
         if (BeginnerGuidanceManager2018.instance != null)
         {
             BeginnerGuidanceManager2018.instance.OnClickButton(40);
+            BeginnerGuidanceManager2018.instance.OnClickButton(90);
         }
         for (int i = index; i < queue.Count; i++)
         {
@@ -557,6 +564,7 @@ public class ProductionBiologyMgr2018 : BaseUI, UIMgr.ILoadUIListener
             {
                 BeginnerGuidanceManager2018.instance.OnClickButton(41);
                 BeginnerGuidanceManager2018.instance.OnClickButton(57);
+                BeginnerGuidanceManager2018.instance.OnClickButton(91);
             }
             return;
         }

@@ -139,9 +139,10 @@ public partial class BeginnerGuidanceManager2018 : MonoBehaviour
     // 92: level-up talk.
     void Event92_Start() { StartCoroutine(Ie_Event11()); }
     void Event92_End() { Event11_End(); }
-    // 93: shop, material shelf 2; MyShopping2018MaterialShelf_2 ends it.
+    // 93, 105, 109: the first shelf of the material shelf 2, 3, 4 list (as 27 does for list 1);
+    // MyShopping2018MaterialShelf_2/_3/_4 end them.
     void Event93_Start() { Event12_Start(); }
-    void StartBeginner_Event93() { StartCoroutine(IeShopItem(1)); }
+    void StartBeginner_Event93() { StartBeginner_Event12(); }
     void Event93_End() { Event12_End(); }
     // 94: notice panel; tap ends it.
     void Event94_Start()
@@ -176,9 +177,8 @@ public partial class BeginnerGuidanceManager2018 : MonoBehaviour
     void Event103_End() { Event12_End(); }
     void Event104_Start() { StartCoroutine(Ie_Event11()); }
     void Event104_End() { Event11_End(); }
-    // 105: material shelf 3; MyShopping2018MaterialShelf_3 ends it.
     void Event105_Start() { Event12_Start(); }
-    void StartBeginner_Event105() { StartCoroutine(IeShopItem(2)); }
+    void StartBeginner_Event105() { StartBeginner_Event12(); }
     void Event105_End() { Event12_End(); }
     void Event106_Start() { StartCoroutine(Ie_Event11()); }
     void Event106_End() { Event11_End(); }
@@ -187,9 +187,8 @@ public partial class BeginnerGuidanceManager2018 : MonoBehaviour
     void Event107_End() { Event12_End(); }
     void Event108_Start() { StartCoroutine(Ie_Event11()); }
     void Event108_End() { Event11_End(); }
-    // 109: material shelf 4; MyShopping2018MaterialShelf_4 ends it.
     void Event109_Start() { Event12_Start(); }
-    void StartBeginner_Event109() { StartCoroutine(IeShopItem(3)); }
+    void StartBeginner_Event109() { StartBeginner_Event12(); }
     void Event109_End() { Event12_End(); }
     void Event110_Start() { StartCoroutine(Ie_Event11()); }
     void Event110_End() { Event11_End(); }

@@ -157,8 +157,9 @@ public partial class BeginnerGuidanceManager2018 : MonoBehaviour
     void Event96_Start() { Event12_Start(); }
     void StartBeginner_Event96() { StartCoroutine(IeShopItem(0)); }
     void Event96_End() { Event12_End(); }
-    void Event97_Start() { StartCoroutine(Ie_Event11()); }
-    void Event97_End() { Event11_End(); }
+    // 97: after the extension, a talk the tap ends (resumed only at game start, as 77).
+    void Event97_Start() { TalkNow(); }
+    void Event97_End() { StepEnd(); }
     void Event98_Start() { TalkNow(); }
     void Event98_End() { StepEnd(); }
     // 99: hand on the target-task button; MainInterfaceNew.TargetTaskButton ends it.

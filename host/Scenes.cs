@@ -95,6 +95,12 @@ namespace Host
                     Transform tasks = prefab.transform.Find("SystemTask/SystemItemScroll"); // the task list scrolls with the project's scroll view
                     tasks.gameObject.AddComponent<MyScrollViewNew>().content = tasks.Find("Viewport/SystemItemContent").GetComponent<RectTransform>();
                     break;
+                case "BiologyWorkPrefab2018": // a small area: four creature slots, six rewards (an icon and a text each)
+                    Transform area = prefab.transform.Find("SmallArea/SmallArea");
+                    area.Find("WorkBiologyItemContent").GetChild(3);
+                    area.Find("RewardsItemImageContent").GetChild(5);
+                    area.Find("AllText/RewardsItemTextContent").GetChild(5);
+                    break;
                 case "MaterialWarehouse2018": // its two material lists scroll with the project's scroll view
                     foreach (string list in new[] { "MaterialWarehouse/OrdinaryMaterial/OrdinaryMaterialScroll", "MaterialWarehouse/SeniorMaterial/SeniorMaterialScroll" })
                         prefab.transform.Find(list).gameObject.AddComponent<MyScrollViewNew>();

@@ -105,6 +105,19 @@ public partial class BeginnerGuidanceManager2018 : MonoBehaviour
         Talk(true, beginnerUI.Hand_Left.localPosition + new Vector3(-500f, 200f, 0f));
     }
 
+    /// <summary>
+    /// Once ready, lifts the target above the mask with the right hand on it (as 40 does), talking on the left.
+    /// </summary>
+    private IEnumerator IeLiftPoint(Func<bool> ready, Func<Transform> target)
+    {
+        BeginnerTransShow(1);
+        yield return new WaitForSeconds(0.1f);
+        while (!ready()) { yield return null; }
+        Lift(target());
+        Point(beginnerUI.Hand_Right, currentTransform, new Vector3(60f, -20f, 0f));
+        Talk(true, new Vector3(-500f, 90f, 0f));
+    }
+
     private void TalkNow() { StartCoroutine(IeTalk(() => true, true, new Vector3(-459f, -306f, 0f))); }
     private void TargetTaskTalk() { StartCoroutine(IeTalk(() => TargetTaskMgr2018.instance != null, true, new Vector3(-516f, -65f, 0f))); }
     #endregion
@@ -201,11 +214,19 @@ public partial class BeginnerGuidanceManager2018 : MonoBehaviour
     // 113: hand on the work button; MainInterfaceNew.GoWork ends it.
     void Event113_Start() { StartCoroutine(IeMainButton(MainInterfaceNew.Instance.workButton)); }
     void Event113_End() { StepEnd(); }
-    // 114: talk, window free; BioWorkAreaBtnCont.ButtonClick ends it.
-    void Event114_Start() { StartCoroutine(IeTalk(() => BiologyWorkMgr2018.Instance != null, true, new Vector3(-500f, 90f, 0f), false)); }
+    // 114: hand on the first work area of the map; BioWorkAreaBtnCont.ButtonClick ends it.
+    void Event114_Start()
+    {
+        StartCoroutine(IeLiftPoint(() => BiologyWorkMgr2018.Instance != null && BiologyWorkMgr2018.Instance.biologyWork2018UI.BiologyWorkMapContent.childCount > 0,
+            () => BiologyWorkMgr2018.Instance.biologyWork2018UI.BiologyWorkMapContent.GetChild(0)));
+    }
     void Event114_End() { StepEnd(); }
-    // 115: talk, window free; BioWorkSmallArea2018.ChooseBiologyItem ends it.
-    void Event115_Start() { StartCoroutine(IeTalk(() => BioWorkSmallArea2018.Instance != null, true, new Vector3(-500f, 90f, 0f), false)); }
+    // 115: once the area's window is up, hand on its first creature slot; BioWorkSmallArea2018.ChooseBiologyItem ends it.
+    void Event115_Start()
+    {
+        StartCoroutine(IeLiftPoint(() => BiologyWorkMgr2018.Instance.biologyWork2018UI.SmallArea.gameObject.activeSelf && !BiologyWorkMgr2018.Instance.biologyWork2018UI.SmallAreaAnim.isPlaying,
+            () => BiologyWorkMgr2018.Instance.biologyWork2018UI.SmallAreaUI.WorkBiologyItemContent.GetChild(0)));
+    }
     void Event115_End() { StepEnd(); }
     void Event116_Start() { StartCoroutine(Ie_Event11()); }
     void Event116_End() { Event11_End(); }

@@ -157,6 +157,9 @@ namespace GameServer
                 msg.myEggPools.Add(new MyEggPools { id = id, timeStamp = 0 });
             // The creature workshop every account has (building 0, where the client's AddFirstMyProductionBuilding puts it).
             msg.myProductionBuildings.Add(new MyProductionBuildings { buildingID = 0, buildingLevel = 1, buildingState = "None", biologyID = "0", buildingPoint = 435, direction = 1 });
+            for (int id = 1; id <= 3; id++) // the work areas of the area table (AreaToUnlock2018), at level 1, none open yet
+                msg.myBiologyWork2018s.Add(new MyBiologyWork2018s { smallAreaID = id, openState = "NotOpen", workState = "NotWork", level = 1,
+                    bioItemBioID_1 = "0", bioItemBioID_2 = "0", bioItemBioID_3 = "0", bioItemBioID_4 = "0" });
             foreach (string pic in new[] { "avatar_1", "avatar_2", "avatar_3" }) // the avatars an account opens with
                 msg.img.Add(new MyHeadImg { headImg = pic });
             foreach (string key in new[] { "S_BGM", "S_MusicEffect", "S_Message", "TF_EggFree", "TF_TravelBusinessman",

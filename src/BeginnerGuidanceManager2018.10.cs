@@ -105,8 +105,20 @@ public partial class BeginnerGuidanceManager2018 : MonoBehaviour
         Talk(true, beginnerUI.Hand_Left.localPosition + new Vector3(-500f, 200f, 0f));
     }
 
+    /// <summary>
+    /// Once ready, lifts the target above the mask with the right hand on it (as 40 does), talking on the left.
+    /// </summary>
+    private IEnumerator IeLiftPoint(Func<bool> ready, Func<Transform> target)
+    {
+        BeginnerTransShow(1);
+        yield return new WaitForSeconds(0.1f);
+        while (!ready()) { yield return null; }
+        Lift(target());
+        Point(beginnerUI.Hand_Right, currentTransform, new Vector3(60f, -20f, 0f));
+        Talk(true, new Vector3(-500f, 90f, 0f));
+    }
+
     private void TalkNow() { StartCoroutine(IeTalk(() => true, true, new Vector3(-459f, -306f, 0f))); }
-    private void ProBioTalk() { StartCoroutine(IeTalk(() => ProductionBiologyMgr2018.Instance != null, false, new Vector3(414f, -91f, 0f))); }
     private void TargetTaskTalk() { StartCoroutine(IeTalk(() => TargetTaskMgr2018.instance != null, true, new Vector3(-516f, -65f, 0f))); }
     #endregion
 
@@ -126,22 +138,24 @@ public partial class BeginnerGuidanceManager2018 : MonoBehaviour
     // 87: hand on the production building; MySceneInputController.OpenProductionBiology ends it.
     void Event87_Start() { Event37_Start(); }
     void Event87_End() { Event37_End(); }
-    // 88-91: talks in the production window; tap ends them.
-    void Event88_Start() { ProBioTalk(); }
-    void Event88_End() { StepEnd(); }
-    void Event89_Start() { ProBioTalk(); }
-    void StartBeginner_Event89() { ProBioTalk(); }
-    void Event89_End() { StepEnd(); }
-    void Event90_Start() { ProBioTalk(); }
-    void Event90_End() { StepEnd(); }
-    void Event91_Start() { ProBioTalk(); }
-    void Event91_End() { StepEnd(); }
+    // 88-91: a second creature made as in 38-41 (87 skips to 90/91 as 37 does to 40/41): choose it,
+    // make it (the panel reports 89 when the chosen creature is shown), speed it up, collect it.
+    void Event88_Start() { Event38_Start(); }
+    void Event88_End() { Event38_End(); }
+    void Event89_Start() { BeginnerTransShow(1, false, false, true, true); }
+    void StartBeginner_Event89() { StartCoroutine(IeEvent39_Start()); }
+    void Event89_End() { Event39_End(); }
+    void Event90_Start() { Event40_Start(); }
+    void Event90_End() { Event40_End(); }
+    void Event91_Start() { Event41_Start(); }
+    void Event91_End() { Event41_End(); }
     // 92: level-up talk.
     void Event92_Start() { StartCoroutine(Ie_Event11()); }
     void Event92_End() { Event11_End(); }
-    // 93: shop, material shelf 2; MyShopping2018MaterialShelf_2 ends it.
+    // 93, 105, 109: the first shelf of the material shelf 2, 3, 4 list (as 27 does for list 1);
+    // MyShopping2018MaterialShelf_2/_3/_4 end them.
     void Event93_Start() { Event12_Start(); }
-    void StartBeginner_Event93() { StartCoroutine(IeShopItem(1)); }
+    void StartBeginner_Event93() { StartBeginner_Event12(); }
     void Event93_End() { Event12_End(); }
     // 94: notice panel; tap ends it.
     void Event94_Start()
@@ -156,8 +170,9 @@ public partial class BeginnerGuidanceManager2018 : MonoBehaviour
     void Event96_Start() { Event12_Start(); }
     void StartBeginner_Event96() { StartCoroutine(IeShopItem(0)); }
     void Event96_End() { Event12_End(); }
-    void Event97_Start() { StartCoroutine(Ie_Event11()); }
-    void Event97_End() { Event11_End(); }
+    // 97: after the extension, a talk the tap ends (resumed only at game start, as 77).
+    void Event97_Start() { TalkNow(); }
+    void Event97_End() { StepEnd(); }
     void Event98_Start() { TalkNow(); }
     void Event98_End() { StepEnd(); }
     // 99: hand on the target-task button; MainInterfaceNew.TargetTaskButton ends it.
@@ -176,9 +191,8 @@ public partial class BeginnerGuidanceManager2018 : MonoBehaviour
     void Event103_End() { Event12_End(); }
     void Event104_Start() { StartCoroutine(Ie_Event11()); }
     void Event104_End() { Event11_End(); }
-    // 105: material shelf 3; MyShopping2018MaterialShelf_3 ends it.
     void Event105_Start() { Event12_Start(); }
-    void StartBeginner_Event105() { StartCoroutine(IeShopItem(2)); }
+    void StartBeginner_Event105() { StartBeginner_Event12(); }
     void Event105_End() { Event12_End(); }
     void Event106_Start() { StartCoroutine(Ie_Event11()); }
     void Event106_End() { Event11_End(); }
@@ -187,9 +201,8 @@ public partial class BeginnerGuidanceManager2018 : MonoBehaviour
     void Event107_End() { Event12_End(); }
     void Event108_Start() { StartCoroutine(Ie_Event11()); }
     void Event108_End() { Event11_End(); }
-    // 109: material shelf 4; MyShopping2018MaterialShelf_4 ends it.
     void Event109_Start() { Event12_Start(); }
-    void StartBeginner_Event109() { StartCoroutine(IeShopItem(3)); }
+    void StartBeginner_Event109() { StartBeginner_Event12(); }
     void Event109_End() { Event12_End(); }
     void Event110_Start() { StartCoroutine(Ie_Event11()); }
     void Event110_End() { Event11_End(); }
@@ -201,11 +214,19 @@ public partial class BeginnerGuidanceManager2018 : MonoBehaviour
     // 113: hand on the work button; MainInterfaceNew.GoWork ends it.
     void Event113_Start() { StartCoroutine(IeMainButton(MainInterfaceNew.Instance.workButton)); }
     void Event113_End() { StepEnd(); }
-    // 114: talk, window free; BioWorkAreaBtnCont.ButtonClick ends it.
-    void Event114_Start() { StartCoroutine(IeTalk(() => BiologyWorkMgr2018.Instance != null, true, new Vector3(-500f, 90f, 0f), false)); }
+    // 114: hand on the first work area of the map; BioWorkAreaBtnCont.ButtonClick ends it.
+    void Event114_Start()
+    {
+        StartCoroutine(IeLiftPoint(() => BiologyWorkMgr2018.Instance != null && BiologyWorkMgr2018.Instance.biologyWork2018UI.BiologyWorkMapContent.childCount > 0,
+            () => BiologyWorkMgr2018.Instance.biologyWork2018UI.BiologyWorkMapContent.GetChild(0)));
+    }
     void Event114_End() { StepEnd(); }
-    // 115: talk, window free; BioWorkSmallArea2018.ChooseBiologyItem ends it.
-    void Event115_Start() { StartCoroutine(IeTalk(() => BioWorkSmallArea2018.Instance != null, true, new Vector3(-500f, 90f, 0f), false)); }
+    // 115: once the area's window is up, hand on its first creature slot; BioWorkSmallArea2018.ChooseBiologyItem ends it.
+    void Event115_Start()
+    {
+        StartCoroutine(IeLiftPoint(() => BiologyWorkMgr2018.Instance.biologyWork2018UI.SmallArea.gameObject.activeSelf && !BiologyWorkMgr2018.Instance.biologyWork2018UI.SmallAreaAnim.isPlaying,
+            () => BiologyWorkMgr2018.Instance.biologyWork2018UI.SmallAreaUI.WorkBiologyItemContent.GetChild(0)));
+    }
     void Event115_End() { StepEnd(); }
     void Event116_Start() { StartCoroutine(Ie_Event11()); }
     void Event116_End() { Event11_End(); }

@@ -94,6 +94,9 @@ namespace Host
                     foreach (string list in new[] { "MaterialWarehouse/OrdinaryMaterial/OrdinaryMaterialScroll", "MaterialWarehouse/SeniorMaterial/SeniorMaterialScroll" })
                         prefab.transform.Find(list).gameObject.AddComponent<MyScrollViewNew>();
                     break;
+                case "BuyEggPrefab2018": // opens on the pool list; the draw view comes up (and reads its pool) when a pool is chosen
+                    prefab.transform.Find("AllEggPool").gameObject.SetActive(false);
+                    break;
                 case "Login_RegisterPanel":
                     foreach (string field in new[] { "Register/AccountNumber_InputField", "Register/Password_InputField" })
                     {

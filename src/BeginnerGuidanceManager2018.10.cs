@@ -94,6 +94,19 @@ public partial class BeginnerGuidanceManager2018 : MonoBehaviour
     }
 
     /// <summary>
+    /// IeShopItem for an item past the shown part of the list: the list is moved by whole columns to
+    /// bring it first and the shown part refreshed, as Ie_Event148 moves the list to its items.
+    /// </summary>
+    private IEnumerator IeShopItemInView(int index)
+    {
+        Transform content = MyShoppingActivity2018.instance.trans_CommodityItemContent;
+        GridLayoutGroup grid = content.GetComponent<GridLayoutGroup>();
+        content.localPosition = new Vector3(-(index / grid.constraintCount) * (grid.cellSize.x + grid.spacing.x), 0f, 0f);
+        MyShoppingActivity2018.instance.gridActiveController.Refresh();
+        return IeShopItem(index);
+    }
+
+    /// <summary>
     /// Like Event43: a main-interface button lifted, the left hand on it.
     /// </summary>
     private IEnumerator IeMainButton(Button button)
@@ -207,10 +220,12 @@ public partial class BeginnerGuidanceManager2018 : MonoBehaviour
     // 115: talk, window free; BioWorkSmallArea2018.ChooseBiologyItem ends it.
     void Event115_Start() { StartCoroutine(IeTalk(() => BioWorkSmallArea2018.Instance != null, true, new Vector3(-500f, 90f, 0f), false)); }
     void Event115_End() { StepEnd(); }
+    // 116, 118, 123, 125, 127, 129: level-up talks (as 11, 26, 42...): the level-up panel's OK ends them
+    // (PlayerUp_UnLock: OnClickButton(0)) and opens the level's shop tab (PlayerUpUnlockJump) for the next.
     void Event116_Start() { StartCoroutine(Ie_Event11()); }
     void Event116_End() { Event11_End(); }
     void Event117_Start() { Event12_Start(); }
-    void StartBeginner_Event117() { StartCoroutine(IeShopItem(5)); }
+    void StartBeginner_Event117() { StartCoroutine(IeShopItemInView(5)); }
     void Event117_End() { Event12_End(); }
     void Event118_Start() { StartCoroutine(Ie_Event11()); }
     void Event118_End() { Event11_End(); }
@@ -231,24 +246,23 @@ public partial class BeginnerGuidanceManager2018 : MonoBehaviour
     void Event123_Start() { StartCoroutine(Ie_Event11()); }
     void Event123_End() { Event11_End(); }
     void Event124_Start() { Event12_Start(); }
-    void StartBeginner_Event124() { StartCoroutine(IeShopItem(6)); }
+    void StartBeginner_Event124() { StartCoroutine(IeShopItemInView(6)); }
     void Event124_End() { Event12_End(); }
     void Event125_Start() { StartCoroutine(Ie_Event11()); }
     void Event125_End() { Event11_End(); }
-    // 126: material shelf 1 (as 27); MyShopping2018MaterialShelf_1 ends it.
+    // 126, 130: the first shelf of the material shelf 1, 2 list (as 27, 93); MyShopping2018MaterialShelf_1/_2 end them.
     void Event126_Start() { Event12_Start(); }
-    void StartBeginner_Event126() { StartCoroutine(IeShopItem(0)); }
+    void StartBeginner_Event126() { StartBeginner_Event12(); }
     void Event126_End() { Event12_End(); }
     void Event127_Start() { StartCoroutine(Ie_Event11()); }
     void Event127_End() { Event11_End(); }
     void Event128_Start() { Event12_Start(); }
-    void StartBeginner_Event128() { StartCoroutine(IeShopItem(7)); }
+    void StartBeginner_Event128() { StartCoroutine(IeShopItemInView(7)); }
     void Event128_End() { Event12_End(); }
     void Event129_Start() { StartCoroutine(Ie_Event11()); }
     void Event129_End() { Event11_End(); }
-    // 130: material shelf 2 (as 93).
     void Event130_Start() { Event12_Start(); }
-    void StartBeginner_Event130() { StartCoroutine(IeShopItem(1)); }
+    void StartBeginner_Event130() { StartBeginner_Event12(); }
     void Event130_End() { Event12_End(); }
 
     // 147: shop explanation talk; tap ends it (reused by 154, 160, 162, 164).

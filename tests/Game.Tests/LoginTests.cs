@@ -19,9 +19,9 @@ namespace Game.Tests
 
         /// <summary>Runs the host against a server of this test; the server stops (dropping the game's socket) once the
         /// host has run the commands, so the host process ends.</summary>
-        static (string output, List<object> inbox) Run(string commands, bool pastTutorial = true)
+        static (string output, List<object> inbox) Run(string commands, bool pastTutorial = true, int tutorialFrom = 0, int grade = 1)
         {
-            var server = new GameServer.Server(0) { PastTutorial = pastTutorial };
+            var server = new GameServer.Server(0) { PastTutorial = pastTutorial, TutorialFrom = tutorialFrom, OpeningGrade = grade };
             server.Start();
             var info = new ProcessStartInfo("dotnet", Path.Combine(AppContext.BaseDirectory, "Host.dll"))
             {
@@ -101,6 +101,19 @@ namespace Game.Tests
             List<int> recorded = inbox.OfType<UpdateBeginnerFinishs>().Select(m => m.begFin.begEventID).ToList();
             Assert.Equal(new[] { 1, 2 }, recorded);
             Assert.Single(inbox.OfType<UpdateSingleData>(), m => m.dataId == "beginnerGetBioType" && m.dataNum <= 1);
+        }
+
+        [Fact]
+        public void TheTargetTaskStepPointsAtItsButtonAndTheWindowsTalkFollows()
+        {
+            // Steps 95-101 come with grade 10; an account that has done the steps before 99 resumes there.
+            var (output, inbox) = Run("wait 5;click SkipButton;wait 15;click SevendayRewardPanel/SevendayReward/CloseButton;wait 3;"
+                + "show BeginnerCont;click OtherButtonParent/DailyTaskButton;wait 2;click Beginner/Button;wait 2",
+                pastTutorial: false, tutorialFrom: 99, grade: 10);
+            Assert.Contains("DailyTaskButton [button]", output.Split("BeginnerCont\n")[1]);
+            Assert.Contains("TalkText \"Tutorial step 99\"", output);
+            List<int> recorded = inbox.OfType<UpdateBeginnerFinishs>().Select(m => m.begFin.begEventID).ToList();
+            Assert.Equal(new[] { 99, 100 }, recorded);
         }
     }
 }

@@ -150,16 +150,20 @@ namespace Game.Tests
         public void TappingACustomerShowsItsSpeechBubble()
         {
             MySceneNpcControllerBase npc = null;
-            for (int i = 0; i < 60 && npc == null; i++)
+            NpcTopHint hint = null;
+            // A customer may walk out of reach between being found and being tapped: then another is found.
+            for (int i = 0; i < 60 && (npc == null || hint == null || !MyDictionary.dicTalk[npc.NpcID].TextAll.Contains(hint.TalkText.text)); i++)
             {
                 fx.Game.Wait(1);
                 npc = GameObject.Find("NpcPoint").GetComponentsInChildren<MySceneNpcControllerBase>().FirstOrDefault(n =>
                     MyDictionary.dicTalk.ContainsKey(n.NpcID) && n.NpcID > 100000 && new NpcTopHint(n.transform.Find("NpcTopHint")).Talk_talk.gameObject.activeInHierarchy && new NpcTopHint(n.transform.Find("NpcTopHint")).Talk_talkBoxCollider.enabled);
+                if (npc == null) continue;
+                hint = new NpcTopHint(npc.transform.Find("NpcTopHint"));
+                // A customer who is buying also comments on the goods in the same bubble, so wait for a talk line.
+                for (int t = 0; t < 5 && fx.Game.Run("tap " + Host.Game.FullPath(hint.Talk_talk)) == "" && !MyDictionary.dicTalk[npc.NpcID].TextAll.Contains(hint.TalkText.text); t++)
+                    fx.Game.Wait(0.5f);
             }
             Assert.NotNull(npc);
-            NpcTopHint hint = new NpcTopHint(npc.transform.Find("NpcTopHint"));
-            // A customer who is buying also comments on the goods in the same bubble, so wait for a talk line.
-            Tap(Host.Game.FullPath(hint.Talk_talk), () => MyDictionary.dicTalk[npc.NpcID].TextAll.Contains(hint.TalkText.text));
             Assert.Contains(hint.TalkText.text, MyDictionary.dicTalk[npc.NpcID].TextAll);
             Assert.True(hint.TextBox.gameObject.activeInHierarchy);
         }

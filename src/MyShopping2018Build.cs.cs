@@ -477,6 +477,7 @@ public class MyShopping2018Build : MonoBehaviour
 
         //创建物体
         GameObject go = MyPoolManager.instance.GetGameObj(shopBuild.buildPrefab, GameObject.FindWithTag("sceneProductionBuild").transform);
+        go.name = shopBuild.buildPrefab;
         // The component is added to a pooled object, so the ID is set right after the object is
         // created.
         ProductionBuildingNew productionBuild = go.AddComponent<ProductionBuildingNew>();

@@ -9,6 +9,7 @@ namespace UnityEngine
     public class Component : Object
     {
         internal GameObject go;
+        internal bool madeUp;   // made by GetComponent on a placeholder
         public GameObject gameObject { get { return go; } }
         public Transform transform { get { return go?.tr; } }
         public override string name { get { return go != null ? go.name : base.name; } set { if (go != null) go.name = value; else base.name = value; } }

@@ -73,8 +73,13 @@ namespace UnityEngine
             if (was != now) Player.HierarchyActiveChanged(this, now);
         }
 
-        public Component AddComponent(Type componentType) { return Player.AddComponent(this, componentType); }
-        public T AddComponent<T>() where T : Component { return (T)Player.AddComponent(this, typeof(T)); }
+        public Component AddComponent(Type componentType) { GiveWay(componentType); return Player.AddComponent(this, componentType); }
+        public T AddComponent<T>() where T : Component { GiveWay(typeof(T)); return (T)Player.AddComponent(this, typeof(T)); }
+        // A script made up when asked for (the art would not hold it) gives way when the code adds that script itself.
+        void GiveWay(Type type)
+        {
+            foreach (Component c in components.ToArray()) if (c.madeUp && !c.destroyed && c.GetType() == type && c is MonoBehaviour) Player.DestroyNow(c);
+        }
 
         internal Component FindComponent(Type type)
         {
@@ -84,7 +89,7 @@ namespace UnityEngine
         internal Component GetOrMake(Type type)
         {
             Component c = FindComponent(type);
-            if (c == null && placeholder && CanMake(type)) c = AddComponent(type);
+            if (c == null && placeholder && CanMake(type)) { c = AddComponent(type); c.madeUp = true; }
             return c;
         }
         internal static bool CanMake(Type type)

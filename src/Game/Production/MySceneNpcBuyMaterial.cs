@@ -238,6 +238,10 @@ public class MySceneNpcBuyMaterial : MySceneNpcControllerBase
         {
             waitTime = 0.5f;
         }
+        else if (isBeginner && BeginnerGuidanceManager2018.instance != null)
+        {
+            BeginnerGuidanceManager2018.instance.OnClickButton(33);
+        }
     }
 
     private void EventEnd()

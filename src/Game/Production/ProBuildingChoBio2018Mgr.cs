@@ -145,7 +145,7 @@ public class ProBuildingChoBio2018Mgr : BaseUI, UIMgr.ILoadUIListener
 
     ProBuChoBioItem2018 ItemOf(BuildChooseBiologyItemUI itemUI)
     {
-        return itemUI.BiologyItem.parent.GetComponent<ProBuChoBioItem2018>();
+        return items.Find(i => i.ui == itemUI);
     }
 
     void ChooseBiology(ProBuChoBioItem2018 item)

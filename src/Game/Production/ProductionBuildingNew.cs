@@ -370,6 +370,8 @@ public class ProductionBuildingNew : MonoBehaviour
         {
             BeginnerGuidanceManager2018.instance.OnClickButton(16);
             BeginnerGuidanceManager2018.instance.OnClickButton(19);
+            BeginnerGuidanceManager2018.instance.OnClickButton(23);
+            BeginnerGuidanceManager2018.instance.OnClickButton(25);
         }
         if (Harvest()) return;
         if (data.BuildingState == MyProductionBuildingState.Build)

@@ -54,6 +54,7 @@ namespace UnityEngine.StandIn
                 Component n = c.GetType().Assembly == engine ? (Component)c.ShallowCopy() : (Component)Activator.CreateInstance(c.GetType(), true);
                 n.go = g;
                 n.ResetClone();
+                n.madeUp = c.madeUp;
                 if (n is Behaviour nb) nb.enabledField = ((Behaviour)c).enabledField;
                 g.components.Add(n);
                 if (n is MonoBehaviour mb) Player.RegisterBehaviour(mb);

@@ -124,7 +124,8 @@ namespace Game.Tests
         [Fact]
         public void TalkingToTheBrotherFinishesADailyTaskWhoseClaimPaysGoldAndExperience()
         {
-            AtGrade(3, () =>
+            // Grade 5 needs more experience than the reward gives: below it the claim also levels the player up.
+            AtGrade(5, () =>
             {
                 fx.Game.Run("tap Brother2018/NpcTopHint/talk_talk");
                 fx.Game.Wait(1);

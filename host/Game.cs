@@ -83,6 +83,9 @@ namespace Host
                 case "tap":
                     Tap(go);
                     return "";
+                case "swipe":
+                    Swipe(go);
+                    return "";
                 case "type":
                     InputField input = go.GetComponent<InputField>();
                     input.text = w.Length > 2 ? w[2] : "";
@@ -116,6 +119,24 @@ namespace Host
             Input.SetMouseButton(0, true);
             Wait(FrameTime);
             Input.SetMouseButton(0, false);
+            Wait(FrameTime * 2);
+        }
+
+        /// <summary>A finger put on a scene object and lifted, read from Input.touches (as swipe gestures read it).</summary>
+        void Swipe(GameObject go)
+        {
+            Collider2D[] colliders = go.GetComponents<Collider2D>();
+            Collider2D collider = colliders.Length > 0 ? colliders[0] : go.AddComponent<BoxCollider2D>();
+            Vector2 p = Camera.main.WorldToScreenPoint(collider.bounds.center);
+            // Placeholder art stacks objects at one point: the finger is on this one, so the others under it step aside.
+            Collider2D[] under = Physics2D.OverlapPointAll(collider.bounds.center).Where(c => c != collider).ToArray();
+            foreach (Collider2D c in under) c.enabled = false;
+            Input.touches = new[] { new Touch { fingerId = 0, position = p, phase = TouchPhase.Began } };
+            Wait(FrameTime);
+            foreach (Collider2D c in under) c.enabled = true;
+            Input.touches = new[] { new Touch { fingerId = 0, position = p, phase = TouchPhase.Ended } };
+            Wait(FrameTime);
+            Input.touches = null;
             Wait(FrameTime * 2);
         }
 

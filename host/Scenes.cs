@@ -87,6 +87,42 @@ namespace Host
                 case "NpcTopHint":
                     prefab.transform.Find("talk_talk"); // its first child: the talk collider the NPC code enables
                     break;
+                case "OpenTenEgg": // ten egg slots
+                    prefab.transform.Find("Content/ItemContent").GetChild(9);
+                    break;
+                case "DIYPrefab2018": // its three dropdowns open their template list
+                    Transform choose = prefab.transform.Find("DesignManual/DesignManualDrawingShow/ChooseDropDown");
+                    choose.Find("ChooseAttribute").gameObject.AddComponent<Diy_AttributeDropdown2018>().template = (RectTransform)choose.Find("ChooseAttribute/Template");
+                    choose.Find("ChooseStyle").gameObject.AddComponent<Diy_StyleDropdown2018>().template = (RectTransform)choose.Find("ChooseStyle/Template");
+                    choose.Find("ChooseRare").gameObject.AddComponent<Diy_RareDropdown2018>().template = (RectTransform)choose.Find("ChooseRare/Template");
+                    Transform locations = prefab.transform.Find("DesignManual/DesignManualDrawingShow/DIYBonLocations/Viewport/DIYBonLocationsContent");
+                    foreach (string part in new[] { "head", "face", "body", "hand", "foot", "tail", "wing", "hat" }) // a button a body part
+                        locations.Find(part);
+                    foreach (string list in new[] { "DesignManualDrawingShow/DIYBonLocations/Viewport/DIYBonLocationsContent",
+                        "DesignManualDrawingShow/DrawingScroll/DrawingsViewport/DrawingContent", "DesignManualBiologyShow/ExpendGridScroll/Viewport/ExpendImageContent" })
+                    { // the lists scroll their content
+                        Transform content = prefab.transform.Find("DesignManual/" + list);
+                        content.parent.parent.gameObject.AddComponent<MyScrollViewNew>().content = (RectTransform)content;
+                    }
+                    break;
+                case "Drawing001": // the designed creature: an image a part
+                case "Drawing002":
+                    foreach (string part in file == "Drawing001" ? new[] { "head", "face", "body", "hand", "foot", "tail" } : new[] { "head", "face", "body", "foot", "tail" })
+                        prefab.transform.Find(part);
+                    break;
+                case "SystemTask2018": // four reward slots: three currencies and a drawing
+                    prefab.transform.Find("SystemTask/RightTaskInformation/Reward").GetChild(3);
+                    break;
+                case "ProductionBiology2018": // three lines of three places; a finished creature's box is touched where it stands
+                    Transform lines = prefab.transform.Find("ProductionBiology/ProductionContent");
+                    for (int line = 0; line < 3; line++)
+                        for (int place = 0; place < 3; place++)
+                        {
+                            Transform slot = lines.GetChild(line).Find("Open/ProductionLocationsContent").GetChild(place);
+                            slot.localPosition = new Vector3(300f * place - 300f, 200f - 200f * line, 0f);
+                            slot.Find("ProductedState/HarvestBox").gameObject.AddComponent<BoxCollider2D>().size = new Vector2(100f, 100f);
+                        }
+                    break;
                 case "GameStartLogo":
                     prefab.AddComponent<GameStartLogo>();
                     break;

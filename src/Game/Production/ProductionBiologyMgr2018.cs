@@ -67,7 +67,7 @@ public class ProductionBiologyMgr2018 : BaseUI, UIMgr.ILoadUIListener
         {
             ShowList(false);
             MyManual manual = SqliteMethodImplementation.GetInstance().GetOneDrawingNumInManual(MyData.isDIYToProductionBiologyBioID);
-            if (manual != null)
+            if (manual != null && !(BeginnerGuidanceManager2018.instance != null && BeginnerGuidanceManager2018.instance.IsEventBeginner(52))) // tutorial step 52 points at the new creature for the player to choose
             {
                 Select(manual.BoneID, manual.PartsID, manual.ManualName, 0);
             }
@@ -78,6 +78,8 @@ public class ProductionBiologyMgr2018 : BaseUI, UIMgr.ILoadUIListener
         }
         isShowOriginalStyleBiology = false;
         gameObject.AddComponent<BiologyHarvestBesture2018>();
+        if (BeginnerGuidanceManager2018.instance != null)
+            BeginnerGuidanceManager2018.instance.StartBeginner_Event(this, 57); // tutorial step 57 points at the finished creature
     }
 
     void Awake()

@@ -260,6 +260,8 @@ public class ProductionBuildingNew : MonoBehaviour
         }
         int have = MyData.dicMyMaterialsDB.ContainsKey(materialID) ? MyData.dicMyMaterialsDB[materialID] : 0;
         SqliteMethodImplementation.GetInstance().UpdateMyMaterialNum(materialID, have + number);
+        MyTools.SaveDataBase_SystemTask(Task_EventType.HarvestMaterail, number, -1); // collect materials: any, and this one
+        MyTools.SaveDataBase_SystemTask(Task_EventType.HarvestMaterail, number, materialID);
         if (data.BuildingState == MyProductionBuildingState.Production)
         {
             // Whole intervals since the last harvest are consumed; the part of one under way stays.
@@ -372,6 +374,7 @@ public class ProductionBuildingNew : MonoBehaviour
             BeginnerGuidanceManager2018.instance.OnClickButton(19);
             BeginnerGuidanceManager2018.instance.OnClickButton(23);
             BeginnerGuidanceManager2018.instance.OnClickButton(25);
+            BeginnerGuidanceManager2018.instance.OnClickButton(69);
         }
         if (Harvest()) return;
         if (data.BuildingState == MyProductionBuildingState.Build)

@@ -188,6 +188,20 @@ namespace Host
             foreach (string tag in new[] { "BigmapPoint", "NpcPoint", "TaskNpcPoint", "sceneProductionBuild", "sceneShopDecoration",
                 "InputBuilding", "SceneBuild", "SceneGoods", "sellMaterialShelf", "sellBioShelf" })
                 New(tag, tag);
+            // the order board: the InputBuilding is the scene's "OtherBuilding", under the object that watches the orders
+            GameObject other = GameObject.FindWithTag("InputBuilding");
+            other.name = "OtherBuilding";
+            GameObject orders = New("IndentBuilding");
+            other.transform.SetParent(orders.transform, false);
+            GameObject board = Child(other, "IndentTask");
+            board.transform.position = new Vector3(3f, -2f, 0.3f);
+            board.AddComponent<PolygonCollider2D>();
+            Child(board, "IndentTaskSprite").AddComponent<SpriteRenderer>();
+            GameObject hint = Child(board, "indentHint");
+            hint.AddComponent<SpriteRenderer>();
+            Child(hint, "State").AddComponent<SpriteRenderer>();
+            Child(board, "bioPoint");
+            orders.AddComponent<MyIndentTaskListen2018>();
             New("WallDecoration", "WallDecoration");
             New("Ornament", "Ornament");
             New("Tree");

@@ -114,13 +114,9 @@ namespace Host
             Collider2D collider = colliders.Length > 0 ? colliders[0] : go.AddComponent<BoxCollider2D>();
             Input.mousePosition = Camera.main.WorldToScreenPoint(collider.bounds.center);
             Input.SetMouseButton(0, true);
-            Input.touches = new[] { new Touch { fingerId = 0, position = Input.mousePosition, phase = TouchPhase.Began } }; // H2 TEMP
             Wait(FrameTime);
             Input.SetMouseButton(0, false);
-            Input.touches = new[] { new Touch { fingerId = 0, position = Input.mousePosition, phase = TouchPhase.Ended } }; // H2 TEMP
-            Wait(FrameTime);
-            Input.touches = null; // H2 TEMP
-            Wait(FrameTime);
+            Wait(FrameTime * 2);
         }
 
         /// <summary>A finger dragged across the screen by dx, dy pixels in steps (the shop's camera pans the other way).</summary>

@@ -110,9 +110,6 @@ namespace Host
                     foreach (string part in file == "Drawing001" ? new[] { "head", "face", "body", "hand", "foot", "tail" } : new[] { "head", "face", "body", "foot", "tail" })
                         prefab.transform.Find(part);
                     break;
-                case "SystemTask2018": // four reward slots: three currencies and a drawing
-                    prefab.transform.Find("SystemTask/RightTaskInformation/Reward").GetChild(3);
-                    break;
                 case "ProductionBiology2018": // three lines of three places; a finished creature's box is touched where it stands
                     Transform lines = prefab.transform.Find("ProductionBiology/ProductionContent");
                     for (int line = 0; line < 3; line++)

@@ -93,14 +93,17 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void ANewAccountGetsTheTutorialFromStepOneAndEachStepIsRecorded()
+        public void ANewAccountWalksTheTutorialAndItsFirstRewardLevelsUpWhereTheUnlockPanelGoesOn()
         {
-            var (output, inbox) = Run("wait 5;click SkipButton;wait 15;show BeginnerCont;click Beginner/Button;wait 1;show Canvas/MainCanvas/Prompt", pastTutorial: false);
-            Assert.Contains("BeginnerEvent_2(Clone)", output);
-            Assert.Contains("TalkText \"Tutorial step 3\"", output);
+            // Step 10's experience raises grade 1 to 2: step 11 waits for the level-up panel, whose unlock page ends it,
+            // and the level's shop tab then opens for step 12.
+            var (output, inbox) = Run("wait 5;click SkipButton;wait 15;" + string.Concat(Enumerable.Repeat("click Beginner/Button;wait 2;", 8))
+                + "click OkButton;wait 3;click OKButton#1;wait 3;show BeginnerCont;click OKButton#1;wait 3;show OtherButtonParent", pastTutorial: false);
             List<int> recorded = inbox.OfType<UpdateBeginnerFinishs>().Select(m => m.begFin.begEventID).ToList();
-            Assert.Equal(new[] { 1, 2 }, recorded);
+            Assert.Equal(Enumerable.Range(1, 11), recorded);
             Assert.Single(inbox.OfType<UpdateSingleData>(), m => m.dataId == "beginnerGetBioType" && m.dataNum <= 1);
+            Assert.Contains("TalkText \"Tutorial step 11\"", output);
+            Assert.Contains("BuyAgainExpendButton [button]", output.Split("OtherButtonParent\n").Last());
         }
 
         [Fact]

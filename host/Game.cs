@@ -67,7 +67,7 @@ namespace Host
         public string Run(string line)
         {
             string[] w = line.Trim().Split(new[] { ' ' }, 3, StringSplitOptions.RemoveEmptyEntries);
-            if (w.Length == 0) return "";
+            if (w.Length == 0 || w[0].StartsWith("#")) return ""; // a blank line or a comment
             bool onObject = w.Length > 1 && w[0] != "wait" && w[0] != "show" && w[0] != "drag";
             GameObject go = onObject ? Find(w[1]) : null;
             if (onObject && go == null) return "no active object " + w[1];

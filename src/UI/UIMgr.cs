@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -38,11 +39,19 @@ public class UIMgr : MonoBehaviour
             listener.FiniSh(ui);
             return;
         }
+        StartCoroutine(Load(uiName, type, parentPath, listener));
+    }
+
+    /// <summary>Loading takes a frame: callers set the fields the panel reads after ShowUI returns.</summary>
+    IEnumerator Load(string uiName, Type type, string parentPath, ILoadUIListener listener)
+    {
+        yield return null;
+        BaseUI ui;
         GameObject prefab = ResMgr.Instance.LoadAsset(uiName, typeof(GameObject)) as GameObject;
         if (prefab == null)
         {
             listener.Failure();
-            return;
+            yield break;
         }
         bool prefabActive = prefab.activeSelf;
         prefab.SetActive(false);

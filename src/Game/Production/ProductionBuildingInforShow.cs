@@ -73,7 +73,7 @@ public class ProductionBuildingInforShow : BaseUI, UIMgr.ILoadUIListener
         int left = 0;
         if (data.BuildingState == MyProductionBuildingState.Production)
         {
-            left = building.SurplusWorkTime();
+            left = building.AccelerateTime();
         }
         else if (data.BuildingState == MyProductionBuildingState.Upgrade || data.BuildingState == MyProductionBuildingState.Build)
         {

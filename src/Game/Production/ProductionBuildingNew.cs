@@ -299,10 +299,17 @@ public class ProductionBuildingNew : MonoBehaviour
         FinishBuild();
     }
 
-    /// <summary>Finishes the creature's shift now for diamonds: everything it would make is made.</summary>
+    /// <summary>Seconds until the storage is full (the creature then works on), at most the rest of the shift.</summary>
+    public int AccelerateTime()
+    {
+        float toFull = (config.StorageUpperLimit - data.StoredMaterialNumber) * actualProductionAttribute.ActualProductionInterval;
+        return Math.Min(SurplusWorkTime(), (int)Math.Ceiling(data.HarvestTimeStamp + toFull - MyTools.GetCurrentTimeStamp()));
+    }
+
+    /// <summary>Fills the storage at once, for diamonds.</summary>
     public void AccelerateProduction()
     {
-        int left = SurplusWorkTime();
+        int left = AccelerateTime();
         if (data.BuildingState != MyProductionBuildingState.Production || left <= 0) return;
         if (!MyTools.ExpendDiamond(MyTools.AccelerateDiamond(left))) return;
         SqliteMethodImplementation.GetInstance().UpdateOneMyProductionBuilding_AdAcc(BuildingID, data.HarvestTimeStamp - left, data.StartTimeStamp - left);

@@ -42,10 +42,10 @@ public class UIMgr : MonoBehaviour
         StartCoroutine(Load(uiName, type, parentPath, listener));
     }
 
-    /// <summary>Loading takes a frame: callers set the fields the panel reads after ShowUI returns.</summary>
+    /// <summary>Loading ends with the frame: callers set the fields the panel reads after ShowUI returns.</summary>
     IEnumerator Load(string uiName, Type type, string parentPath, ILoadUIListener listener)
     {
-        yield return null;
+        yield return new WaitForEndOfFrame();
         BaseUI ui;
         GameObject prefab = ResMgr.Instance.LoadAsset(uiName, typeof(GameObject)) as GameObject;
         if (prefab == null)

@@ -93,17 +93,17 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void ANewAccountWalksTheTutorialAndItsFirstRewardLevelsUpWhereTheUnlockPanelGoesOn()
+        public void ANewAccountWalksTheTutorialToGradeEightEachStepRecorded()
         {
-            // Step 10's experience raises grade 1 to 2: step 11 waits for the level-up panel, whose unlock page ends it,
-            // and the level's shop tab then opens for step 12.
-            var (output, inbox) = Run("wait 5;click SkipButton;wait 15;" + string.Concat(Enumerable.Repeat("click Beginner/Button;wait 2;", 8))
-                + "click OkButton;wait 3;click OKButton#1;wait 3;show BeginnerCont;click OKButton#1;wait 3;show OtherButtonParent", pastTutorial: false);
+            // host/tutorial.txt, the README's walk: the player levels up inside it (steps 10, 25, 41, 53, 59, 72, 80), and each
+            // level-up talk waits for the level-up panel, whose unlock page ends it.
+            string dir = AppContext.BaseDirectory;
+            while (!File.Exists(Path.Combine(dir, "host", "tutorial.txt"))) dir = Path.GetDirectoryName(dir);
+            var (output, inbox) = Run(File.ReadAllText(Path.Combine(dir, "host", "tutorial.txt")), pastTutorial: false);
             List<int> recorded = inbox.OfType<UpdateBeginnerFinishs>().Select(m => m.begFin.begEventID).ToList();
-            Assert.Equal(Enumerable.Range(1, 11), recorded);
+            Assert.Equal(Enumerable.Range(1, 91), recorded);
             Assert.Single(inbox.OfType<UpdateSingleData>(), m => m.dataId == "beginnerGetBioType" && m.dataNum <= 1);
-            Assert.Contains("TalkText \"Tutorial step 11\"", output);
-            Assert.Contains("BuyAgainExpendButton [button]", output.Split("OtherButtonParent\n").Last());
+            Assert.Equal(8, inbox.OfType<UpdateUserMsg>().Last().grade);
         }
 
         [Fact]

@@ -25,7 +25,7 @@ namespace Game.Tests
         }
 
         /// <summary>The host's click on this very object (list items share their paths).</summary>
-        void Click(GameObject go) { Assert.True(UnityEngine.StandIn.Player.Click(go), go.name + " takes no click"); fx.Game.Wait(Host.Game.FrameTime); }
+        void Click(GameObject go) { Assert.True(UnityEngine.StandIn.Player.Click(go), go.name + " takes no click"); fx.Game.Wait(Host.Game.FrameTime * 2); }
         void Click(string panel, string name, string text = null) { Click(Under(panel, name, text)); }
         /// <summary>Taps a scene object; again (up to 5 times) while a customer walking in front takes the tap instead.</summary>
         void Tap(string path, Func<bool> done)

@@ -84,6 +84,16 @@ namespace Host
                             light.AddClip(clip, MyTools.GetDrawingAnimationName(bone, slot));
                         }
                     break;
+                case "FriendShopPrefab2018": // eight goods slots; the first four hold a material's picture (its stock)
+                    Transform goods = prefab.transform.Find("FriendShop/FriendShopGoodsItemContent");
+                    goods.GetChild(7);
+                    for (int i = 0; i < 4; i++)
+                        goods.GetChild(i).Find("MaterialImage").GetComponent<Image>().sprite = MyPoolManager.instance.GetSprite("material_" + (i + 1));
+                    break;
+                case "FriendShopChooseGoodsPanel": // the goods list scrolls with the project's scroll view
+                    Transform pick = prefab.transform.Find("ChooseGoods/ScrollView");
+                    pick.gameObject.AddComponent<MyScrollViewNew>().content = (RectTransform)pick.Find("Viewport/Content");
+                    break;
                 case "NpcTopHint":
                     prefab.transform.Find("talk_talk"); // its first child: the talk collider the NPC code enables
                     break;
@@ -119,6 +129,9 @@ namespace Host
                             slot.localPosition = new Vector3(300f * place - 300f, 200f - 200f * line, 0f);
                             slot.Find("ProductedState/HarvestBox").gameObject.AddComponent<BoxCollider2D>().size = new Vector2(100f, 100f);
                         }
+                    break;
+                case "PI_SetUpPushPanel": // a row a push setting (PushpanelController's six keys), each with its toggle
+                    prefab.transform.Find("SetUpPush/ScrollView/Viewport/Content").GetChild(5);
                     break;
                 case "GameStartLogo":
                     prefab.AddComponent<GameStartLogo>();

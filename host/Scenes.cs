@@ -84,11 +84,11 @@ namespace Host
                             light.AddClip(clip, MyTools.GetDrawingAnimationName(bone, slot));
                         }
                     break;
-                case "FriendShopPrefab2018": // eight goods slots; the first four hold a material's picture (its stock)
+                case "FriendShopPrefab2018": // eight goods slots; the first four hold a picture of goods, its third field the material
                     Transform goods = prefab.transform.Find("FriendShop/FriendShopGoodsItemContent");
                     goods.GetChild(7);
                     for (int i = 0; i < 4; i++)
-                        goods.GetChild(i).Find("MaterialImage").GetComponent<Image>().sprite = MyPoolManager.instance.GetSprite("material_" + (i + 1));
+                        goods.GetChild(i).Find("MaterialImage").GetComponent<Image>().sprite = MyPoolManager.instance.GetSprite("goods_material_" + (i + 1));
                     break;
                 case "FriendShopChooseGoodsPanel": // the goods list scrolls with the project's scroll view
                     Transform pick = prefab.transform.Find("ChooseGoods/ScrollView");

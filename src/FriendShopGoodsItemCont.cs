@@ -84,7 +84,8 @@ public class FriendShopGoodsItemCont : MonoBehaviour
 		friendShopGoodsItemUI.MaterialNumberText.text = "100";
 		friendShopGoodsItemUI.MaterialNumberShaderText.text = "100";
 		friendShopGoodsItemUI.PriceNumberText.text = "200";
-		// Takes the second '_' field of the material's sprite name, e.g. "material_7" gives 7.
-		materialID = System.Convert.ToInt32 (friendShopGoodsItemUI.MaterialImage.sprite.name.Split ('_') [1]);
+		// Takes the third '_' field of the sprite name, e.g. "a_b_7" gives 7; fewer than three
+		// fields or a non-number throws.
+		materialID = System.Convert.ToInt32 (friendShopGoodsItemUI.MaterialImage.sprite.name.Split ('_') [2]);
 	}
 }

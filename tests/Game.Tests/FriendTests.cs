@@ -233,6 +233,12 @@ namespace Game.Tests
             Assert.Equal("", fx.Game.Run("tap SceneBuild/FriendShop"));
             fx.Game.Wait(1);
             Assert.Contains("我的货摊", fx.Game.Run("show FriendShopPrefab2018"));
+            // An empty slot lists the warehouse's materials with their stock.
+            SqliteMethodImplementation.GetInstance().UpdateMyMaterialNum(1, 30);
+            Click("FriendShopGoodsItemContent/Child4");
+            Assert.Contains("Stock: 30", fx.Game.Run("show FriendShopChooseGoodsPanel(Clone)"));
+            Click("FS_ChooseGoodsItem(Clone)/GoodsItem");
+            Assert.Contains("HaveNumber \"30\"", fx.Game.Run("show"));
             Click("FriendShopPrefab2018/GrayBackground");
             Assert.True(Host.Game.Find("FriendShopPrefab2018") == null);
         }

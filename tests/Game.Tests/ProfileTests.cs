@@ -236,6 +236,9 @@ namespace Game.Tests
             Assert.Equal(bgm, MySetting.S_BGM);
 
             Click("SU_SetUpPanel/SetUpPushButton");
+            int merchant = MySetting.TF_TravelBusinessman; // the second row of the push page
+            Assert.Equal("", fx.Game.Run("toggle SetUpPush/ScrollView/Viewport/Content/Child1/Toggle"));
+            Assert.Equal(1 - merchant, MyData.sqliteDIC.dic_mySetting["TF_TravelBusinessman"]);
             Click("SetUpPush/CloseButton");
             Click("SU_SetUpPanel/AboutUsButton");
             Click("AboutUs/CloseButton_2");

@@ -13,6 +13,18 @@ namespace Host
         void Awake() { DontDestroyOnLoad(gameObject); }
     }
 
+    /// <summary>What the sign-in success clips switch on: the small reward (SignInSuccess_LS) or the creature (SignInSuccess_LB).</summary>
+    public class SignInSuccessShows : MonoBehaviour
+    {
+        void SignInSuccess_LS() { Show(true); }
+        void SignInSuccess_LB() { Show(false); }
+        void Show(bool reward)
+        {
+            transform.Find("SignInSuccessReward").gameObject.SetActive(reward);
+            transform.Find("BiologyContent").gameObject.SetActive(!reward);
+        }
+    }
+
     public static class Scenes
     {
         public const string First = "Start";
@@ -49,6 +61,7 @@ namespace Host
                     prefab.tag = "highest";
                     prefab.AddComponent<Persistent>();
                     prefab.transform.Find("LoginGame").gameObject.AddComponent<LoginGame>();
+                    prefab.transform.Find("WarehouseHarvestPrefab/Other").GetChild(2); // the story line's gold, diamond and experience fly-outs start here
                     break;
                 case "DetailedListPrefab2018":
                     for (int i = 0; i < 5; i++) // the tabs' "selected" marks start off
@@ -133,6 +146,20 @@ namespace Host
                     area.Find("WorkBiologyItemContent").GetChild(3);
                     area.Find("RewardsItemImageContent").GetChild(5);
                     area.Find("AllText/RewardsItemTextContent").GetChild(5);
+                    break;
+                case "SignInPrefab2018": // the success view's clips show the small reward (_LS) or the creature (_LB) and hide the other
+                    Animation shows = prefab.transform.Find("SignInSuccess").gameObject.AddComponent<Animation>();
+                    shows.gameObject.AddComponent<SignInSuccessShows>();
+                    foreach (string part in new[] { "SignInSuccess_LS", "SignInSuccess_LB" })
+                    {
+                        var clip = new AnimationClip();
+                        clip.AddEvent(new AnimationEvent { functionName = part });
+                        shows.AddClip(clip, part);
+                    }
+                    break;
+                case "PlayerUpgrade2019": // the drawing page and its OK stay hidden until the reward's OK and the drawing's animation show them
+                    prefab.transform.Find("PlayerUpgrade_Drawing/GetDrawing/OKButton").gameObject.SetActive(false);
+                    prefab.transform.Find("PlayerUpgrade_Drawing").gameObject.SetActive(false);
                     break;
                 case "MaterialWarehouse2018": // its two material lists scroll with the project's scroll view
                     foreach (string list in new[] { "MaterialWarehouse/OrdinaryMaterial/OrdinaryMaterialScroll", "MaterialWarehouse/SeniorMaterial/SeniorMaterialScroll" })

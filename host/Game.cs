@@ -113,8 +113,7 @@ namespace Host
         /// FingerGestures recognizers read it from Input.</summary>
         void Tap(GameObject go)
         {
-            Collider2D[] colliders = go.GetComponents<Collider2D>();
-            Collider2D collider = colliders.Length > 0 ? colliders[0] : go.AddComponent<BoxCollider2D>();
+            Collider2D collider = ColliderOf(go);
             Input.mousePosition = Camera.main.WorldToScreenPoint(collider.bounds.center);
             Input.SetMouseButton(0, true);
             Wait(FrameTime);
@@ -122,11 +121,17 @@ namespace Host
             Wait(FrameTime * 2);
         }
 
+        /// <summary>The collider the finger touches: the object's prefab collider, or a box where it has none.</summary>
+        static Collider2D ColliderOf(GameObject go)
+        {
+            Collider2D[] colliders = go.GetComponents<Collider2D>();
+            return colliders.Length > 0 ? colliders[0] : go.AddComponent<BoxCollider2D>();
+        }
+
         /// <summary>A finger put on a scene object and lifted, read from Input.touches (as swipe gestures read it).</summary>
         void Swipe(GameObject go)
         {
-            Collider2D[] colliders = go.GetComponents<Collider2D>();
-            Collider2D collider = colliders.Length > 0 ? colliders[0] : go.AddComponent<BoxCollider2D>();
+            Collider2D collider = ColliderOf(go);
             Vector2 p = Camera.main.WorldToScreenPoint(collider.bounds.center);
             // Placeholder art stacks objects at one point: the finger is on this one, so the others under it step aside.
             Collider2D[] under = Physics2D.OverlapPointAll(collider.bounds.center).Where(c => c != collider).ToArray();

@@ -43,6 +43,17 @@ namespace Host
         }
 
         /// <summary>The prefabs whose own components or tags no code adds.</summary>
+        /// <summary>A creature's parts in slot order (MyTools.GetDrawingItemIndex): bone 0 (humanoid), bone 1 (four-footed).</summary>
+        static readonly string[][] Parts = { new[] { "head", "face", "body", "hand", "foot", "tail" }, new[] { "head", "face", "body", "foot", "tail" } };
+
+        /// <summary>A clip of that name whose end sends the function (an animation event) to the animated object.</summary>
+        static void AddClip(Animation animation, string name, string function)
+        {
+            var clip = new AnimationClip();
+            clip.AddEvent(new AnimationEvent { functionName = function });
+            animation.AddClip(clip, name);
+        }
+
         public static void Prefab(string path, GameObject prefab)
         {
             string file = System.IO.Path.GetFileName(path);
@@ -78,7 +89,7 @@ namespace Host
                 case "Humanoid": // the body (first child) holds a part a slot, in the order of a creature's part list
                 case "FourFoot":
                     Transform body = prefab.transform.GetChild(0);
-                    foreach (string part in file == "Humanoid" ? new[] { "head", "face", "body", "hand", "foot", "tail" } : new[] { "head", "face", "body", "foot", "tail" })
+                    foreach (string part in Parts[file == "Humanoid" ? 0 : 1])
                         body.Find(part);
                     break;
                 case "FourFoot_100": // the tutorial creature: its show (beginnerAnim 2) ends with the event that lets the talk go on
@@ -90,12 +101,8 @@ namespace Host
                     Animation light = prefab.AddComponent<Animation>();
                     prefab.AddComponent<GetDrawingAnimationEvent>();
                     for (int bone = 0; bone < 2; bone++)
-                        for (int slot = 0; slot < 6 - bone; slot++)
-                        {
-                            var clip = new AnimationClip();
-                            clip.AddEvent(new AnimationEvent { functionName = "Event" });
-                            light.AddClip(clip, MyTools.GetDrawingAnimationName(bone, slot));
-                        }
+                        for (int slot = 0; slot < Parts[bone].Length; slot++)
+                            AddClip(light, MyTools.GetDrawingAnimationName(bone, slot), "Event");
                     break;
                 case "FriendShopPrefab2018": // eight goods slots; the first four hold a picture of goods, its third field the material
                     Transform goods = prefab.transform.Find("FriendShop/FriendShopGoodsItemContent");
@@ -130,7 +137,7 @@ namespace Host
                     break;
                 case "Drawing001": // the designed creature: an image a part
                 case "Drawing002":
-                    foreach (string part in file == "Drawing001" ? new[] { "head", "face", "body", "hand", "foot", "tail" } : new[] { "head", "face", "body", "foot", "tail" })
+                    foreach (string part in Parts[file == "Drawing001" ? 0 : 1])
                         prefab.transform.Find(part);
                     break;
                 case "ProductionBiology2018": // three lines of three places; a finished creature's box is touched where it stands
@@ -164,11 +171,7 @@ namespace Host
                     Animation shows = prefab.transform.Find("SignInSuccess").gameObject.AddComponent<Animation>();
                     shows.gameObject.AddComponent<SignInSuccessShows>();
                     foreach (string part in new[] { "SignInSuccess_LS", "SignInSuccess_LB" })
-                    {
-                        var clip = new AnimationClip();
-                        clip.AddEvent(new AnimationEvent { functionName = part });
-                        shows.AddClip(clip, part);
-                    }
+                        AddClip(shows, part, part);
                     break;
                 case "PlayerUpgrade2019": // the drawing page and its OK stay hidden until the reward's OK and the drawing's animation show them
                     prefab.transform.Find("PlayerUpgrade_Drawing/GetDrawing/OKButton").gameObject.SetActive(false);

@@ -188,8 +188,7 @@ namespace UnityEngine
             if (s == null) return false;
             LastPlayed = animation;
             s.time = s.length;
-            foreach (AnimationEvent e in s.clip.events)
-                StandIn.Player.NextFrame(() => { if (this != null) gameObject.SendMessage(e.functionName, SendMessageOptions.DontRequireReceiver); });
+            StandIn.Player.SendEvents(this, s.clip.events);
             return true;
         }
         public void CrossFade(string animation) { Play(animation); }
@@ -256,8 +255,7 @@ namespace UnityEngine
         {
             AnimationEvent[] events;
             if (runtimeAnimatorController == null || !runtimeAnimatorController.stateEvents.TryGetValue(transition, out events)) return;
-            foreach (AnimationEvent e in events)
-                StandIn.Player.NextFrame(() => { if (this != null) gameObject.SendMessage(e.functionName, SendMessageOptions.DontRequireReceiver); });
+            StandIn.Player.SendEvents(this, events);
         }
         public void SetInteger(int id, int value) { parameters[id] = value; }
         public int GetInteger(string name) { return GetInteger(StringToHash(name)); }

@@ -86,10 +86,18 @@ namespace UnityEngine
             foreach (Component c in components) if (!c.destroyed && type.IsInstanceOfType(c)) return c;
             return null;
         }
+        // A placeholder makes the component it is asked for (null when it cannot).
+        internal Component MakeUp(Type type)
+        {
+            if (!placeholder || !CanMake(type)) return null;
+            Component c = AddComponent(type);
+            c.madeUp = true;
+            return c;
+        }
         internal Component GetOrMake(Type type)
         {
             Component c = FindComponent(type);
-            if (c == null && placeholder && CanMake(type)) { c = AddComponent(type); c.madeUp = true; }
+            if (c == null) c = MakeUp(type);
             return c;
         }
         internal static bool CanMake(Type type)

@@ -161,7 +161,7 @@ namespace UnityEngine
         internal Component GetComponentInChildren(Type type, bool includeInactive)
         {
             Component c = Search(type, includeInactive);
-            if (c == null && go.placeholder && GameObject.CanMake(type)) { c = go.AddComponent(type); c.madeUp = true; }
+            if (c == null) c = go.MakeUp(type);
             return c;
         }
         Component Search(Type type, bool includeInactive)

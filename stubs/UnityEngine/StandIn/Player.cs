@@ -89,8 +89,12 @@ namespace UnityEngine.StandIn
         static bool Live(MonoBehaviour mb) { return !mb.destroyed && mb.started && mb.enableCalled && mb.enabledField && mb.go.activeInHierarchy; }
 
         static readonly List<Action> nextFrame = new List<Action>();
-        /// <summary>Runs the action in the next frame's update (animation events).</summary>
-        internal static void NextFrame(Action a) { nextFrame.Add(a); }
+        /// <summary>Sends the animation events to the component's object in the next frame's update.</summary>
+        internal static void SendEvents(Component c, AnimationEvent[] events)
+        {
+            foreach (AnimationEvent e in events)
+                nextFrame.Add(() => { if (c != null) c.gameObject.SendMessage(e.functionName, SendMessageOptions.DontRequireReceiver); });
+        }
         static void RunPendingStarts()
         {
             while (pendingStart.Count > 0)

@@ -114,11 +114,23 @@ namespace Host
         void Tap(GameObject go)
         {
             Collider2D collider = ColliderOf(go);
+            Collider2D[] under = StepAside(collider);
             Input.mousePosition = Camera.main.WorldToScreenPoint(collider.bounds.center);
             Input.SetMouseButton(0, true);
             Wait(FrameTime);
             Input.SetMouseButton(0, false);
-            Wait(FrameTime * 2);
+            Wait(FrameTime);
+            foreach (Collider2D c in under) c.enabled = true;
+            Wait(FrameTime);
+        }
+
+        /// <summary>Placeholder art stacks objects at one point: the finger is on this one, so the others under it step
+        /// aside until the caller brings them back.</summary>
+        static Collider2D[] StepAside(Collider2D collider)
+        {
+            Collider2D[] under = Physics2D.OverlapPointAll(collider.bounds.center).Where(c => c != collider && c.enabled).ToArray();
+            foreach (Collider2D c in under) c.enabled = false;
+            return under;
         }
 
         /// <summary>The collider the finger touches: the object's prefab collider, or a box where it has none.</summary>
@@ -133,9 +145,7 @@ namespace Host
         {
             Collider2D collider = ColliderOf(go);
             Vector2 p = Camera.main.WorldToScreenPoint(collider.bounds.center);
-            // Placeholder art stacks objects at one point: the finger is on this one, so the others under it step aside.
-            Collider2D[] under = Physics2D.OverlapPointAll(collider.bounds.center).Where(c => c != collider).ToArray();
-            foreach (Collider2D c in under) c.enabled = false;
+            Collider2D[] under = StepAside(collider);
             Input.touches = new[] { new Touch { fingerId = 0, position = p, phase = TouchPhase.Began } };
             Wait(FrameTime);
             foreach (Collider2D c in under) c.enabled = true;

@@ -215,10 +215,8 @@ namespace Game.Tests
             CloseList();
             Visit("j21tidy");
             int gold = MyData.player.Gold, friendship = MyData.player.Friendship;
-            // The rubbish lies at random spots, split at random between its two kinds; a piece may lie under another
-            // object, so the finger tries the next one.
-            for (int n = 0; n < 5 && MyFriendHome2018Activity.instance.userFriends.pickState == 0; n++)
-                fx.Game.Run("tap SceneGoods/" + (Host.Game.Find("SceneGoods/Collect_105") != null ? "Collect_105" : "Collect_106") + "#" + n);
+            // The rubbish lies at random spots, split at random between its two kinds.
+            fx.Game.Run("tap SceneGoods/" + (Host.Game.Find("SceneGoods/Collect_105") != null ? "Collect_105" : "Collect_106"));
             Assert.True(MyData.player.Gold >= gold + 10);
             Assert.Equal(1, MyFriendHome2018Activity.instance.userFriends.pickState);
             GameObject heart = GameObject.FindWithTag("SceneGoods").transform.Cast<Transform>().First(t => t.name.StartsWith("FriendLove_")).GetChild(0).gameObject;

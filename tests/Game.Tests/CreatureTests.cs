@@ -15,7 +15,7 @@ namespace Game.Tests
         public CreatureTests(GameFixture fx) { this.fx = fx; }
 
         static SqliteMethodImplementation Db { get { return SqliteMethodImplementation.GetInstance(); } }
-        const string Cat = "cat.1.head,cat.1.face,cat.1.body,cat.1.hand,cat.1.foot,cat.1.tail";
+        const string Cat = "animal.1.head,animal.1.face,animal.1.body,animal.1.hand,animal.1.foot,animal.1.tail";
 
         /// <summary>The active object named name under the open panel.</summary>
         static GameObject Under(string panel, string name)
@@ -51,7 +51,7 @@ namespace Game.Tests
             foreach (int id in new[] { 1101, 1201, 1301, 1401, 1501, 1601 })
                 if (!MyData.myHaveDrawingWithIageId.ContainsKey(id) && !MyData.myHaveDrawingWithIageName.ContainsKey(MyDictionary.dicDraw[id].DrawingPic))
                     Db.AddOneMyDrawing(id, MyTools.GetCurrentTimeStamp(), 1);
-            Assert.True(MyTools.IsCollectAll("cat.1.head"));
+            Assert.True(MyTools.IsCollectAll("animal.1.head"));
         }
 
         /// <summary>Gold and diamonds back up to a working amount, as the game's tester panel sets them.</summary>

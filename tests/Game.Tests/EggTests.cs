@@ -136,7 +136,7 @@ namespace Game.Tests
         public void StarUpgradeSpendsGoldAndChipsAndRaisesTheDrawing()
         {
             OwnCreature(1, 0);
-            int head = Drawing("cat.1.head"), face = Drawing("cat.1.face");
+            int head = Drawing("animal.1.head"), face = Drawing("animal.1.face");
             MyDrawing draw = MyDictionary.dicDraw[head];
             Db.UpdateDrawingChip(head, draw.DrawingUpStartNumCoast + 1, MyData.myDrawingChipDB[head][2], 0);
             Db.UpdateDrawingChip(face, 0, MyData.myDrawingChipDB[face][2], 0);
@@ -151,7 +151,7 @@ namespace Game.Tests
             Run("click DrawingInformation/UpgradeStarButton");
 
             Assert.Equal(gold - draw.DrawingUpStartGoldCoast, MyData.player.Gold);
-            Assert.Equal(head + 1, Drawing("cat.1.head"));
+            Assert.Equal(head + 1, Drawing("animal.1.head"));
             Assert.Equal(MyTools.DrawingStarLevel(head) + 1, MyTools.DrawingStarLevel(head + 1));
             Assert.Equal(1, MyData.myDrawingChipDB[head + 1][0]);
             Run("click CloseButton_1");

@@ -106,6 +106,18 @@ namespace Game.Tests
             return slot.MatIndent_DataBase;
         }
 
+        /// <summary>Opens the orders on the creature order's page and picks its slot.</summary>
+        IndentTaskNpcItemCont2018 OpenCreatureOrder()
+        {
+            ReachGrade(3);
+            OpenOrders();
+            Click("IndentTaskPrefab2018", "BiologyIndent");
+            IndentTaskNpcItemCont2018 slot = Host.Game.Find("IndentTaskPrefab2018").GetComponentsInChildren<IndentTaskNpcItemCont2018>()
+                .First(s => s.IndentTaskType == 1);
+            Click(slot.gameObject);
+            return slot;
+        }
+
         void CloseOrders()
         {
             Click("IndentTaskPrefab2018/IndentTask", "CloseButton");
@@ -145,12 +157,7 @@ namespace Game.Tests
         [Fact]
         public void CreatureOrderWithoutAFittingCreatureSaysRequirementsNotMet()
         {
-            ReachGrade(3);
-            OpenOrders();
-            Click("IndentTaskPrefab2018", "BiologyIndent");
-            IndentTaskNpcItemCont2018 slot = Host.Game.Find("IndentTaskPrefab2018").GetComponentsInChildren<IndentTaskNpcItemCont2018>()
-                .First(s => s.IndentTaskType == 1);
-            Click(slot.gameObject);
+            IndentTaskNpcItemCont2018 slot = OpenCreatureOrder();
             Assert.False(slot.IsCanFinishTask);
             Click("IndentTaskPrefab2018", "ChooseBiologyBtn");
             Assert.Equal("要求未满足", WaitOpenHint.LastText);
@@ -160,13 +167,8 @@ namespace Game.Tests
         [Fact]
         public void CreatureOrderTakesTheChosenCreaturesAndPaysPriceTimesCoefficient()
         {
-            ReachGrade(3);
-            OpenOrders();
-            Click("IndentTaskPrefab2018", "BiologyIndent");
-            IndentTaskNpcItemCont2018 slot = Host.Game.Find("IndentTaskPrefab2018").GetComponentsInChildren<IndentTaskNpcItemCont2018>()
-                .First(s => s.IndentTaskType == 1);
-            Click(slot.gameObject);
-            // The data's creatures are cat, dog, owl...: an order for the origins the code names (animal, toy...) is swapped.
+            IndentTaskNpcItemCont2018 slot = OpenCreatureOrder();
+            // An order for an origin is swapped: the origin rule has a test of its own.
             while (slot.CountDown > 0 || slot.BioIndent_DataBase.OriginDrawingDemand != "-1")
             {
                 MyData.player.Diamond = System.Math.Max(MyData.player.Diamond, 100);
@@ -176,7 +178,7 @@ namespace Game.Tests
             Indent_BioIndent_DataBase order = slot.BioIndent_DataBase;
             CloseOrders();
 
-            // Creatures with the top parts of cat head 11.. and dog head 21.. fit any bone, drawing and attribute demand.
+            // Creatures with the top parts of animal head 11.. and toy head 21.. fit any bone, drawing and attribute demand.
             int bone = order.BoneIDDemand == -1 ? 1 : order.BoneIDDemand;
             var ids = Enumerable.Range(0, order.BiologyNumDemand + 1).Select(i => "1|Order" + i).ToList();
             for (int i = 0; i < ids.Count; i++)
@@ -199,6 +201,33 @@ namespace Game.Tests
             Click("IndentTaskPrefab2018", "ImmediatelyBtn"); // (and comes now, with no creature that fits it, for the other tests)
             Db.DeleteOneMyBiologyHomeBiology("1|Order0");
             CloseOrders();
+        }
+
+        [Fact]
+        public void ACreatureOrderForAnOriginWantsTwoPartsOfThatStyle()
+        {
+            IndentTaskNpcItemCont2018 slot = OpenCreatureOrder();
+            for (MyData.player.Diamond = 100; slot.CountDown > 0; ) Click("IndentTaskPrefab2018", "ImmediatelyBtn");
+            Indent_BioIndent_DataBase order = slot.BioIndent_DataBase;
+            order.BoneIDDemand = -1; order.DrawingIDDemand = -1; order.AttributeDemand = "-1";
+            order.OriginDrawingDemand = "plant*2"; order.BiologyNumDemand = 1;
+            Db.UpdateMyIndent_BioIndentTask(order);
+            CloseOrders();
+            // The plant head and foot the tutorial's ten-draw gives, on an animal creature.
+            Db.AddOneBiologyAtHome("1|OnePlantPart", 1, "1006101,1120,1320,1420,1520,1620", MyTools.GetCurrentTimeStamp(), 0, 40);
+            OpenOrders();
+            Click("IndentTaskPrefab2018", "BiologyIndent");
+            Assert.False(slot.IsCanFinishTask);
+            CloseOrders();
+            Db.AddOneBiologyAtHome("1|TwoPlantParts", 1, "1006101,1120,1320,1420,1006501,1620", MyTools.GetCurrentTimeStamp(), 0, 40);
+            OpenOrders();
+            Click("IndentTaskPrefab2018", "BiologyIndent");
+            Assert.True(slot.IsCanFinishTask);
+            CloseOrders();
+            Db.DeleteOneMyBiologyHomeBiology("1|OnePlantPart");
+            Db.DeleteOneMyBiologyHomeBiology("1|TwoPlantParts");
+            order.OriginDrawingDemand = "-1"; order.BiologyNumDemand = 99; // (no creature fits it, for the other tests)
+            Db.UpdateMyIndent_BioIndentTask(order);
         }
 
         /// <summary>Opens a merchant by its NPC (the camera brought there first, as the right-side hint or a drag does).</summary>

@@ -1871,7 +1871,7 @@ public class MyTools : MonoBehaviour
 				num = MyData.player.Experience;
 				break;
 			case 4:
-				num = MyData.dicMySingleData["ticket_commonl"];
+				num = MyData.dicMySingleData["ticket_common"];
 				break;
 			case 5:
 				num = MyData.dicMySingleData["ticket_good"];

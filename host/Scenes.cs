@@ -25,6 +25,13 @@ namespace Host
         }
     }
 
+    /// <summary>What the wish result's reveal clips switch on: the reward got (OpenMaterial) or the drawing (GetDrawing).</summary>
+    public class WishRevealShows : MonoBehaviour
+    {
+        void OnceWishingGetMaterial() { transform.Find("OpenMaterial").gameObject.SetActive(true); }
+        void OnceWishingGetDrawing() { transform.Find("GetDrawing").gameObject.SetActive(true); }
+    }
+
     public static class Scenes
     {
         public const string First = "Start";
@@ -103,6 +110,17 @@ namespace Host
                     for (int bone = 0; bone < 2; bone++)
                         for (int slot = 0; slot < Parts[bone].Length; slot++)
                             AddClip(light, MyTools.GetDrawingAnimationName(bone, slot), "Event");
+                    break;
+                case "WishingTreePrefab2018": // the wish result: a background first (kept shown), its reveal clips show the reward and end with the event that shows the buttons
+                    Transform once = prefab.transform.Find("OnceWishing");
+                    once.GetChild(0);
+                    Animation reveal = once.gameObject.AddComponent<Animation>();
+                    once.gameObject.AddComponent<WishRevealShows>();
+                    foreach (string clip in new[] { "OnceWishingGetMaterial", "OnceWishingGetDrawing" })
+                    {
+                        AddClip(reveal, clip, clip);
+                        reveal.GetClip(clip).AddEvent(new AnimationEvent { functionName = "ShowButton" });
+                    }
                     break;
                 case "FriendShopPrefab2018": // eight goods slots; the first four hold a picture of goods, its third field the material
                     Transform goods = prefab.transform.Find("FriendShop/FriendShopGoodsItemContent");

@@ -25,11 +25,21 @@ namespace Host
         }
     }
 
-    /// <summary>What the wish result's reveal clips switch on: the reward got (OpenMaterial) or the drawing (GetDrawing).</summary>
-    public class WishRevealShows : MonoBehaviour
+    /// <summary>What an egg or wish result's reveal clips switch on: the reward got (OpenMaterial) or the drawing (GetDrawing).</summary>
+    public class RevealShows : MonoBehaviour
     {
+        void FindEgg_GetMaterial2018() { OnceWishingGetMaterial(); }
         void OnceWishingGetMaterial() { transform.Find("OpenMaterial").gameObject.SetActive(true); }
         void OnceWishingGetDrawing() { transform.Find("GetDrawing").gameObject.SetActive(true); }
+    }
+
+    /// <summary>
+    /// A drawing view that the code sets up (GetDrawingController.Init) the first time it finds no controller on it: a placeholder
+    /// would make up a bare controller when asked, so the view holds its set-up one from the start.
+    /// </summary>
+    public class SetUpDrawingView : MonoBehaviour
+    {
+        void Awake() { gameObject.AddComponent<GetDrawingController>().Init(); }
     }
 
     public static class Scenes
@@ -59,6 +69,18 @@ namespace Host
             var clip = new AnimationClip();
             clip.AddEvent(new AnimationEvent { functionName = function });
             animation.AddClip(clip, name);
+        }
+
+        /// <summary>An egg or wish result's reveal clips (a reward got, a drawing): each shows its part and ends with the event that shows the buttons.</summary>
+        static void AddReveal(Transform result, params string[] clips)
+        {
+            Animation reveal = result.gameObject.AddComponent<Animation>();
+            result.gameObject.AddComponent<RevealShows>();
+            foreach (string clip in clips)
+            {
+                AddClip(reveal, clip, clip);
+                reveal.GetClip(clip).AddEvent(new AnimationEvent { functionName = "ShowButton" });
+            }
         }
 
         public static void Prefab(string path, GameObject prefab)
@@ -114,13 +136,9 @@ namespace Host
                 case "WishingTreePrefab2018": // the wish result: a background first (kept shown), its reveal clips show the reward and end with the event that shows the buttons
                     Transform once = prefab.transform.Find("OnceWishing");
                     once.GetChild(0);
-                    Animation reveal = once.gameObject.AddComponent<Animation>();
-                    once.gameObject.AddComponent<WishRevealShows>();
-                    foreach (string clip in new[] { "OnceWishingGetMaterial", "OnceWishingGetDrawing" })
-                    {
-                        AddClip(reveal, clip, clip);
-                        reveal.GetClip(clip).AddEvent(new AnimationEvent { functionName = "ShowButton" });
-                    }
+                    once.Find("GetDrawing/HumanoidDrawingContent").GetChild(5); // the drawing view (a GetDrawing): a slot a part
+                    once.Find("GetDrawing/FourFootDrawingContent").GetChild(4);
+                    AddReveal(once, "OnceWishingGetMaterial", "OnceWishingGetDrawing");
                     break;
                 case "FriendShopPrefab2018": // eight goods slots; the first four hold a picture of goods, its third field the material
                     Transform goods = prefab.transform.Find("FriendShop/FriendShopGoodsItemContent");
@@ -135,8 +153,11 @@ namespace Host
                 case "NpcTopHint":
                     prefab.transform.Find("talk_talk"); // its first child: the talk collider the NPC code enables
                     break;
-                case "OpenTenEgg": // ten egg slots
+                case "OpenTenEgg": // ten egg slots; the drawing view (a GetDrawing) a slot a part
                     prefab.transform.Find("Content/ItemContent").GetChild(9);
+                    prefab.transform.Find("Content/AllDrawing/GetDrawing/HumanoidDrawingContent").GetChild(5);
+                    prefab.transform.Find("Content/AllDrawing/GetDrawing/FourFootDrawingContent").GetChild(4);
+                    prefab.transform.Find("Content/AllDrawing/GetDrawing").gameObject.AddComponent<SetUpDrawingView>();
                     break;
                 case "DIYPrefab2018": // its three dropdowns open their template list
                     Transform choose = prefab.transform.Find("DesignManual/DesignManualDrawingShow/ChooseDropDown");
@@ -199,8 +220,13 @@ namespace Host
                     foreach (string list in new[] { "MaterialWarehouse/OrdinaryMaterial/OrdinaryMaterialScroll", "MaterialWarehouse/SeniorMaterial/SeniorMaterialScroll" })
                         prefab.transform.Find(list).gameObject.AddComponent<MyScrollViewNew>();
                     break;
-                case "BuyEggPrefab2018": // opens on the pool list; the draw view comes up (and reads its pool) when a pool is chosen
+                case "BuyEggPrefab2018": // opens on the pool list; the draw view comes up (and reads its pool) when a pool is chosen; the result's drawing view (a GetDrawing) a slot a part
                     prefab.transform.Find("AllEggPool").gameObject.SetActive(false);
+                    Transform egg = prefab.transform.Find("OpenEgg");
+                    egg.GetChild(0); // the result's background, kept shown; its reveal clips show the reward and end with the event that shows the buttons
+                    egg.Find("GetDrawing/HumanoidDrawingContent").GetChild(5);
+                    egg.Find("GetDrawing/FourFootDrawingContent").GetChild(4);
+                    AddReveal(egg, "FindEgg_GetMaterial2018", "OnceWishingGetDrawing");
                     break;
                 case "Login_RegisterPanel":
                     foreach (string field in new[] { "Register/AccountNumber_InputField", "Register/Password_InputField" })

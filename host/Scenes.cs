@@ -180,6 +180,9 @@ namespace Host
                 case "MaterialWarehouse2018": // its two material lists scroll with the project's scroll view
                     foreach (string list in new[] { "MaterialWarehouse/OrdinaryMaterial/OrdinaryMaterialScroll", "MaterialWarehouse/SeniorMaterial/SeniorMaterialScroll" })
                         prefab.transform.Find(list).gameObject.AddComponent<MyScrollViewNew>();
+                    // the two expansion prompts wait hidden until an expand button opens them
+                    foreach (string prompt in new[] { "WarehouseExpansionPrompt", "RareWarehouseExpansionPrompt" })
+                        prefab.transform.Find(prompt).gameObject.SetActive(false);
                     break;
                 case "BuyEggPrefab2018": // opens on the pool list; the draw view comes up (and reads its pool) when a pool is chosen
                     prefab.transform.Find("AllEggPool").gameObject.SetActive(false);

@@ -149,7 +149,7 @@ namespace GameServer
             {
                 { "expandLevel", 0 }, { "exitTime", (int)Now }, { "checkstand", 0 }, { "popLevel", 0 },
                 { "skillBioTotalNum", 0 }, { "bioHomeLimt", 10 }, { "beginnerGetBioType", 0 }, { "manual", 10 },
-                { "ticket_common", 0 }, { "ticket_commonl", 0 }, { "ticket_good", 0 }, { "ticket_great", 0 },
+                { "ticket_common", 0 }, { "ticket_good", 0 }, { "ticket_great", 0 },
                 { "ticket_legendary", 0 }, { "sendLoveNum", 5 }, { "sendLikeNum", 20 },
                 { "TriggerBeginnerPopularity", 0 }, { "isGetFirstSkill", 0 }, { "onLine", 0 },
                 { "friendLimit", 50 },

@@ -91,11 +91,14 @@ namespace Game.Tests
 
             int gold = MyData.player.Gold;
             int[] before = Rewards();
+            MyAchievementDB buyEgg = AchievementManager.Instance.dicMyAchievementDB[6]; // BuyEgg from the first pool
+            int bought = buyEgg.Number;
             Run("click DiamondAndGoldBuyButton", 3);
             int[] after = Rewards();
 
             Assert.Equal(gold - PoolGold, MyData.player.Gold);
             Assert.Equal(1, Enumerable.Range(0, 4).Count(i => after[i] > before[i]));
+            Assert.Equal(bought + 1, AchievementManager.Instance.dicMyAchievementDB[6].Number);
             Run("click OpenEgg/NeedMoveShowButton/OkButton");
             CloseEggs();
         }

@@ -167,12 +167,18 @@ namespace Game.Tests
         public void VisitingAFriendLoadsTheirHomeAndGoingHomeLoadsOurs()
         {
             OtherPlayer("j21host", 4, Befriends("j21host"));
+            OtherPlayer("j21next", 4, Befriends("j21next"));
             Visit("j21host");
             Assert.Equal("j21host", MyData.friendID);
             Assert.Contains("Playerj21host", fx.Game.Run("show FriendMainInterface2018"));
             Click("ShowFriendButton");
             Assert.Equal("当前在好友家", Hint("j21host/PlayerFriendItem"));
             Click(List + "HintFriendButton", 1);
+            // from one friend's home straight to another's
+            Click("ShowFriendButton");
+            Click("j21next/PlayerFriendItem", 5);
+            Assert.Equal("j21next", MyData.friendID);
+            Assert.Contains("Playerj21next", fx.Game.Run("show FriendMainInterface2018"));
             GoHome();
             Assert.NotNull(Host.Game.Find("MainInterfacePrefabNew"));
         }

@@ -263,6 +263,7 @@ namespace Game.Tests
             Assert.Equal(gold - 100, MyData.player.Gold);
             Click("SL_TaskTalk/CheckButton");
             Assert.Equal(common + 2, Tickets("common"));
+            Assert.True(MyData.sqliteDIC.dic_myNpcStories.ContainsKey("100066_1")); // its other reward: the sister's story
             Assert.Equal(100003, story.CurrentSL_TaskID);
 
             // two cats out of three: one is refused, the chosen two leave the home

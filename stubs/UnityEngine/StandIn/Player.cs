@@ -66,9 +66,10 @@ namespace UnityEngine.StandIn
             Action[] due = nextFrame.ToArray(); nextFrame.Clear();
             foreach (Action a in due) LifeCycle.Guard(a);
             foreach (MonoBehaviour mb in snap) if (Live(mb)) LifeCycle.Of(mb).LateUpdate?.Invoke(mb);
-            Coroutines.Tick(Coroutines.Phase.EndOfFrame);
             for (int i = timedDestroys.Count - 1; i >= 0; i--)
                 if (timedDestroys[i].Value <= Time.time) { destroyQueue.Add(timedDestroys[i].Key); timedDestroys.RemoveAt(i); }
+            FlushDestroys();
+            Coroutines.Tick(Coroutines.Phase.EndOfFrame);
             FlushDestroys();
             PlayerPrefs.Flush();
         }

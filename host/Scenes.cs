@@ -140,6 +140,26 @@ namespace Host
                     foreach (string part in Parts[file == "Drawing001" ? 0 : 1])
                         prefab.transform.Find(part);
                     break;
+                case "BiologyHome2018": // the creature list scrolls with the project's scroll view
+                    Transform homeList = prefab.transform.Find("BiologyHome/BiologyItemScroll");
+                    homeList.gameObject.AddComponent<MyScrollViewNew>().content = (RectTransform)homeList.Find("Viewport/BiologyItemContent");
+                    break;
+                case "BiologySkillInforPanel": // the button list scrolls with the project's scroll view
+                    Transform skillList = prefab.transform.Find("BiologySkillInfor/LeftItemButtonScroll");
+                    skillList.gameObject.AddComponent<MyScrollViewNew>().content = (RectTransform)skillList.Find("Viewport/BioSkillBtnContent");
+                    break;
+                case "BioSkillBtnItem_1": // a category: a plain SkillButton (no item script of its own) with a normal and a selected state, a label each; its skills folded
+                    GameObject skillButton = Child(prefab, "SkillButton");
+                    skillButton.AddComponent<Button>();
+                    foreach (string state in new[] { "Normal", "Selected" })
+                        Child(Child(skillButton, state), "Text").AddComponent<Text>();
+                    skillButton.transform.GetChild(1).gameObject.SetActive(false);
+                    prefab.transform.Find("Bg").gameObject.SetActive(false);
+                    prefab.transform.Find("OtherButtonCont").gameObject.SetActive(false);
+                    break;
+                case "BioSkillBtnItem_2": // a skill: a normal and a selected state, a label each
+                    prefab.transform.GetChild(1).gameObject.SetActive(false);
+                    break;
                 case "ProductionBiology2018": // three lines of three places; a finished creature's box is touched where it stands
                     Transform lines = prefab.transform.Find("ProductionBiology/ProductionContent");
                     for (int line = 0; line < 3; line++)

@@ -29,6 +29,10 @@ namespace Draribex
             SqliteMethodImplementation.GetInstance().GetMyMaterialStorage();
             foreach (int id in MyDictionary.dicMaterial.Keys)
                 SqliteMethodImplementation.GetInstance().AddMyMaterial(id);
+            // Each storage's "full" state, as GameStart.MyMaterialOverflowStateInit sets them (1-8; 11 for the shared storage 100).
+            for (int id = 1; id <= 8; id++)
+                MyTools.UpdateMyMaterialOverflowState(id);
+            MyTools.UpdateMyMaterialOverflowState(11);
 
             dic.myStoryLine_Task = null;
             foreach (MyStoryLineTasks x in value.myStoryLineTasks)

@@ -57,6 +57,7 @@ public class ProductionBiologyMgr2018 : BaseUI, UIMgr.ILoadUIListener
         u.OriginalStyleBiologyButton.onClick.AddListener(() => ShowList(true));
         u.CencelButton.onClick.AddListener(() => u.BioHomeOverflowHintPanelGo.SetActive(false));
         u.GoButton.onClick.AddListener(GoBiologyHome);
+        u.SkillButton.onClick.AddListener(OpenSkillInformation);
         u.BioHomeOverflowHintPanelGo.SetActive(false);
         u.CurrentBiologyInfor.gameObject.SetActive(false);
 
@@ -576,6 +577,13 @@ public class ProductionBiologyMgr2018 : BaseUI, UIMgr.ILoadUIListener
     {
         Close_1(true);
         UIMgr.Instance.ShowUI("BiologyHome2018", typeof(BiologyHomeMgr2018), "Canvas/MainCanvas/Panel", this);
+    }
+
+    /// <summary>The skill browser, as the creature home opens it; closing it clears IsShowOtherWindow.</summary>
+    void OpenSkillInformation()
+    {
+        IsShowOtherWindow = true;
+        MyPoolManager.instance.GetGameObj("BiologySkillInforPanel", GameObject.FindWithTag("prompt").transform).AddComponent<BiologySkillInforPanelCont>();
     }
 
     /// <summary>

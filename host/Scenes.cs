@@ -160,6 +160,12 @@ namespace Host
                 case "BioSkillBtnItem_2": // a skill: a normal and a selected state, a label each
                     prefab.transform.GetChild(1).gameObject.SetActive(false);
                     break;
+                case "BiologyManual2018": // a sort button an attribute (six)
+                    prefab.transform.Find("BiologyManual/SortTypeButtons/Buttons").GetChild(5);
+                    break;
+                case "BiologyWorkChooseBiology2018": // a sort button for the score and each attribute (seven)
+                    prefab.transform.Find("ChooseBiology/SortTypeButtons/Buttons").GetChild(6);
+                    break;
                 case "ProductionBiology2018": // three lines of three places; a finished creature's box is touched where it stands
                     Transform lines = prefab.transform.Find("ProductionBiology/ProductionContent");
                     for (int line = 0; line < 3; line++)

@@ -140,9 +140,11 @@ namespace Host
                     foreach (string part in Parts[file == "Drawing001" ? 0 : 1])
                         prefab.transform.Find(part);
                     break;
-                case "BiologyHome2018": // the creature list scrolls with the project's scroll view
+                case "BiologyHome2018": // the creature list scrolls with the project's scroll view; the filter lists and the expansion panel start closed
                     Transform homeList = prefab.transform.Find("BiologyHome/BiologyItemScroll");
                     homeList.gameObject.AddComponent<MyScrollViewNew>().content = (RectTransform)homeList.Find("Viewport/BiologyItemContent");
+                    foreach (string closed in new[] { "BiologyHome/AttributeFilterButtons", "BiologyHome/StateFilterButtons", "AddBiologyUpperLimitPanel" })
+                        prefab.transform.Find(closed).gameObject.SetActive(false);
                     break;
                 case "BiologySkillInforPanel": // the button list scrolls with the project's scroll view
                     Transform skillList = prefab.transform.Find("BiologySkillInfor/LeftItemButtonScroll");
@@ -160,8 +162,10 @@ namespace Host
                 case "BioSkillBtnItem_2": // a skill: a normal and a selected state, a label each
                     prefab.transform.GetChild(1).gameObject.SetActive(false);
                     break;
-                case "BiologyManual2018": // a sort button an attribute (six)
+                case "BiologyManual2018": // a sort button an attribute (six); the sort list and the expansion panel start closed
                     prefab.transform.Find("BiologyManual/SortTypeButtons/Buttons").GetChild(5);
+                    prefab.transform.Find("BiologyManual/SortTypeButtons").gameObject.SetActive(false);
+                    prefab.transform.Find("AddBiologyUpperLimit").gameObject.SetActive(false);
                     break;
                 case "BiologyWorkChooseBiology2018": // a sort button for the score and each attribute (seven)
                     prefab.transform.Find("ChooseBiology/SortTypeButtons/Buttons").GetChild(6);

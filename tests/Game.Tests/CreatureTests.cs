@@ -117,6 +117,23 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void TheSkillPanelListsEachStylesSkillsAndShowsTheOneChosen()
+        {
+            fx.Game.Run("click BiologyHomeButton");
+            fx.Game.Wait(1);
+            Click("BiologyHome2018", "SkillButton");
+            fx.Game.Wait(1);
+            foreach (string style in new[] { "animal", "plant", "toy", "machine" })
+                Assert.NotNull(Host.Game.Find(style + "/SkillButton"));
+            Assert.Equal("", fx.Game.Run("click toy/SkillButton"));
+            Assert.Equal("", fx.Game.Run("click toy/OtherButtonCont/3"));
+            Assert.Contains("\"Skill 3\"", fx.Game.Run("show RightImfor_2"));
+            Assert.Equal("", fx.Game.Run("click BiologySkillInfor/CloseButton"));
+            Click("BiologyHome2018", "CloseButton");
+            fx.Game.Wait(0.5f);
+        }
+
+        [Fact]
         public void ExpandingTheHomeSpendsDiamondsUntilTheyRunOut()
         {
             fx.Game.Run("click BiologyHomeButton");

@@ -59,7 +59,6 @@ namespace Host
             }
         }
 
-        /// <summary>The prefabs whose own components or tags no code adds.</summary>
         /// <summary>A creature's parts in slot order (MyTools.GetDrawingItemIndex): bone 0 (humanoid), bone 1 (four-footed).</summary>
         static readonly string[][] Parts = { new[] { "head", "face", "body", "hand", "foot", "tail" }, new[] { "head", "face", "body", "foot", "tail" } };
 
@@ -83,6 +82,7 @@ namespace Host
             }
         }
 
+        /// <summary>The prefabs whose own components or tags no code adds.</summary>
         public static void Prefab(string path, GameObject prefab)
         {
             string file = System.IO.Path.GetFileName(path);
@@ -107,9 +107,19 @@ namespace Host
                     for (int i = 0; i < 5; i++) // the tabs' "selected" marks start off
                         prefab.transform.Find("DetailedList/ChooseTypeButtons").GetChild(i).GetChild(1).gameObject.SetActive(false);
                     break;
-                case "BigMapRoot": // the shop's floor tiles and walls, as the shop code labels them
+                case "BigMapRoot": // the shop's floor tiles and walls, as the shop code labels them, and the order board
                     prefab.transform.Find("Shop/Floor").gameObject.tag = "Floor";
                     prefab.transform.Find("Shop/Wall").gameObject.tag = "WallPaper";
+                    // the InputBuilding is "OtherBuilding", holding the board the order listener (MySceneInit adds it here) shows
+                    GameObject other = prefab.transform.Find("OtherBuilding").gameObject;
+                    other.tag = "InputBuilding";
+                    GameObject board = other.transform.Find("IndentTask").gameObject;
+                    board.transform.position = new Vector3(3f, -2f, 0.3f);
+                    board.AddComponent<PolygonCollider2D>();
+                    board.transform.Find("IndentTaskSprite").gameObject.AddComponent<SpriteRenderer>();
+                    board.transform.Find("indentHint").gameObject.AddComponent<SpriteRenderer>();
+                    board.transform.Find("indentHint/State").gameObject.AddComponent<SpriteRenderer>();
+                    board.transform.Find("bioPoint");
                     break;
                 case "GetDrawing": // a slot a part: six for a humanoid, five for a four-footed creature (MyTools.GetDrawingItemIndex)
                     prefab.transform.Find("HumanoidDrawingContent").GetChild(5);
@@ -317,22 +327,8 @@ namespace Host
             camera.AddComponent<Camera>().orthographic = true;
             Child(New("prompt", "prompt"), "Prompt");
             foreach (string tag in new[] { "BigmapPoint", "NpcPoint", "TaskNpcPoint", "sceneProductionBuild", "sceneShopDecoration",
-                "InputBuilding", "SceneBuild", "SceneGoods", "sellMaterialShelf", "sellBioShelf" })
+                "SceneBuild", "SceneGoods", "sellMaterialShelf", "sellBioShelf" })
                 New(tag, tag);
-            // the order board: the InputBuilding is the scene's "OtherBuilding", under the object that watches the orders
-            GameObject other = GameObject.FindWithTag("InputBuilding");
-            other.name = "OtherBuilding";
-            GameObject orders = New("IndentBuilding");
-            other.transform.SetParent(orders.transform, false);
-            GameObject board = Child(other, "IndentTask");
-            board.transform.position = new Vector3(3f, -2f, 0.3f);
-            board.AddComponent<PolygonCollider2D>();
-            Child(board, "IndentTaskSprite").AddComponent<SpriteRenderer>();
-            GameObject hint = Child(board, "indentHint");
-            hint.AddComponent<SpriteRenderer>();
-            Child(hint, "State").AddComponent<SpriteRenderer>();
-            Child(board, "bioPoint");
-            orders.AddComponent<MyIndentTaskListen2018>();
             New("WallDecoration", "WallDecoration");
             New("Ornament", "Ornament");
             New("Tree");

@@ -38,6 +38,10 @@ public class ProductionBiologyMgr2018 : BaseUI, UIMgr.ILoadUIListener
     private int selRare;
     private int selTime;
     private Dictionary<int, int> selCost = new Dictionary<int, int>();
+    /// <summary>The six attributes the lists sort by (as the manual sorts), and each list's creatures' attributes in item order.</summary>
+    private readonly string[] sortLangID = { "PhyStr_Sort", "Charm_Sort", "Strong_Sort", "Dexterity_Sort", "Wisdom_Sort", "Magical_Sort" };
+    private List<int[]> originalAttributes = new List<int[]>();
+    private List<int[]> selfAttributes = new List<int[]>();
     private int makeNumber = 1;
     private float timer;
 
@@ -58,6 +62,15 @@ public class ProductionBiologyMgr2018 : BaseUI, UIMgr.ILoadUIListener
         u.CencelButton.onClick.AddListener(() => u.BioHomeOverflowHintPanelGo.SetActive(false));
         u.GoButton.onClick.AddListener(GoBiologyHome);
         u.SkillButton.onClick.AddListener(OpenSkillInformation);
+        u.ChooseSortTypeButton.onClick.AddListener(() => u.AttributeSortButtons.gameObject.SetActive(true));
+        u.AttSortTypeCloseButton_Big.onClick.AddListener(() => u.AttributeSortButtons.gameObject.SetActive(false));
+        u.AttSortTypeCloseButton_Small.onClick.AddListener(() => u.AttributeSortButtons.gameObject.SetActive(false));
+        for (int i = 0; i < sortLangID.Length; i++)
+        {
+            int index = i;
+            u.Buttons.GetChild(i).GetComponent<Button>().onClick.AddListener(() => Sort(index));
+        }
+        u.AttributeSortButtons.gameObject.SetActive(false);
         u.BioHomeOverflowHintPanelGo.SetActive(false);
         u.CurrentBiologyInfor.gameObject.SetActive(false);
 
@@ -295,12 +308,14 @@ public class ProductionBiologyMgr2018 : BaseUI, UIMgr.ILoadUIListener
         {
             MyOriginalStyleBiology bio = o;
             string name = MyDictionary.dicLanguageTable[bio.BiologyNameLanguageID][MyData.LanguageID];
+            originalAttributes.Add(MyTools.GetOneBioSixAttributeNew(MyTools.DrawingStrToInt(bio.OriginalBiologyPartsID.Replace('|', ','), ',')));
             AddItem(productionBiologyUI.OriginalBiologyContent, name, () => Select(bio.BoneID, bio.OriginalBiologyPartsID, name, bio.Rare));
         }
         List<MyManual> manuals = SqliteMethodImplementation.GetInstance().GetAllManual();
         foreach (MyManual m in manuals)
         {
             MyManual manual = m;
+            selfAttributes.Add(MyTools.GetOneBioSixAttributeNew(MyTools.DrawingStrToInt(manual.PartsID.Replace('|', ','), ',')));
             AddItem(productionBiologyUI.PlayerSelfBiologyContent, manual.ManualName, () => Select(manual.BoneID, manual.PartsID, manual.ManualName, 0));
         }
     }
@@ -312,6 +327,15 @@ public class ProductionBiologyMgr2018 : BaseUI, UIMgr.ILoadUIListener
         Transform item = MyPoolManager.instance.GetGameObj("ProductionBiologyItem", holder.transform).transform;
         item.Find("Name").GetComponent<Text>().text = name;
         item.GetComponent<Button>().onClick.AddListener(onClick);
+    }
+
+    /// <summary>Orders both lists by one attribute, highest first, and closes the sort list.</summary>
+    void Sort(int index)
+    {
+        MyTools.AttributeSort(index, originalAttributes, productionBiologyUI.OriginalBiologyContent, 6, 1);
+        MyTools.AttributeSort(index, selfAttributes, productionBiologyUI.PlayerSelfBiologyContent, 6, 1);
+        productionBiologyUI.SortTypeText_1.text = productionBiologyUI.SortTypeText_2.text = MyDictionary.dicLanguageTable[sortLangID[index]][MyData.LanguageID];
+        productionBiologyUI.AttributeSortButtons.gameObject.SetActive(false);
     }
 
     void ShowList(bool original)
@@ -473,7 +497,7 @@ public class ProductionBiologyMgr2018 : BaseUI, UIMgr.ILoadUIListener
             }
             cont.DicMaterialExpend = selCost;
             cont.MakeBioExpend();
-            SqliteMethodImplementation.GetInstance().UpdateMyProBioLoIsMakingState_One(locID, selBoneID, selPartsID, start, selTime, NewBiologyID(selName), selRare, 0);
+            SqliteMethodImplementation.GetInstance().UpdateMyProBioLoIsMakingState_One(locID, selBoneID, selPartsID, start, selTime, NewBiologyID(selName), selRare, isBeginner ? 0 : DrawSkill(selPartsID));
             if (start > now)
             {
                 dicShowState[locID] = 2;
@@ -491,6 +515,31 @@ public class ProductionBiologyMgr2018 : BaseUI, UIMgr.ILoadUIListener
         }
         HideInfor();
         Tick();
+    }
+
+    /// <summary>
+    /// The creature's skill (0 none; none while the tutorial makes it): drawn by AppearWeight among the
+    /// skills that appear for the style of one of its parts and are open at the player's grade.
+    /// </summary>
+    int DrawSkill(string partsID)
+    {
+        List<string> styles = new List<string>();
+        foreach (string part in partsID.Split(','))
+            if (MyDictionary.dicDraw.ContainsKey(Convert.ToInt32(part))) styles.Add(MyTools.DrawingStyle(Convert.ToInt32(part)));
+        List<MyBiologySkill> skills = new List<MyBiologySkill>();
+        int total = 0;
+        foreach (MyBiologySkill skill in MyDictionary.dicMyBiologySkill.Values)
+        {
+            if (!styles.Contains(skill.AppearCondition) || skill.OpenLevel > MyData.player.Grade) continue;
+            skills.Add(skill);
+            total += skill.AppearWeight;
+        }
+        int draw = UnityEngine.Random.Range(0, total);
+        foreach (MyBiologySkill skill in skills)
+        {
+            if ((draw -= skill.AppearWeight) < 0) return skill.SkillID;
+        }
+        return 0;
     }
 
     /// <summary>"n|name" with the first n not used by a creature of the home or a place.</summary>
@@ -559,6 +608,16 @@ public class ProductionBiologyMgr2018 : BaseUI, UIMgr.ILoadUIListener
             SqliteMethodImplementation.GetInstance().UpdateMyProBioLoIsNotMakingState_One(kv.Key);
             MyTools.SaveDataBase_Achievement(AchievementType.ProduceBiology.ToString(), 1);
             ShowLocation(kv.Key, SqliteMethodImplementation.GetInstance().GetMyProBioLo_One(kv.Key));
+            if (lo.SkillID > 0) // the new skill is shown; the first one also starts the skill guide
+            {
+                IsShowOtherWindow = true;
+                MyPoolManager.instance.GetGameObj("ProBioGetSkillPanel", GameObject.FindWithTag("prompt").transform).AddComponent<ProBioGetSkillPanel>().Init(lo.BiologyId);
+                if (BeginnerGuidanceManager2018.instance != null && MyData.dicMySingleData["isGetFirstSkill"] != 2)
+                {
+                    BeginnerGuidanceManager2018.instance.StartTriggerBeginner_Skill();
+                    SqliteMethodImplementation.GetInstance().UpdateAssetsNum("isGetFirstSkill", 2);
+                }
+            }
             if (SceneProBioBuilding2018.Instance != null)
             {
                 SceneProBioBuilding2018.Instance.DataInit();

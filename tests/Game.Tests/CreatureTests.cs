@@ -236,7 +236,13 @@ namespace Game.Tests
                 Assert.Equal("1101,1201,1301,1401,1501,1601", MyData.sqliteDIC.dic_myBiologyHome[making.BiologyId].PartsID);
                 Assert.Equal(0, Db.GetMyProBioLo_One(making.ProLocationID).IsMaking);
 
-                Click(ProductionBiologyMgr2018.Instance.productionBiologyUI.CloseButton.gameObject);
+                // all the cat's parts are animal: it gains the animal skill, shown on collecting; the first starts the skill guide
+                Assert.Equal(1, MyData.sqliteDIC.dic_myBiologyHome[making.BiologyId].SkillID);
+                Assert.Contains("\"Skill 1\"", fx.Game.Run("show GetSkillPanel"));
+                Assert.Equal("", fx.Game.Run("click GetSkillPanel/Show/CloseButton"));
+                fx.Game.Wait(1);
+                Assert.Equal(2, MyData.dicMySingleData["isGetFirstSkill"]); // the guide closes production and opens the system tasks
+                Assert.Equal("", fx.Game.Run("click SystemTask/CloseButton"));
                 fx.Game.Wait(0.5f);
                 Assert.Null(Host.Game.Find("ProductionBiology2018"));
                 Db.DeleteOneMyBiologyHomeBiology(making.BiologyId);

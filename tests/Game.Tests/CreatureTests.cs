@@ -134,6 +134,33 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void AWorkShiftEndedWithDiamondsPaysItsRewardsAndSendsTheCreatureToRest()
+        {
+            string worker = AddCreature("Worker", "1101,1201,1301,1501,1601");
+            AtGrade(10, () =>
+            {
+                TopUp();
+                foreach (string step in new[] { "WorkButton", "BiologyWorkMapContent/1", "WorkBiologyItemContent/Child0/Child0",
+                    worker + "/Child0", "ChooseBiology/OkButton", "BiologySendButton", "BiologyWorkMapContent/1", "CompletedImmediatelyButton" })
+                {
+                    Assert.Equal("", fx.Game.Run("click " + step));
+                    fx.Game.Wait(1);
+                }
+                fx.Game.Wait(2);
+                int gold = MyData.player.Gold, exp = MyData.player.Experience;
+                foreach (string step in new[] { "BiologyWorkMapContent/1", "HarvestButton", "WorkFinishHarvest/RewardShow/OkButton" })
+                {
+                    Assert.Equal("", fx.Game.Run("click " + step));
+                    fx.Game.Wait(1);
+                }
+                Assert.True(MyData.player.Gold > gold || MyData.player.Experience > exp);
+                Assert.Equal(MyBiologyHomeBioState.Restore, MyData.sqliteDIC.dic_myBiologyHome[worker].BiologyState);
+                Assert.Equal("", fx.Game.Run("click BiologyWorkMap/CloseButton"));
+            });
+            Db.DeleteOneMyBiologyHomeBiology(worker);
+        }
+
+        [Fact]
         public void ExpandingTheHomeSpendsDiamondsUntilTheyRunOut()
         {
             fx.Game.Run("click BiologyHomeButton");

@@ -264,6 +264,31 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void CoveringAllWallsBuysTheWallpaperForEachWallTileNotYetCovered()
+        {
+            MyShopDecorate_WallPaper paper = MyDictionary.dicMyShopWallPaper["WallPaper_2"];
+            int covered = Db.GetNumberOfThings("WallPaper_2", "shop_WallPaper");
+            int tiles = MyData.shopItemRow + MyData.shopItemColumn - covered
+                - Db.GetNumberOfThings("WallPaper_2", "myDecorateWarehouse_wallpaper");
+            int gold = MyData.player.Gold = Math.Max(MyData.player.Gold, paper.decorateCostNum * tiles);
+            fx.Game.Run("click ShopButton");
+            fx.Game.Run("click BigTypeButtons/Child4");
+            fx.Game.Run("click Shop_WallPaper");
+            Assert.Equal("", fx.Game.Run("click CommodityItemContent/WallPaper|WallPaper_2/ShopItem/BuyAgainExpendButton"));
+            fx.Game.Wait(0.5f);
+            Click("MapEditorPrefab2018", "OverspreadButton");
+            Assert.Equal("Cover all with " + tiles + " " + MyDictionary.dicLanguageTable[paper.decorateName][MyData.LanguageID] + "?",
+                Under("MapEditorBuyOrSell2018", "BuyHint").GetComponent<Text>().text);
+            Click("MapEditorBuyOrSell2018", "BuyButton");
+            fx.Game.Wait(0.5f);
+            Assert.Equal(gold - paper.decorateCostNum * tiles, MyData.player.Gold);
+            Assert.True(Db.GetNumberOfThings("WallPaper_2", "shop_WallPaper") > covered); // the walls the shop has now wear it
+            Click("MapEditorPrefab2018", "YesButton");
+            fx.Game.Wait(0.5f);
+            Assert.Null(Host.Game.Find("MapEditorPrefab2018"));
+        }
+
+        [Fact]
         public void AnOrnamentIsBoughtPlacedTurnedStoredAndSold()
         {
             // buy (B11): the shop hands over to the editor, whose OK pays and places

@@ -12,12 +12,11 @@ public class VisitorPlayerController : MonoBehaviour
 {
     public RequestUser.UserFriendFlag myVisitor;
 
-    private GameObject obj_SelectedImage;
+    private GameObject obj_SelectedImage => transform.Find("PlayerFriendItem/SelectedImage").gameObject; // (rows of a hidden list wake late)
     private AsyncOperation async;
 
     void Awake()
     {
-        obj_SelectedImage = transform.Find("PlayerFriendItem/SelectedImage").gameObject;
         transform.Find("PlayerFriendItem").GetComponent<Button>().onClick.AddListener(GoVisitorHome);
         transform.Find("PlayerFriendItem/VisitorShow/AddThisFriendButton").GetComponent<Button>().onClick.AddListener(ShowInfo);
     }

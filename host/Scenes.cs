@@ -150,6 +150,9 @@ namespace Host
                     once.Find("GetDrawing/FourFootDrawingContent").GetChild(4);
                     AddReveal(once, "OnceWishingGetMaterial", "OnceWishingGetDrawing");
                     break;
+                case "FriendPrefab2018": // the sort list starts closed: the sort button opens it
+                    prefab.transform.Find("FriendPanel/SortShow").gameObject.SetActive(false);
+                    break;
                 case "FriendMainInterface2018": // the give-hearts panel starts closed: the give button (shown for a friend) opens it
                     prefab.transform.Find("GiveLovePanel").gameObject.SetActive(false);
                     break;

@@ -156,6 +156,9 @@ namespace Host
                 case "FriendMainInterface2018": // the give-hearts panel starts closed: the give button (shown for a friend) opens it
                     prefab.transform.Find("GiveLovePanel").gameObject.SetActive(false);
                     break;
+                case "FriendBiologyPanel": // the sort list starts closed: the sort button opens it
+                    prefab.transform.Find("FriendBiology/SortTypeButtons").gameObject.SetActive(false);
+                    break;
                 case "FriendShopPrefab2018": // eight goods slots; the first four hold a picture of goods, its third field the material
                     Transform goods = prefab.transform.Find("FriendShop/FriendShopGoodsItemContent");
                     goods.GetChild(7);

@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Removes a flying gold / diamond / experience effect once its pieces have flown off.
+/// Removes a flying gold / diamond / experience effect once its pieces have flown off, and brings the
+/// top bar's counter it flew to up to the amount already added (the NotSynchronize changes leave it).
 /// state: 1 gold, 2 diamond, 3 experience.
 /// </summary>
 public class DestorySelfFlyGold : MonoBehaviour
@@ -15,6 +16,8 @@ public class DestorySelfFlyGold : MonoBehaviour
         timer += Time.unscaledDeltaTime;
         if (timer > 3f)
         {
+            if (state == 3) MainInterfaceNew.Instance.SynchronizeExp();
+            else MainInterfaceNew.Instance.Synchronize();
             Destroy(gameObject);
         }
     }

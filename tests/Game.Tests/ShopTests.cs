@@ -122,6 +122,8 @@ namespace Game.Tests
             Assert.Equal(gold + takings, MyData.player.Gold);
             Assert.Equal(0, MyCheckstand.instance.gold);
             Assert.Equal(0, MyData.dicMySingleData["checkstand"]);
+            fx.Game.Wait(4); // the coins fly to the top bar, which then shows the new gold
+            Assert.Equal(MyData.player.Gold.ToString(), MainInterfaceNew.Instance.goldNumber.text);
             ClearMaterialShelf();
         }
 

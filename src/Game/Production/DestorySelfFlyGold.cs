@@ -16,8 +16,11 @@ public class DestorySelfFlyGold : MonoBehaviour
         timer += Time.unscaledDeltaTime;
         if (timer > 3f)
         {
-            if (state == 3) MainInterfaceNew.Instance.SynchronizeExp();
-            else MainInterfaceNew.Instance.Synchronize();
+            if (MainInterfaceNew.Instance != null) // (a friend's home has no top bar of ours)
+            {
+                if (state == 3) MainInterfaceNew.Instance.SynchronizeExp();
+                else MainInterfaceNew.Instance.Synchronize();
+            }
             Destroy(gameObject);
         }
     }

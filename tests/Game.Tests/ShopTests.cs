@@ -158,7 +158,7 @@ namespace Game.Tests
             {
                 fx.Game.Wait(1);
                 npc = GameObject.Find("NpcPoint").GetComponentsInChildren<MySceneNpcControllerBase>().FirstOrDefault(n =>
-                    MyDictionary.dicTalk.ContainsKey(n.NpcID) && n.NpcID > 100000 && new NpcTopHint(n.transform.Find("NpcTopHint")).Talk_talk.gameObject.activeInHierarchy && new NpcTopHint(n.transform.Find("NpcTopHint")).Talk_talkBoxCollider.enabled);
+                    MyDictionary.dicTalk.ContainsKey(n.NpcID) && MyDictionary.dicMyShoppingNpc.ContainsKey(n.NpcID) && new NpcTopHint(n.transform.Find("NpcTopHint")).Talk_talk.gameObject.activeInHierarchy && new NpcTopHint(n.transform.Find("NpcTopHint")).Talk_talkBoxCollider.enabled);
                 if (npc == null) continue;
                 hint = new NpcTopHint(npc.transform.Find("NpcTopHint"));
                 // A customer who is buying also comments on the goods in the same bubble, so wait for a talk line.

@@ -70,6 +70,19 @@ namespace Host
             animation.AddClip(clip, name);
         }
 
+        /// <summary>A drawing view (a GetDrawing): a slot a part, for each bone.</summary>
+        static void DrawingSlots(Transform getDrawing)
+        {
+            getDrawing.Find("HumanoidDrawingContent").GetChild(Parts[0].Length - 1);
+            getDrawing.Find("FourFootDrawingContent").GetChild(Parts[1].Length - 1);
+        }
+
+        /// <summary>The list scrolls its content with the project's scroll view.</summary>
+        static void Scrolls(Transform scroll, string content)
+        {
+            scroll.gameObject.AddComponent<MyScrollViewNew>().content = (RectTransform)scroll.Find(content);
+        }
+
         /// <summary>An egg or wish result's reveal clips (a reward got, a drawing): each shows its part and ends with the event that shows the buttons.</summary>
         static void AddReveal(Transform result, params string[] clips)
         {
@@ -122,8 +135,7 @@ namespace Host
                     board.transform.Find("bioPoint");
                     break;
                 case "GetDrawing": // a slot a part: six for a humanoid, five for a four-footed creature (MyTools.GetDrawingItemIndex)
-                    prefab.transform.Find("HumanoidDrawingContent").GetChild(5);
-                    prefab.transform.Find("FourFootDrawingContent").GetChild(4);
+                    DrawingSlots(prefab.transform);
                     break;
                 case "Humanoid": // the body (first child) holds a part a slot, in the order of a creature's part list
                 case "FourFoot":
@@ -146,8 +158,7 @@ namespace Host
                 case "WishingTreePrefab2018": // the wish result: a background first (kept shown), its reveal clips show the reward and end with the event that shows the buttons
                     Transform once = prefab.transform.Find("OnceWishing");
                     once.GetChild(0);
-                    once.Find("GetDrawing/HumanoidDrawingContent").GetChild(5); // the drawing view (a GetDrawing): a slot a part
-                    once.Find("GetDrawing/FourFootDrawingContent").GetChild(4);
+                    DrawingSlots(once.Find("GetDrawing")); // the drawing view
                     AddReveal(once, "OnceWishingGetMaterial", "OnceWishingGetDrawing");
                     break;
                 case "FriendPrefab2018": // the sort list starts closed: the sort button opens it
@@ -166,16 +177,14 @@ namespace Host
                         goods.GetChild(i).Find("MaterialImage").GetComponent<Image>().sprite = MyPoolManager.instance.GetSprite("goods_material_" + (i + 1));
                     break;
                 case "FriendShopChooseGoodsPanel": // the goods list scrolls with the project's scroll view
-                    Transform pick = prefab.transform.Find("ChooseGoods/ScrollView");
-                    pick.gameObject.AddComponent<MyScrollViewNew>().content = (RectTransform)pick.Find("Viewport/Content");
+                    Scrolls(prefab.transform.Find("ChooseGoods/ScrollView"), "Viewport/Content");
                     break;
                 case "NpcTopHint":
                     prefab.transform.Find("talk_talk"); // its first child: the talk collider the NPC code enables
                     break;
                 case "OpenTenEgg": // ten egg slots; the drawing view (a GetDrawing) a slot a part
                     prefab.transform.Find("Content/ItemContent").GetChild(9);
-                    prefab.transform.Find("Content/AllDrawing/GetDrawing/HumanoidDrawingContent").GetChild(5);
-                    prefab.transform.Find("Content/AllDrawing/GetDrawing/FourFootDrawingContent").GetChild(4);
+                    DrawingSlots(prefab.transform.Find("Content/AllDrawing/GetDrawing"));
                     prefab.transform.Find("Content/AllDrawing/GetDrawing").gameObject.AddComponent<SetUpDrawingView>();
                     break;
                 case "DIYPrefab2018": // its three dropdowns open their template list
@@ -199,14 +208,12 @@ namespace Host
                         prefab.transform.Find(part);
                     break;
                 case "BiologyHome2018": // the creature list scrolls with the project's scroll view; the filter lists and the expansion panel start closed
-                    Transform homeList = prefab.transform.Find("BiologyHome/BiologyItemScroll");
-                    homeList.gameObject.AddComponent<MyScrollViewNew>().content = (RectTransform)homeList.Find("Viewport/BiologyItemContent");
+                    Scrolls(prefab.transform.Find("BiologyHome/BiologyItemScroll"), "Viewport/BiologyItemContent");
                     foreach (string closed in new[] { "BiologyHome/AttributeFilterButtons", "BiologyHome/StateFilterButtons", "AddBiologyUpperLimitPanel" })
                         prefab.transform.Find(closed).gameObject.SetActive(false);
                     break;
                 case "BiologySkillInforPanel": // the button list scrolls with the project's scroll view
-                    Transform skillList = prefab.transform.Find("BiologySkillInfor/LeftItemButtonScroll");
-                    skillList.gameObject.AddComponent<MyScrollViewNew>().content = (RectTransform)skillList.Find("Viewport/BioSkillBtnContent");
+                    Scrolls(prefab.transform.Find("BiologySkillInfor/LeftItemButtonScroll"), "Viewport/BioSkillBtnContent");
                     break;
                 case "BioSkillBtnItem_1": // a category: a plain SkillButton (no item script of its own) with a normal and a selected state, a label each; its skills folded
                     GameObject skillButton = Child(prefab, "SkillButton");
@@ -246,8 +253,7 @@ namespace Host
                     break;
                 case "SystemTask2018": // four reward slots: three currencies, the fourth a drawing
                     prefab.transform.Find("SystemTask/RightTaskInformation/Reward").GetChild(3);
-                    Transform tasks = prefab.transform.Find("SystemTask/SystemItemScroll"); // the task list scrolls with the project's scroll view
-                    tasks.gameObject.AddComponent<MyScrollViewNew>().content = tasks.Find("Viewport/SystemItemContent").GetComponent<RectTransform>();
+                    Scrolls(prefab.transform.Find("SystemTask/SystemItemScroll"), "Viewport/SystemItemContent"); // the task list
                     break;
                 case "BiologyWorkPrefab2018": // a small area: four creature slots, six rewards (an icon and a text each)
                     Transform area = prefab.transform.Find("SmallArea/SmallArea");
@@ -276,8 +282,7 @@ namespace Host
                     prefab.transform.Find("AllEggPool").gameObject.SetActive(false);
                     Transform egg = prefab.transform.Find("OpenEgg");
                     egg.GetChild(0); // the result's background, kept shown; its reveal clips show the reward and end with the event that shows the buttons
-                    egg.Find("GetDrawing/HumanoidDrawingContent").GetChild(5);
-                    egg.Find("GetDrawing/FourFootDrawingContent").GetChild(4);
+                    DrawingSlots(egg.Find("GetDrawing"));
                     AddReveal(egg, "FindEgg_GetMaterial2018", "OnceWishingGetDrawing");
                     break;
                 case "Login_RegisterPanel":

@@ -28,6 +28,16 @@ namespace Game.Tests
         void Click(GameObject go) { Assert.True(StandIn.Click(go), go.name + " takes no click"); fx.Game.Wait(0.2f); }
         void Click(string panel, string name) { Click(Under(panel, name)); }
 
+        /// <summary>Clicks each path in turn, a second apart (a panel opens at the end of its frame).</summary>
+        void ClickEach(params string[] paths)
+        {
+            foreach (string path in paths)
+            {
+                Assert.Equal("", fx.Game.Run("click " + path));
+                fx.Game.Wait(1);
+            }
+        }
+
         /// <summary>Runs a job at a player level (set as the game's tester panel sets it), then puts the level back.</summary>
         static void AtGrade(int grade, Action job)
         {
@@ -140,19 +150,11 @@ namespace Game.Tests
             AtGrade(10, () =>
             {
                 TopUp();
-                foreach (string step in new[] { "WorkButton", "BiologyWorkMapContent/1", "WorkBiologyItemContent/Child0/Child0",
-                    worker + "/Child0", "ChooseBiology/OkButton", "BiologySendButton", "BiologyWorkMapContent/1", "CompletedImmediatelyButton" })
-                {
-                    Assert.Equal("", fx.Game.Run("click " + step));
-                    fx.Game.Wait(1);
-                }
+                ClickEach("WorkButton", "BiologyWorkMapContent/1", "WorkBiologyItemContent/Child0/Child0",
+                    worker + "/Child0", "ChooseBiology/OkButton", "BiologySendButton", "BiologyWorkMapContent/1", "CompletedImmediatelyButton");
                 fx.Game.Wait(2);
                 int gold = MyData.player.Gold, exp = MyData.player.Experience;
-                foreach (string step in new[] { "BiologyWorkMapContent/1", "HarvestButton", "WorkFinishHarvest/RewardShow/OkButton" })
-                {
-                    Assert.Equal("", fx.Game.Run("click " + step));
-                    fx.Game.Wait(1);
-                }
+                ClickEach("BiologyWorkMapContent/1", "HarvestButton", "WorkFinishHarvest/RewardShow/OkButton");
                 Assert.True(MyData.player.Gold > gold || MyData.player.Experience > exp);
                 Assert.Equal(MyBiologyHomeBioState.Restore, MyData.sqliteDIC.dic_myBiologyHome[worker].BiologyState);
                 Assert.Equal("", fx.Game.Run("click BiologyWorkMap/CloseButton"));

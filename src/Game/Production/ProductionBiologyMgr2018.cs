@@ -524,8 +524,8 @@ public class ProductionBiologyMgr2018 : BaseUI, UIMgr.ILoadUIListener
     int DrawSkill(string partsID)
     {
         List<string> styles = new List<string>();
-        foreach (string part in partsID.Split(','))
-            if (MyDictionary.dicDraw.ContainsKey(Convert.ToInt32(part))) styles.Add(MyTools.DrawingStyle(Convert.ToInt32(part)));
+        foreach (int part in Array.ConvertAll(partsID.Split(','), int.Parse))
+            if (MyDictionary.dicDraw.ContainsKey(part)) styles.Add(MyTools.DrawingStyle(part));
         List<MyBiologySkill> skills = new List<MyBiologySkill>();
         int total = 0;
         foreach (MyBiologySkill skill in MyDictionary.dicMyBiologySkill.Values)

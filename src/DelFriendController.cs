@@ -362,6 +362,7 @@ public class DelFriendController : MonoBehaviour {
             MyData.userFriendsList.Remove(userFriends);
             userFriends = null;
         }
+        MyFriendPrefab2018Activity.instance.friendDic.Remove(friendID);
 
         // Destroys the list row for this friend. A null currentObj is accepted by Destroy.
         Destroy(currentObj);

@@ -584,6 +584,11 @@ public class MyFriendHome2018Activity : BaseUI, UIMgr.ILoadUIListener
     /// </summary>
     private void OnClickMessageButton()
     {
+        if (isCanExecuteClickEvent)
+        {
+            MyPoolManager.instance.GetGameObj(UIDef.MessageBoardPrefab2018, GameObject.FindWithTag("prompt").transform).AddComponent<MyFriendMessage2018Activity>();
+        }
+        isCanExecuteClickEvent = false;
     }
     /// <summary>
     /// 送心的面板

@@ -562,6 +562,7 @@ public class MyFriendPrefab2018Activity : BaseUI, UIMgr.ILoadUIListener
         {
             Destroy(trans_Visitor_Content.GetChild(i).gameObject);
         }
+        friendDic.Clear();
         #endregion
 
 
@@ -588,6 +589,9 @@ public class MyFriendPrefab2018Activity : BaseUI, UIMgr.ILoadUIListener
                 goodFriendItem.name = playerID;
                 GoodFriendController goodFriendController = goodFriendItem.AddComponent<GoodFriendController>();
                 goodFriendController.myFriend = MyData.userFriendsList[i];
+                friendDic[playerID] = new MyFriend(playerID, MyData.userFriendsList[i].friendHead, MyData.userFriendsList[i].friendName);
+                // A listed friend has its interaction row, so its shop shows the heart.
+                if (!MyData.myFriendInteraction.ContainsKey(playerID)) SqliteMethodImplementation.GetInstance().FriendInteractionAdd(playerID);
                 // Pooled objects may come back inactive, so every row is activated explicitly.
                 goodFriendItem.gameObject.SetActive(true);
             }

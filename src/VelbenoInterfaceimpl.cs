@@ -136,6 +136,7 @@ public class VelbenoInterfaceimpl : Proxy<VelbenoInterfaceimpl>, VelbenoInterfac
             }
         }
         SqliteMethodImplementation.GetInstance().GetAllAssetsTable();
+        MyData.friendLimt = MyData.dicMySingleData[MySingleData.friendLimit];
 
         // gameTime 
         MyData.GAMETIME = value.nowtime;

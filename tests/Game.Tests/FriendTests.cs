@@ -111,6 +111,11 @@ namespace Game.Tests
             int[] grades = Rows.Cast<Transform>().Select(t => t.GetComponent<GoodFriendController>().myFriend.friendGrade).ToArray();
             Assert.Equal(grades.OrderByDescending(g => g), grades);
             Assert.Equal("j21high", Rows.GetChild(0).name);
+            WaitOpenHint.LastText = null;
+            SearchAndAdd("j21low"); // listed by the server: refused, no second row
+            Assert.Equal("已有该好友", WaitOpenHint.LastText);
+            Assert.Single(RowNames, "j21low");
+            CloseSearch();
             CloseList();
         }
 
@@ -119,6 +124,7 @@ namespace Game.Tests
         {
             OtherPlayer("j21found", 2);
             OtherPlayer("j21extra", 2);
+            Assert.Equal(50, MyData.friendLimt); // the login's friendLimit
             OpenList();
             Click(List + "FunctionButtons/AddFriendButton", 1);
             Assert.Contains("Playerj21found", fx.Game.Run("show FindFriendsPanel(Clone)"));
@@ -160,6 +166,9 @@ namespace Game.Tests
             lock (fx.Server.Inbox)
                 Assert.Contains(fx.Server.Inbox.OfType<ReturnFriends>(), r => r.userFriends.Any(u => u.friendID == "j21gone" && u.type == UserFriends.UserType.DELETEFRIEND));
             Click(List + "FunctionButtons/DestroyButton");
+            SearchAndAdd("j21gone"); // deleted, so it can be added again
+            Assert.Contains("j21gone", RowNames);
+            CloseSearch();
             CloseList();
         }
 
@@ -214,11 +223,7 @@ namespace Game.Tests
         [Fact]
         public void PickingUpRubbishGivesGoldAndAHeartGivesFriendship()
         {
-            OtherPlayer("j21tidy", 2);
-            OpenList();
-            SearchAndAdd("j21tidy"); // added here, so the heart of this home is kept locally
-            CloseSearch();
-            CloseList();
+            OtherPlayer("j21tidy", 2, Befriends("j21tidy")); // a friend the server lists
             Visit("j21tidy");
             int gold = MyData.player.Gold, friendship = MyData.player.Friendship;
             // The rubbish lies at random spots, split at random between its two kinds.
@@ -228,6 +233,21 @@ namespace Game.Tests
             GameObject heart = GameObject.FindWithTag("SceneGoods").transform.Cast<Transform>().First(t => t.name.StartsWith("FriendLove_")).GetChild(0).gameObject;
             Assert.Equal("", fx.Game.Run("tap " + heart.transform.parent.name + "/" + heart.name));
             Assert.Equal(friendship + 1, MyData.player.Friendship);
+            GoHome();
+        }
+
+        [Fact]
+        public void TheMessageBoardKeepsWhatIsWritten()
+        {
+            OtherPlayer("j21board", 2, Befriends("j21board"));
+            Visit("j21board");
+            Click("MessageButton", 1);
+            Click("MessageBoard/WriteButton");
+            Assert.Equal("请输入内容", Hint("InputFieldPanel/SendButton"));
+            fx.Game.Run("type InputFieldPanel/InputField hello");
+            Click("InputFieldPanel/SendButton", 1);
+            Assert.Contains("MessageText \"hello\"", fx.Game.Run("show MessageBoardPrefab2018(Clone)"));
+            Click("MessageBoard/CloseButton");
             GoHome();
         }
 

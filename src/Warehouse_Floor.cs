@@ -397,8 +397,8 @@ public class Warehouse_Floor : MonoBehaviour
     }
     public void SellSuccesss(int number)
     {
-        // Gold is the quantity times decorateCostNum, for example 3 × 50 = 150.
-        int getMoney = number * myShopDecorate_Floor.decorateCostNum;
+        // Gold is the quantity times sellPrice, for example 3 × 50 = 150.
+        int getMoney = number * myShopDecorate_Floor.sellPrice;
         MyData.player.Gold += getMoney;
         MyGDEController.ChangeGold();
        

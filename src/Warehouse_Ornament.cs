@@ -457,9 +457,9 @@ public class Warehouse_Ornament : MonoBehaviour
     /// <param name="number">出售的数量</param>
     public void SellSuccesss(int number)
     {
-        // Gold added is the count sold times decorateCostNum. For example, 3 sold with a
-        // decorateCostNum of 20 adds 60.
-        int moneyAdd = number * myShopDecorate_Ornament.decorateCostNum;
+        // Gold added is the count sold times sellPrice. For example, 3 sold with a
+        // sellPrice of 20 adds 60.
+        int moneyAdd = number * myShopDecorate_Ornament.sellPrice;
         MyData.player.Gold += moneyAdd;
 
         MyGDEController.ChangeGold();

@@ -402,9 +402,9 @@ public class Warehouse_wallDecoration : MonoBehaviour
     /// </summary>
     public void SellSuccesss(int number)
     {
-        // Gold is computed from decorateCostNum, not from sellPrice, which is the price shown in
-        // the dialog. For example, 3 sold at a cost of 20 gives 60 gold.
-        var allSellPrice = number * myShopDecorate_WallDecoration.decorateCostNum;
+        // Gold is computed from sellPrice, the price shown in the dialog. For example, 3 sold at
+        // 20 gives 60 gold.
+        var allSellPrice = number * myShopDecorate_WallDecoration.sellPrice;
         MyData.player.Gold += allSellPrice;
         MyGDEController.ChangeGold();
 

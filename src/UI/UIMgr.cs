@@ -20,6 +20,8 @@ public class UIMgr : MonoBehaviour
 
     /// <summary>Open panels, by name.</summary>
     public Dictionary<string, BaseUI> mDicUI = new Dictionary<string, BaseUI>();
+    /// <summary>Panels whose load is pending: a second ShowUI of one builds nothing more.</summary>
+    HashSet<string> loading = new HashSet<string>();
 
     void Awake()
     {
@@ -39,13 +41,15 @@ public class UIMgr : MonoBehaviour
             listener.FiniSh(ui);
             return;
         }
-        StartCoroutine(Load(uiName, type, parentPath, listener));
+        if (loading.Add(uiName))
+            StartCoroutine(Load(uiName, type, parentPath, listener));
     }
 
     /// <summary>Loading ends with the frame: callers set the fields the panel reads after ShowUI returns.</summary>
     IEnumerator Load(string uiName, Type type, string parentPath, ILoadUIListener listener)
     {
         yield return new WaitForEndOfFrame();
+        loading.Remove(uiName);
         BaseUI ui;
         GameObject prefab = ResMgr.Instance.LoadAsset(uiName, typeof(GameObject)) as GameObject;
         if (prefab == null)

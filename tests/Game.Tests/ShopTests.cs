@@ -255,10 +255,10 @@ namespace Game.Tests
             Assert.Null(Host.Game.Find("PopularityPanel(Clone)"));
         }
 
-        /// <summary>Opens the shop on top tab n and presses the buy button of the item titled title.</summary>
-        void BuyInShop(int tab, string title)
+        /// <summary>Opens the shop (by shopButton) on top tab n and presses the buy button of the item titled title.</summary>
+        void BuyInShop(int tab, string title, string shopButton = "ShopButton")
         {
-            fx.Game.Run("click ShopButton");
+            fx.Game.Run("click " + shopButton);
             fx.Game.Run("click BigTypeButtons/Child" + tab);
             Transform item = Under("CommodityScroll", "TitleName", title).transform.parent;
             Click(item.GetComponentsInChildren<Button>().First(b => b.name == "BuyAgainExpendButton").gameObject);
@@ -293,11 +293,14 @@ namespace Game.Tests
         [Fact]
         public void AnOrnamentIsBoughtPlacedTurnedStoredAndSold()
         {
-            // buy (B11): the shop hands over to the editor, whose OK pays and places
+            // buy (B11) from the editor's own shop: the shop hands over to one editor, whose OK pays and places
             MyShopDecorate_Ornament ornament = MyDictionary.dicMyShopOrnament["ornament_1"];
             int gold = MyData.player.Gold = Math.Max(MyData.player.Gold, ornament.decorateCostNum);
             var before = MyData.sqliteDIC.dic_shop_ornament.Keys.ToList();
-            BuyInShop(4, "Ornament 1");
+            fx.Game.Run("click SiteEditorButton");
+            fx.Game.Wait(0.5f);
+            BuyInShop(4, "Ornament 1", "MapEditor/GoShopButton");
+            Assert.Null(Host.Game.Find("MapEditorPrefab2018#1"));
             MyData.player.Gold = ornament.decorateCostNum - 1;
             Click("MapEditorPrefab2018", "OkButton");
             Assert.Equal(MyDictionary.dicLanguageTable["GoldNotEnough_Text"][MyData.LanguageID], WaitOpenHint.LastText);
@@ -348,7 +351,7 @@ namespace Game.Tests
             Click(item.GetComponentsInChildren<Button>().First(b => b.name == "SellButton").gameObject);
             Click("MapEditorBuyOrSell2018", "SellButton");
             fx.Game.Wait(0.5f);
-            Assert.Equal(gold + ornament.decorateCostNum, MyData.player.Gold);
+            Assert.Equal(gold + ornament.sellPrice, MyData.player.Gold); // the price the panel shows
             Assert.Equal(stored, MyData.sqliteDIC.dic_myDecorateWarehouse_ornament.TryGetValue("ornament_1", out n) ? n : 0);
             Click("DecorateWarehouse2018", "CloseButton");
             fx.Game.Wait(0.5f);

@@ -55,7 +55,6 @@ public class IndentTask2018UI
         NpcName = IndentTask.Find("NpcName").GetComponent<Text>();
 
         WaitContent = IndentTask.Find("WaitContent");
-        RefreshBtn = WaitContent.Find("RefreshBtn").GetComponent<Button>();
         TimeText = WaitContent.Find("TimeText").GetComponent<Text>();
         ImmediatelyBtn = WaitContent.Find("ImmediatelyBtn").GetComponent<Button>();
         // The button's unselected and selected looks each carry the diamond cost.
@@ -64,6 +63,8 @@ public class IndentTask2018UI
             DiamondNum[i] = ImmediatelyBtn.transform.GetChild(i).Find("DiamondNum").GetComponent<Text>();
 
         IndentTaskReward = IndentTask.Find("IndentTaskReward");
+        // Refresh discards the order that shows, so it stands with the order, not with the wait.
+        RefreshBtn = IndentTaskReward.Find("RefreshBtn").GetComponent<Button>();
         GoldTrans = IndentTaskReward.Find("Gold");
         GoldImage = GoldTrans.Find("GoldImage").GetComponent<Image>();
         GoldImageButton = GoldImage.GetComponent<Button>();

@@ -143,6 +143,10 @@ namespace Game.Tests
             Click("IndentTaskPrefab2018", "CommitTaskBtn");
             Assert.Equal("商品不足", WaitOpenHint.LastText);
             Assert.Equal(gold, MyData.player.Gold);
+            // the order shown is discarded by the refresh button beside it, and its slot waits
+            Assert.NotEqual(Vector3.zero, Under("IndentTaskPrefab2018", "RefreshBtn").transform.lossyScale);
+            Click("IndentTaskPrefab2018", "RefreshBtn");
+            Assert.Equal(Vector3.one, Under("IndentTaskPrefab2018", "WaitContent").transform.localScale);
             CloseOrders();
 
             SetOrderedMaterials(n => 20);
@@ -167,7 +171,15 @@ namespace Game.Tests
         [Fact]
         public void CreatureOrderTakesTheChosenCreaturesAndPaysPriceTimesCoefficient()
         {
-            IndentTaskNpcItemCont2018 slot = OpenCreatureOrder();
+            ReachGrade(5); // a second creature order, for any one creature, is filled after the first from the same open panel
+            IndentTaskNpcItemCont2018 other = OpenCreatureOrder();
+            for (MyData.player.Diamond = 100; other.CountDown > 0; ) Click("IndentTaskPrefab2018", "ImmediatelyBtn");
+            Indent_BioIndent_DataBase anyOne = other.BioIndent_DataBase;
+            anyOne.BoneIDDemand = -1; anyOne.DrawingIDDemand = -1; anyOne.AttributeDemand = "-1"; anyOne.OriginDrawingDemand = "-1"; anyOne.BiologyNumDemand = 1;
+            Db.UpdateMyIndent_BioIndentTask(anyOne);
+            IndentTaskNpcItemCont2018 slot = Host.Game.Find("IndentTaskPrefab2018").GetComponentsInChildren<IndentTaskNpcItemCont2018>()
+                .First(s => s.IndentTaskType == 1 && s != other);
+            Click(slot.gameObject);
             // An order for an origin is swapped: the origin rule has a test of its own.
             while (slot.CountDown > 0 || slot.BioIndent_DataBase.OriginDrawingDemand != "-1")
             {
@@ -189,6 +201,7 @@ namespace Game.Tests
 
             OpenOrders();
             Click("IndentTaskPrefab2018", "BiologyIndent");
+            Click(slot.gameObject);
             Assert.True(slot.IsCanFinishTask);
             Click("IndentTaskPrefab2018", "ChooseBiologyBtn");
             foreach (string id in ids) Click(Under("BiologyIndentChooseBiology2018", id).transform.GetChild(0).gameObject);
@@ -199,8 +212,18 @@ namespace Game.Tests
             Assert.Equal(exp + order.ExpNum, MyData.player.Experience);
             Assert.True(slot.CountDown > 0); // the next order is on its way
             Click("IndentTaskPrefab2018", "ImmediatelyBtn"); // (and comes now, with no creature that fits it, for the other tests)
+
+            // the other order counts only the creature left, and its chooser lists it alone
+            Click(other.gameObject);
+            Assert.EndsWith(" 1/1", Under("IndentTaskPrefab2018", "BioNumberDemand").GetComponent<UnityEngine.UI.Text>().text);
+            Click("IndentTaskPrefab2018", "ChooseBiologyBtn");
+            Assert.NotNull(Under("BiologyIndentChooseBiology2018", "1|Order0"));
+            Assert.All(ids, id => Assert.Null(Under("BiologyIndentChooseBiology2018", id)));
+            Click("BiologyIndentChooseBiology2018", "CloseButton");
             Db.DeleteOneMyBiologyHomeBiology("1|Order0");
             CloseOrders();
+            anyOne.BiologyNumDemand = 99; // (no creature fits it, for the other tests)
+            Db.UpdateMyIndent_BioIndentTask(anyOne);
         }
 
         [Fact]

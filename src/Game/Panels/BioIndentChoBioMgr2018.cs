@@ -174,6 +174,8 @@ public class BioIndentChoBioMgr2018 : BaseUI, UIMgr.ILoadUIListener
         {
             SqliteMethodImplementation.GetInstance().DeleteOneMyBiologyHomeBiology(id);
         }
+        // The orders still open count only the creatures left.
+        IndentTaskManager.instance.RefreshMyBiologyHomeBioDB();
         IndentTaskNpcItemCont2018.CommitIndent(currentGoldNum, order.DiamondNum, order.ExpNum);
         Close();
     }

@@ -244,6 +244,9 @@ namespace Host
                             slot.localPosition = new Vector3(300f * place - 300f, 200f - 200f * line, 0f);
                             slot.Find("ProductedState/HarvestBox").gameObject.AddComponent<BoxCollider2D>().size = new Vector2(100f, 100f);
                         }
+                    // its two creature lists scroll with the project's scroll view
+                    Scrolls(prefab.transform.Find("ProductionBiology/AllBiologyContent/OriginalStyleScroll"), "Viewport/OriginalBiologyContent");
+                    Scrolls(prefab.transform.Find("ProductionBiology/AllBiologyContent/PlayerSelfStyleScroll"), "Viewport/PlayerSelfBiologyContent");
                     break;
                 case "PI_SetUpPushPanel": // a row a push setting (PushpanelController's six keys), each with its toggle
                     prefab.transform.Find("SetUpPush/ScrollView/Viewport/Content").GetChild(5);

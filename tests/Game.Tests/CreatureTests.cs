@@ -236,7 +236,7 @@ namespace Game.Tests
         public void ProductionLineMakesACatIntoTheHome()
         {
             CollectCat();
-            foreach (int m in new[] { 1, 2 }) Db.UpdateMyMaterialNum(m, MyData.dicMyMaterialsDB[m] + 6);
+            foreach (int m in new[] { 1, 2 }) Db.UpdateMyMaterialNum(m, MyData.dicMyMaterialsDB[m] + 12);
             TopUp();
             AtGrade(6, () =>
             {
@@ -244,6 +244,13 @@ namespace Game.Tests
                 Click("BiologyManual2018", "GoMakeButton");
                 fx.Game.Wait(0.5f);
                 Assert.NotNull(ProductionBiologyMgr2018.Instance);
+                // the tutorial's steps 38 and 88 leave IsShowOtherWindow set: once it has ended the close button closes the panel
+                ProductionBiologyMgr2018.Instance.IsShowOtherWindow = true;
+                Click("ProductionBiology2018/ProductionBiology", "CloseButton");
+                Assert.Null(Host.Game.Find("ProductionBiology2018"));
+                OpenManual();
+                Click("BiologyManual2018", "GoMakeButton");
+                fx.Game.Wait(0.5f);
                 GameObject line = ProductionBiologyMgr2018.Instance.productionBiologyUI.ProductionContent.GetChild(0).gameObject;
                 if (line.transform.Find("NotOpen").gameObject.activeSelf) Click(line.transform.Find("NotOpen/OpenButton").gameObject);
                 Assert.True(line.transform.Find("Open").gameObject.activeSelf);
@@ -251,9 +258,23 @@ namespace Game.Tests
                 int m1 = MyData.dicMyMaterialsDB[1], m2 = MyData.dicMyMaterialsDB[2], homeCount = Db.GetAllMyBiologyHomeBio().Count;
                 Click("ProductionBiology2018", "OriginalStyleBiologyButton");
                 Click(Under("OriginalBiologyContent", "Kitty").transform.GetChild(0).gameObject);
+                // the card shows the cat's six attributes and work bonuses; BuyButton makes it at once for diamonds
+                ProductionBiologyUI card = ProductionBiologyMgr2018.Instance.productionBiologyUI;
+                int[] six = MyTools.GetOneBioSixAttributeNew("1101,1201,1301,1401,1501,1601");
+                Assert.Equal(six.Select(v => v.ToString()), card.BioAttriValue.Select(t => t.text));
+                Assert.Equal("+" + MyTools.GetProductionAttributeNew(six)[0] * 100 + "%", card.WorkingTimePlus.text);
+                MyData.player.Diamond = 0;
+                Click("ProductionBiology2018", "BuyButton");
+                Assert.Equal("钻石不足", WaitOpenHint.LastText);
+                TopUp();
+                Click("ProductionBiology2018", "BuyButton");
+                MyProBioLocation bought = Db.GetMyProBioLo_All().Single(lo => lo.IsMaking == 1);
+                Assert.Equal(1, bought.IsFinish);
+                Assert.Equal(100 - MyTools.AccelerateDiamond(bought.TimeCost), MyData.player.Diamond);
+                Click(Under("OriginalBiologyContent", "Kitty").transform.GetChild(0).gameObject);
                 Click("ProductionBiology2018", "MakeButton");
-                Assert.Equal(m1 - 6, MyData.dicMyMaterialsDB[1]);
-                Assert.Equal(m2 - 6, MyData.dicMyMaterialsDB[2]);
+                Assert.Equal(m1 - 12, MyData.dicMyMaterialsDB[1]);
+                Assert.Equal(m2 - 12, MyData.dicMyMaterialsDB[2]);
                 MyProBioLocation making = Db.GetMyProBioLo_All().First(lo => lo.IsMaking == 1 && lo.IsFinish == 0);
 
                 ProBioLocaCont2018 place = ProductionBiologyMgr2018.Instance.dicProBioLocaCont2018[making.ProLocationID];

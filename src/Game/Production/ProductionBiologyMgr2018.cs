@@ -24,7 +24,18 @@ public class ProductionBiologyMgr2018 : BaseUI, UIMgr.ILoadUIListener
     public ProductionBiologyUI productionBiologyUI;
     public Dictionary<int, ProBioLocaCont2018> dicProBioLocaCont2018 = new Dictionary<int, ProBioLocaCont2018>();
     public bool isBeginner;
-    public bool IsShowOtherWindow;
+    private bool isShowOtherWindow;
+    /// <summary>While another window is over this panel, its lists ignore drags.</summary>
+    public bool IsShowOtherWindow
+    {
+        get { return isShowOtherWindow; }
+        set
+        {
+            isShowOtherWindow = value;
+            productionBiologyUI.OriginalStyleScroll.IsOnlyNotDrag(value);
+            productionBiologyUI.PlayerSelfStyleScroll.IsOnlyNotDrag(value);
+        }
+    }
 
     private const int LineNumber = 3;
     private const int LocationNumber = 3;
@@ -54,7 +65,8 @@ public class ProductionBiologyMgr2018 : BaseUI, UIMgr.ILoadUIListener
         u.CloseButton.onClick.AddListener(() => Close_1(false));
         u.BioInforCloseBtn_Big.onClick.AddListener(HideInfor);
         u.BioInforCloseBtn_Small.onClick.AddListener(HideInfor);
-        u.MakeButton.onClick.AddListener(Make);
+        u.MakeButton.onClick.AddListener(() => Make(false));
+        u.BuyButton.onClick.AddListener(() => Make(true));
         u.AddButton.onClick.AddListener(() => ChangeMakeNumber(1));
         u.MinusButton.onClick.AddListener(() => ChangeMakeNumber(-1));
         u.PlayerSelfBiologyButton.onClick.AddListener(() => ShowList(false));
@@ -387,6 +399,24 @@ public class ProductionBiologyMgr2018 : BaseUI, UIMgr.ILoadUIListener
         u.BiologyInformationAnim.Play("UIOpenAnimation");
         u.BiologyName.text = name;
         u.MakeTimeText.text = MyTools.CountDown_NoneBlank(selTime);
+        // The design's six attributes, its work bonuses and its picture, as the creature home's card shows them.
+        int[] attributes = MyTools.GetOneBioSixAttributeNew(partsID);
+        for (int i = 0; i < 6; i++)
+        {
+            u.BioAttriName[i].text = MyDictionary.dicLanguageTable[MyData.biologyAttNameLanguageID[i]][MyData.LanguageID];
+            u.BioAttriValue[i].text = attributes[i].ToString();
+        }
+        float[] production = MyTools.GetProductionAttributeNew(attributes, false, 0);
+        u.WorkingTimePlus.text = "+" + production[0] * 100 + "%";
+        u.CollectIntervalPlus.text = "-" + production[1] * 100 + "%";
+        Transform point = boneID == 0 ? u.BioInforHumanoid_Point : u.BioInforFourFoot_Point;
+        u.BioInforHumanoid_Point.gameObject.SetActive(boneID == 0);
+        u.BioInforFourFoot_Point.gameObject.SetActive(boneID != 0);
+        if (point.childCount == 0)
+        {
+            MyPoolManager.instance.GetGameObj(MyData.imageBio[boneID], point);
+        }
+        MyTools.ChangCloth_Image(point.GetChild(0), partsID, boneID == 0 ? 0.85f : 0.9f);
         ShowInfor();
         if (BeginnerGuidanceManager2018.instance != null)
         {
@@ -398,6 +428,7 @@ public class ProductionBiologyMgr2018 : BaseUI, UIMgr.ILoadUIListener
     {
         ProductionBiologyUI u = productionBiologyUI;
         u.CurrentMakeNumber.text = makeNumber.ToString();
+        u.DiamondNumber_1.text = u.DiamondNumber_2.text = u.DiamondNumber_3.text = BuyDiamond().ToString();
         for (int i = u.ExpendTextContent.childCount - 1; i >= 0; i--)
         {
             Destroy(u.ExpendTextContent.GetChild(i).gameObject);
@@ -449,12 +480,18 @@ public class ProductionBiologyMgr2018 : BaseUI, UIMgr.ILoadUIListener
         return n;
     }
 
+    /// <summary>Making at once (BuyButton) costs the diamonds of each creature's making time.</summary>
+    int BuyDiamond()
+    {
+        return MyTools.AccelerateDiamond(selTime) * makeNumber;
+    }
+
     /// <summary>
     /// Makes makeNumber of the chosen creature: needs free places, room in the home for all
     /// creatures made or being made, and the materials; then spends the materials and starts each
-    /// one after the last of its line.
+    /// one after the last of its line, or (atOnce) pays BuyDiamond and finishes each now.
     /// </summary>
-    void Make()
+    void Make(bool atOnce)
     {
         if (selPartsID == null) return;
         List<int> free = FreeLocations();
@@ -477,6 +514,7 @@ public class ProductionBiologyMgr2018 : BaseUI, UIMgr.ILoadUIListener
                 return;
             }
         }
+        if (atOnce && !MyTools.ExpendDiamond(BuyDiamond())) return;
         if (BeginnerGuidanceManager2018.instance != null)
         {
             BeginnerGuidanceManager2018.instance.OnClickButton(39);
@@ -495,6 +533,7 @@ public class ProductionBiologyMgr2018 : BaseUI, UIMgr.ILoadUIListener
                 MyProBioLocation last = queue[queue.Count - 1];
                 start = Math.Max(now, last.TimeStamp_Start + last.TimeCost);
             }
+            if (atOnce) start = now - selTime;
             cont.DicMaterialExpend = selCost;
             cont.MakeBioExpend();
             SqliteMethodImplementation.GetInstance().UpdateMyProBioLoIsMakingState_One(locID, selBoneID, selPartsID, start, selTime, NewBiologyID(selName), selRare, isBeginner ? 0 : DrawSkill(selPartsID));
@@ -646,12 +685,12 @@ public class ProductionBiologyMgr2018 : BaseUI, UIMgr.ILoadUIListener
     }
 
     /// <summary>
-    /// Closes the panel. The close button (immediately false) is ignored during the tutorial or
-    /// while another window is on top; code closes it with true.
+    /// Closes the panel. The close button (immediately false) is ignored during the tutorial; code
+    /// closes it with true.
     /// </summary>
     public void Close_1(bool immediately)
     {
-        if (!immediately && (isBeginner || IsShowOtherWindow)) return;
+        if (!immediately && isBeginner) return;
         Instance = null;
         MyData.isDIYToProductionBiology = false;
         MyCameraCollerNew.Instance.IsCameraMove = true;

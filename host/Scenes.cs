@@ -2,6 +2,7 @@
 // Only root objects, names, tags and the project components that no code adds; everything else is
 // a blank placeholder of the engine stand-in.
 using System;
+using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -77,11 +78,45 @@ namespace Host
             getDrawing.Find("FourFootDrawingContent").GetChild(Parts[1].Length - 1);
         }
 
-        /// <summary>The list scrolls its content with the project's scroll view.</summary>
-        static void Scrolls(Transform scroll, string content)
+        /// <summary>The list scrolls its content with the project's scroll view (or the panel's own kind of it).</summary>
+        static void Scrolls(Transform scroll, string content, Type kind = null)
         {
-            scroll.gameObject.AddComponent<MyScrollViewNew>().content = (RectTransform)scroll.Find(content);
+            ((MyScrollViewNew)scroll.gameObject.AddComponent(kind ?? typeof(MyScrollViewNew))).content = (RectTransform)scroll.Find(content);
         }
+
+        /// <summary>The creature list of a panel that chooses creatures.</summary>
+        const string ChooseBiologyList = "ChooseBiology/BiologyItemScrollView/Viewport/BiologyItemContent";
+
+        /// <summary>The other lists a panel's code scrolls, a prefab's each by its content's path (its scroll view holds it under Viewport).</summary>
+        static readonly Dictionary<string, string[]> ScrollLists = new Dictionary<string, string[]>
+        {
+            { "MaterialWarehouse2018", new[] { "MaterialWarehouse/OrdinaryMaterial/OrdinaryMaterialScroll/Viewport/OrdinaryMaterialContent",
+                "MaterialWarehouse/SeniorMaterial/SeniorMaterialScroll/Viewport/RareMaterialImageContent" } }, // the rare list's text and backgrounds follow its images
+            { "AchievementPrefab2018", new[] { "Achievement/AchievementItemScroll/Viewport/AchievementItemContent" } },
+            { "SisterAndBrotherHome2018", new[] { "InformationPrompt/LetterInformation/LetterContentScroll/Viewport/LetterContentContent",
+                "InformationPrompt/GoodsInformation/GoodsContentScroll/Viewport/GoodsContentContent" } },
+            { "PI_ReplacePlayerPortraitPanel", new[] { "ReplacePlayerPortrait/PlayerPortraitScroll/Viewport/PlayerPortraitContent" } },
+            { "ShopPrefab2018", new[] { "GoodsController/SaleArea/CommodityScroll/Viewport/CommodityItemContent" } },
+            { "DecorateWarehouse2018", new[] { "DecorateWarehouse/DecorateWareScroll/Viewport/DecorateWareItemContent" } },
+            { "DrawingUpBioInformation2018", new[] { "BioInformation/ShardInforScroll/Viewport/ShardInforContent" } },
+            { "NpcStoriesPrefab2018", new[] { "NpcStories/LeftAndRightPage/Right/RightPageShow/RightPage_NpcStoriesScroll/Viewport/NpcStoriesContent" } },
+            { "GameBulletin2019", new[] { "GameBulletin/PanelContent/GameBulletinEventItemPanel/EventItemScroll/Viewport/EventItemContent",
+                "GameBulletin/TypeButtonItemScroll/Viewport/TypeButtonItemContent" } },
+            { "GameBulletinReceiveRewardPanel_2", new[] { "RewardItemScroll/Viewport/RewardItemContent" } },
+            { "BiologyWorkChooseBiology2018", new[] { ChooseBiologyList } },
+            { "ChooseSellBiology2018", new[] { ChooseBiologyList } },
+            { "BiologyIndentChooseBiology2018", new[] { ChooseBiologyList } },
+            { "SL_TaskChooseBiologyPanel", new[] { ChooseBiologyList } },
+            { "PopularityPanel", new[] { "Popularity/UnlockItemScroll_1/Viewport/UnlockItemContent_1", "Popularity/UnlockItemScroll_2/Viewport/UnlockItemContent_2" } },
+            { "FriendBiologyPanel", new[] { "FriendBiology/DrawingScrollView/Viewport/DrawingContent", "FriendBiology/FightingScrollView/Viewport/FightingContent",
+                "FriendBiology/LeaseScrollView/Viewport/LeaseContent" } },
+            { "ChooseSellResource2018", new[] { "ChooseSellResource/ChooseSellResource/ScrollView/Viewport/MaterialItemContent" } },
+            { "FriendPrefab2018", new[] { "FriendPanel/Friend/PlayerFriendScroll/Viewport/PlayerFriendItemContent" } },
+            { "IndentTaskPrefab2018", new[] { "IndentTask/IndentTaskReward/MaterialIndentContent/ExpendGridScroll/Viewport/ExpendImageContent" } },
+            { "BiologyManual2018", new[] { "BiologyManual/BiologyItemScrollView/Viewport/BiologyItemContent" } },
+            { "ProductionBiology2018", new[] { "ProductionBiology/AllBiologyContent/OriginalStyleScroll/Viewport/OriginalBiologyContent",
+                "ProductionBiology/AllBiologyContent/PlayerSelfStyleScroll/Viewport/PlayerSelfBiologyContent" } },
+        };
 
         /// <summary>An egg or wish result's reveal clips (a reward got, a drawing): each shows its part and ends with the event that shows the buttons.</summary>
         static void AddReveal(Transform result, params string[] clips)
@@ -108,6 +143,12 @@ namespace Host
             // A sprite prefab (MyPoolManager's sprite list) holds a SpriteRenderer showing the sprite of its name.
             if (path.StartsWith("Sprites/"))
                 prefab.AddComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>(path);
+            // A shop expansion's buy button waits hidden, its level hint shown, until its unlock level (MyShopping2018Extend.Fflush).
+            foreach (MyShopExtend extend in MyDictionary.dicShopExtend.Values)
+                if (extend.ExtendShopPrefab == file) { prefab.transform.Find("ShopItem/BuyAgainExpendButton").gameObject.SetActive(false); break; }
+            if (ScrollLists.TryGetValue(file, out string[] lists))
+                foreach (string list in lists)
+                    Scrolls(prefab.transform.Find(list.Remove(list.IndexOf("/Viewport/"))), list.Substring(list.IndexOf("/Viewport/") + 1));
             switch (file)
             {
                 case "Login":
@@ -160,6 +201,23 @@ namespace Host
                     once.GetChild(0);
                     DrawingSlots(once.Find("GetDrawing")); // the drawing view
                     AddReveal(once, "OnceWishingGetMaterial", "OnceWishingGetDrawing");
+                    break;
+                case "SisterAndBrotherHome2018": // the letter and goods lists scroll with the home's own scroll view
+                    foreach (string list in new[] { "SisterLetter", "BrotherLetter", "SisterGoods", "BrotherGoods" })
+                        Scrolls(prefab.transform.Find("RightContent/" + list + "ItemScroll"), "Viewport/" + list + "Content", typeof(SisAndBroHomeScroll));
+                    break;
+                case "DrawingUpBioInformation2018": // the star upgrade button waits hidden until a part is chosen
+                    prefab.transform.Find("DrawingInformation/UpgradeStarButton").gameObject.SetActive(false);
+                    break;
+                case "RankingPrefab2018": // the category list starts closed: the current category's button opens it
+                    prefab.transform.Find("ChooseRankingType").gameObject.SetActive(false);
+                    break;
+                case "DataManagePanel": // the debug log starts closed: the right account opens it
+                    prefab.transform.Find("DebugPanel").gameObject.SetActive(false);
+                    break;
+                case "TargetTask2018": // the super gift and the refresh confirmation start closed: their buttons open them
+                    prefab.transform.Find("TargetTask/TargetTaskGetSuperGiftPanel").gameObject.SetActive(false);
+                    prefab.transform.Find("TargetTask/ConfirmRefreshPanel").gameObject.SetActive(false);
                     break;
                 case "FriendPrefab2018": // the sort list starts closed: the sort button opens it
                     prefab.transform.Find("FriendPanel/SortShow").gameObject.SetActive(false);
@@ -271,12 +329,9 @@ namespace Host
                     prefab.transform.Find("PlayerUpgrade_Drawing/GetDrawing/OKButton").gameObject.SetActive(false);
                     prefab.transform.Find("PlayerUpgrade_Drawing").gameObject.SetActive(false);
                     break;
-                case "MaterialWarehouse2018": // its two material lists scroll with the project's scroll view
-                    foreach (string list in new[] { "MaterialWarehouse/OrdinaryMaterial/OrdinaryMaterialScroll", "MaterialWarehouse/SeniorMaterial/SeniorMaterialScroll" })
-                        prefab.transform.Find(list).gameObject.AddComponent<MyScrollViewNew>();
-                    // the two expansion prompts wait hidden until an expand button opens them
-                    foreach (string prompt in new[] { "WarehouseExpansionPrompt", "RareWarehouseExpansionPrompt" })
-                        prefab.transform.Find(prompt).gameObject.SetActive(false);
+                case "MaterialWarehouse2018": // the two expansion prompts wait hidden until an expand button opens them, the rare page until its tab does
+                    foreach (string closed in new[] { "WarehouseExpansionPrompt", "RareWarehouseExpansionPrompt", "MaterialWarehouse/SeniorMaterial" })
+                        prefab.transform.Find(closed).gameObject.SetActive(false);
                     break;
                 case "BuyEggPrefab2018": // opens on the pool list; the draw view comes up (and reads its pool) when a pool is chosen; the result's drawing view (a GetDrawing) a slot a part
                     prefab.transform.Find("AllEggPool").gameObject.SetActive(false);
@@ -292,12 +347,13 @@ namespace Host
                         t.gameObject.AddComponent<InputField>().textComponent = t.Find("Text").GetComponent<Text>();
                     }
                     break;
-                case "MainInterfacePrefabNew": // the icons the gold, diamond and experience fly to
-                    Transform top = prefab.transform.Find("TopPlayerInformation/TopPlayerInformation");
-                    top.Find("GoldAndDiamond/GoldButton/GoldImage").tag = "GoldImage";
-                    top.Find("GoldAndDiamond/DiamondButton/DiamondImage").tag = "flyDiamond";
-                    top.Find("PlayerAttribute/playerLevel").tag = "flyExp";
-                    prefab.transform.Find("TopPlayerInformation").tag = "TopPlayerInformation"; // AllTag.flyPoint, where tickets fly
+                case "MainInterfacePrefabNew": // the icons the gold, diamond and experience fly to: the top bar's own, after its buttons (child 0, hidden under a panel)
+                    Transform top = prefab.transform.Find("TopPlayerInformation");
+                    top.tag = "TopPlayerInformation"; // AllTag.flyPoint, where tickets fly
+                    top.Find("TopPlayerInformation");
+                    top.Find("GoldImage").tag = "GoldImage";
+                    top.Find("DiamondImage").tag = "flyDiamond";
+                    top.Find("exp").tag = "flyExp";
                     break;
             }
         }

@@ -144,6 +144,7 @@ namespace Game.Tests
             Db.UpdateDrawingChip(head, draw.DrawingUpStartNumCoast + 1, MyData.myDrawingChipDB[head][2], 0);
             Db.UpdateDrawingChip(face, 0, MyData.myDrawingChipDB[face][2], 0);
             OpenCreature(1);
+            Assert.Null(Host.Game.Find("DrawingInformation/UpgradeStarButton")); // no part chosen yet
 
             ClickIn("DrawingUpBioInformation2018", face.ToString());
             Assert.Equal("碎片不足！", Host.Game.Find("DrawingInformation/HintText").GetComponent<Text>().text);

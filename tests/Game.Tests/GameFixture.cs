@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using UnityEngine;
@@ -27,6 +28,17 @@ namespace Game.Tests
         public void Dispose()
         {
             Server.Stop();
+        }
+
+        /// <summary>The exceptions the game logs while job runs.</summary>
+        public static List<string> Exceptions(Action job)
+        {
+            var logged = new List<string>();
+            Application.LogCallback keep = (text, stack, type) => { if (type == LogType.Exception) logged.Add(text); };
+            Application.logMessageReceived += keep;
+            try { job(); }
+            finally { Application.logMessageReceived -= keep; }
+            return logged;
         }
 
         /// <summary>Runs the host program in its own process with typed commands; returns what it printed.</summary>

@@ -53,6 +53,8 @@ namespace Game.Tests
         public void ExpandingAnOrdinaryStorageRaisesItsLevelForDiamonds()
         {
             OpenWarehouse();
+            Input.mousePosition = Camera.main.WorldToScreenPoint(Under("MaterialWarehouse2018", "OrdinaryMaterialScroll").transform.position);
+            Assert.Empty(GameFixture.Exceptions(() => fx.Game.Drag(0, -100))); // a finger drags the list
             GameObject item = Under("MaterialWarehouse2018", "OrdinaryMaterialContent").transform.GetChild(0).gameObject;
             int id = item.GetComponent<OrdinaryMaterialItemCont>().MaterialID;
             int level = MyData.myMaterialStorage[id].Level, diamonds = MyData.player.Diamond;
@@ -74,7 +76,10 @@ namespace Game.Tests
             var need = MyDictionary.dicMaterialStorage[100][level].StorageCostMaterial.Split('|')
                 .ToDictionary(s => int.Parse(s.Split('*')[0]), s => int.Parse(s.Split('*')[1]));
             foreach (int id in need.Keys) Db.UpdateMyMaterialNum(id, 0);
+            ReachGrade(System.Convert.ToInt32(MyDictionary.dicMyValue[MyValue.Key_28]));
             OpenWarehouse();
+            Assert.Null(Under("MaterialWarehouse2018", "SeniorMaterial")); // it opens on the ordinary page
+            Click("MaterialWarehouse2018", "SeniorButton");
             Click("MaterialWarehouse2018", "ExpandButton");
             Click("RareWarehouseExpansionPrompt", "ExpansionButton");
             Assert.Equal("资源不足", WaitOpenHint.LastText);

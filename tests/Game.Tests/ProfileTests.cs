@@ -15,10 +15,10 @@ namespace Game.Tests
         readonly GameFixture fx;
         public ProfileTests(GameFixture fx) { this.fx = fx; }
 
-        // Ranking needs grade 7 (MyValue_122), and logout quits: both in one fresh game.
+        // Ranking needs grade 7 (MyValue_122), its category list opens by its button, and logout quits: both in one fresh game.
         static readonly Lazy<string> Grade7 = new Lazy<string>(() => GameFixture.RunHost(
             "wait 5;click SkipButton;wait 15;click FunctionalCollectionButton;wait 1;click RankinkButton;wait 1;" +
-            "click RankingTypeBtnContent/Child2;click Ranking_WeekButton;show RankingPrefab2018;click RankingPrefab2018/CloseButton;wait 1;" +
+            "click CurrentRankingTypeButton;click RankingTypeBtnContent/Child2;click Ranking_WeekButton;show RankingPrefab2018;click RankingPrefab2018/CloseButton;wait 1;" +
             "click PlayerAttribute;wait 1;click Tabs/SetUpButton;click LogoutButton;wait 1",
             ("GAME_SERVER_PAST_TUTORIAL", "1"), ("GAME_SERVER_GRADE", "7")));
 
@@ -302,6 +302,7 @@ namespace Game.Tests
         public void DataPanelRefusesAWrongAccountAndSetsGoldAndMaterials()
         {
             Click("DataManageButton");
+            Assert.Null(Host.Game.Find("DataManagePanel(Clone)/DebugPanel"));
             Type("Open/Image_3/InputField", "admin");
             Assert.Equal("账号错误", Hint(() => Click("Open/OKButton")));
             Assert.Null(Host.Game.Find("DataManagePanel(Clone)/DataManage"));

@@ -222,22 +222,30 @@ namespace Game.Tests
             int level = MyData.dicMySingleData["expandLevel"];
             MyShopExtend next = MyDictionary.dicShopExtend[level + 1];
             Assert.Equal(1, next.extendCostType);
-            int gold = MyData.player.Gold;
+            int gold = MyData.player.Gold, grade = MyData.player.Grade;
             MyData.player.Gold = next.extendCostNum - 1;
+            MyData.player.Grade = next.extendUnlockLevel - 1; // as the game's tester panel sets it
             fx.Game.Run("click ShopButton");
             fx.Game.Run("click BigTypeButtons/Child5");
-            Click("ShopPrefab2018", "BuyAgainExpendButton");
+            GameObject buy = UnityEngine.Object.FindObjectsOfType<MyShopping2018Extend>().Single(e => e.extend == next).transform.Find("ShopItem/BuyAgainExpendButton").gameObject;
+            Assert.False(buy.activeSelf); // below its level only the level hint shows
+            MyData.player.Grade = next.extendUnlockLevel;
+            fx.Game.Run("click ShopPrefab2018/CloseButton");
+            fx.Game.Run("click ShopButton"); // shown again, the expansion checks the level
+            fx.Game.Run("click BigTypeButtons/Child5");
+            Click(buy);
             Assert.Equal(MyDictionary.dicLanguageTable["GoldNotEnough_Text"][MyData.LanguageID], WaitOpenHint.LastText);
             Assert.Equal(level, MyData.dicMySingleData["expandLevel"]);
 
             MyData.player.Gold = gold + next.extendCostNum;
-            Click("ShopPrefab2018", "BuyAgainExpendButton");
+            Click(buy);
             fx.Game.Wait(1);
             Assert.Equal(level + 1, MyData.dicMySingleData["expandLevel"]);
             Assert.Equal(gold, MyData.player.Gold);
             Assert.Equal(next.extendRow, MyData.shopItemRow);
             Assert.Equal("扩充成功", WaitOpenHint.LastText);
             Assert.Null(Host.Game.Find("ShopPrefab2018/GoodsController")); // the shop closes (it stays loaded, its parts off)
+            MyData.player.Grade = grade;
         }
 
         [Fact]

@@ -133,8 +133,11 @@ namespace Game.Tests
                 Assert.Equal(1, task.TargetIsFinish);
                 int gold = MyData.player.Gold, exp = MyData.player.Experience, done = TargetTask_Value.GetInstance().myTargetTaskSuperGiftDB.tt_currentFinishTaskNum;
                 Click("DailyTaskButton");
-                ClickIn("DailyTaskContent", "ReceiveButton");
-                Click("RewardShow/OkButton", 2);
+                Assert.Empty(GameFixture.Exceptions(() =>
+                {
+                    ClickIn("DailyTaskContent", "ReceiveButton");
+                    Click("RewardShow/OkButton", 2);
+                })); // the reward flies to the top bar's icons, which stay while the panel hides its buttons
                 Assert.Equal(gold + task.GoldNumber, MyData.player.Gold);
                 Assert.Equal(exp + task.ExpNumber, MyData.player.Experience);
                 Assert.Equal(done + 1, TargetTask_Value.GetInstance().myTargetTaskSuperGiftDB.tt_currentFinishTaskNum);
@@ -153,8 +156,10 @@ namespace Game.Tests
                 TargetTask_Value.GetInstance().myTargetTaskSuperGiftDB.tt_currentFinishTaskNum = 3;
                 int tickets = MyData.dicMySingleData["ticket_common"];
                 Click("DailyTaskButton");
+                Assert.False(Active("TargetTask/ConfirmRefreshPanel"));
                 Click("SuperGiftContent/1/TT_SuperGiftButton"); // 6 tasks not reached: nothing opens
                 Assert.Equal(tickets, MyData.dicMySingleData["ticket_common"]);
+                Assert.False(Active("TargetTask/TargetTaskGetSuperGiftPanel"));
                 Click("SuperGiftContent/0/TT_SuperGiftButton");
                 Click("SuperGiftPanel/DirectReceiveButton", 2);
                 Assert.Equal(tickets + 1, MyData.dicMySingleData["ticket_common"]);

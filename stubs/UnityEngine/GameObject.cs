@@ -1,6 +1,8 @@
 // Stand-in of the Unity engine: GameObject (components, activation, tags, Find).
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
 using UnityEngine.SceneManagement;
 using UnityEngine.StandIn;
 
@@ -103,7 +105,33 @@ namespace UnityEngine
         internal static bool CanMake(Type type)
         {
             return type != null && !type.IsInterface && !type.IsAbstract && typeof(Component).IsAssignableFrom(type) && !type.ContainsGenericParameters
-                && !IsControllerBase(type);
+                && !IsControllerBase(type) && !AddedByCode(type);
+        }
+        // A project script that the code adds itself (AddComponent<T> in its assembly) is no part of a prefab: where the
+        // code asks for it only to remove it or to see whether it is there yet, a placeholder has none.
+        static readonly Dictionary<Assembly, HashSet<Type>> addedByCode = new Dictionary<Assembly, HashSet<Type>>();
+        static bool AddedByCode(Type type)
+        {
+            if (type.Assembly == typeof(GameObject).Assembly || !typeof(MonoBehaviour).IsAssignableFrom(type)) return false;
+            if (!addedByCode.TryGetValue(type.Assembly, out HashSet<Type> added))
+            {
+                addedByCode[type.Assembly] = added = new HashSet<Type>();
+                const BindingFlags all = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
+                foreach (Type t in type.Assembly.GetTypes())
+                    foreach (MethodBase m in t.GetMethods(all).Concat<MethodBase>(t.GetConstructors(all)))
+                    {
+                        byte[] il = m.GetMethodBody()?.GetILAsByteArray() ?? new byte[0];
+                        for (int i = 0; i + 4 < il.Length; i++)   // call or callvirt of a generic method's instance
+                            if ((il[i] == 0x28 || il[i] == 0x6F) && il[i + 4] == 0x2B)
+                                try
+                                {
+                                    MethodBase called = t.Module.ResolveMethod(BitConverter.ToInt32(il, i + 1), t.IsGenericType ? t.GetGenericArguments() : null, m.IsGenericMethod ? m.GetGenericArguments() : null);
+                                    if (called.Name == "AddComponent" && called.DeclaringType.Assembly == typeof(GameObject).Assembly) added.Add(called.GetGenericArguments()[0]);
+                                }
+                                catch (ArgumentException) { }
+                    }
+            }
+            return added.Contains(type);
         }
         // The project's controller bases (MySceneNpcControllerBase, SL_TaskSceneAllContBase) are looked up as "any of
         // them" while walking up the parents; a prefab does not hold the base itself, so it is not made up.

@@ -47,6 +47,7 @@ namespace UnityEngine.StandIn
         // ---------------- frame ----------------
         public static void Step(float seconds)
         {
+            FlushDestroys(); // what the host did between frames belongs to the frame before: its Destroy calls end with it
             Time.Advance(seconds);
             SceneManager.Pump();
             RunPendingStarts();

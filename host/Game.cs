@@ -68,9 +68,9 @@ namespace Host
         {
             string[] w = line.Trim().Split(new[] { ' ' }, 3, StringSplitOptions.RemoveEmptyEntries);
             if (w.Length == 0 || w[0].StartsWith("#")) return ""; // a blank line or a comment
-            bool onObject = w.Length > 1 && w[0] != "wait" && w[0] != "show" && w[0] != "drag";
+            bool onObject = w.Length > 1 && w[0] != "wait" && w[0] != "pause" && (w[0] != "drag" || w.Length > 2 && w[2].Contains(' '));
             GameObject go = onObject ? Find(w[1]) : null;
-            if (onObject && go == null) return "no active object " + w[1];
+            if (onObject && go == null) return "no active object " + w[1] + "\n";
             switch (w[0])
             {
                 case "wait":
@@ -99,13 +99,17 @@ namespace Host
                     Dropdown dropdown = go.GetComponent<Dropdown>();
                     dropdown.value = int.Parse(w.Length > 2 ? w[2] : "0");
                     return "";
+                case "pause":
+                    Pause(int.Parse(w[1]));
+                    return "";
                 case "drag":
-                    Drag(float.Parse(w[1], System.Globalization.CultureInfo.InvariantCulture), float.Parse(w[2], System.Globalization.CultureInfo.InvariantCulture));
+                    string[] d = go != null ? w[2].Split(' ', StringSplitOptions.RemoveEmptyEntries) : new[] { w[1], w[2] };
+                    Drag(float.Parse(d[0], System.Globalization.CultureInfo.InvariantCulture), float.Parse(d[1], System.Globalization.CultureInfo.InvariantCulture), go);
                     return "";
                 case "show":
-                    return Show(w.Length > 1 ? Find(w[1]) : null);
+                    return Show(go);
                 default:
-                    return "unknown command " + w[0];
+                    return "unknown command " + w[0] + "\n";
             }
         }
 
@@ -155,12 +159,17 @@ namespace Host
             Wait(FrameTime * 2);
         }
 
-        /// <summary>A finger dragged across the screen by dx, dy pixels in steps (the shop's camera pans the other way).</summary>
-        public void Drag(float dx, float dy, int steps = 10)
+        /// <summary>A finger dragged across the screen by dx, dy pixels in steps (the shop's camera pans the other way), or
+        /// from a scene object, put on it as a tap's finger is.</summary>
+        public void Drag(float dx, float dy, GameObject from = null, int steps = 10)
         {
-            Vector2 p = new Vector2(Screen.width * 0.7f, Screen.height * 0.5f), step = new Vector2(dx / steps, dy / steps);
+            Collider2D collider = from != null ? ColliderOf(from) : null;
+            Vector2 p = collider != null ? (Vector2)Camera.main.WorldToScreenPoint(collider.bounds.center) : new Vector2(Screen.width * 0.7f, Screen.height * 0.5f);
+            Vector2 step = new Vector2(dx / steps, dy / steps);
+            Collider2D[] under = collider != null ? StepAside(collider) : new Collider2D[0];
             Input.touches = new[] { new Touch { fingerId = 0, position = p, phase = TouchPhase.Began } };
             Wait(FrameTime);
+            foreach (Collider2D c in under) c.enabled = true;
             for (int i = 0; i < steps; i++)
             {
                 p += step;
@@ -173,7 +182,17 @@ namespace Host
             Wait(0.5f);
         }
 
-        /// <summary>The active UI objects with their texts, buttons marked, and the latest toast.</summary>
+        /// <summary>The app goes to the background, seconds pass on the (in-process) server's clock, and it comes back.</summary>
+        public void Pause(int seconds)
+        {
+            StandIn.SendApplicationPause(true);
+            Wait(0.5f);
+            GameServer.Server.ClockAhead += MyData.GAMETIME + seconds - (DateTimeOffset.UtcNow.ToUnixTimeSeconds() + GameServer.Server.ClockAhead);
+            StandIn.SendApplicationPause(false);
+            Wait(1);
+        }
+
+        /// <summary>The active objects with their texts (UI and scene texts), buttons marked, and the latest toast.</summary>
         public static string Show(GameObject from)
         {
             StringBuilder sb = new StringBuilder();
@@ -187,9 +206,9 @@ namespace Host
         static void Print(Transform t, int depth, StringBuilder sb)
         {
             if (!t.gameObject.activeInHierarchy) return;
-            Text text = t.GetComponents<Text>().FirstOrDefault();
+            string text = t.GetComponents<Text>().FirstOrDefault()?.text ?? t.GetComponents<TextMesh>().FirstOrDefault()?.text;
             string mark = t.GetComponents<Button>().Length > 0 ? " [button]" : t.GetComponents<Toggle>().Length > 0 ? " [toggle]" : "";
-            string value = text != null && !string.IsNullOrEmpty(text.text) ? " \"" + text.text + "\"" : "";
+            string value = !string.IsNullOrEmpty(text) ? " \"" + text + "\"" : "";
             if (depth < 2 || mark != "" || value != "")
                 sb.Append(' ', depth * 2).Append(t.name).Append(mark).Append(value).AppendLine();
             foreach (Transform c in t)

@@ -3,7 +3,7 @@
 // GAME_SERVER=host:port uses a server already running on this machine; GAME_ACCOUNT=id logs in as that
 // account, as the platform's login hands the game its account), then the
 // game, and reads typed commands: wait S, click PATH, type PATH TEXT, toggle PATH, choose PATH N,
-// tap PATH, show [PATH], quit.
+// tap PATH, swipe PATH, drag [PATH] DX DY, pause S, show [PATH], quit.
 using System;
 
 namespace Host

@@ -203,6 +203,7 @@ namespace Game.Tests
             Assert.True(sold >= 4 && MaterialShelf.materialDB.CurrentMaterialNum <= 5 - sold);
             Assert.True(EarningsContrller.gold >= sold * MyDictionary.dicMaterial[1].MaterialPrice); // and any creature sold while away
             Assert.True(MyCheckstand.instance.gold >= cashier + EarningsContrller.gold);
+            Assert.Contains("GoldNumber \"" + MyCheckstand.instance.gold + "\"", fx.Game.Run("show OrnamentShop|ornament_10001_1"));
         }
 
         [Fact]
@@ -318,6 +319,11 @@ namespace Game.Tests
             int stored = MyData.sqliteDIC.dic_myDecorateWarehouse_ornament.TryGetValue("ornament_1", out int n) ? n : 0;
             fx.Game.Run("click SiteEditorButton");
             fx.Game.Wait(0.5f);
+            int point = MyData.sqliteDIC.dic_myMaterialShelf[1].PointID;
+            Tap(MaterialShelfPath, () => MyMaterialShelfController.instance != null);
+            Assert.Equal("", fx.Game.Run("drag sellMaterialShelf/1/Child0/move -150 -80")); // the shelf is moved, and OK keeps it
+            Click("MapEditorPrefab2018", "OkButton");
+            Assert.NotEqual(point, MyData.sqliteDIC.dic_myMaterialShelf[1].PointID);
             Tap(MaterialShelfPath, () => MyMaterialShelfController.instance != null);
             Click("MapEditorPrefab2018", "PutInWareButton");
             Assert.Equal("当前货架放有资源", WaitOpenHint.LastText);
@@ -428,14 +434,7 @@ namespace Game.Tests
         }
 
         /// <summary>The app goes to the background and comes back seconds later by the server's clock.</summary>
-        void ComeBackAfter(int seconds)
-        {
-            UnityEngine.StandIn.Player.SendApplicationPause(true);
-            fx.Game.Wait(0.5f);
-            GameServer.Server.ClockAhead += MyData.GAMETIME + seconds - (DateTimeOffset.UtcNow.ToUnixTimeSeconds() + GameServer.Server.ClockAhead);
-            UnityEngine.StandIn.Player.SendApplicationPause(false);
-            fx.Game.Wait(1);
-        }
+        void ComeBackAfter(int seconds) { Assert.Equal("", fx.Game.Run("pause " + seconds)); }
 
         void OpenInfo(ProductionBuildingNew building) { Tap(Host.Game.FullPath(building.transform), MyUIName.buildInforShowPrefabNew); }
 

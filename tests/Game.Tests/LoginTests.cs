@@ -104,6 +104,7 @@ namespace Game.Tests
             Assert.Equal(Enumerable.Range(1, 91), recorded);
             Assert.Single(inbox.OfType<UpdateSingleData>(), m => m.dataId == "beginnerGetBioType" && m.dataNum <= 1);
             Assert.Equal(8, inbox.OfType<UpdateUserMsg>().Last().grade);
+            Assert.DoesNotContain("Exception:", output.Split("unknown command end")[0]);
         }
 
         [Fact]

@@ -272,8 +272,8 @@ namespace Host
                     prefab.transform.Find("PlayerUpgrade_Drawing").gameObject.SetActive(false);
                     break;
                 case "MaterialWarehouse2018": // its two material lists scroll with the project's scroll view
-                    foreach (string list in new[] { "MaterialWarehouse/OrdinaryMaterial/OrdinaryMaterialScroll", "MaterialWarehouse/SeniorMaterial/SeniorMaterialScroll" })
-                        prefab.transform.Find(list).gameObject.AddComponent<MyScrollViewNew>();
+                    Scrolls(prefab.transform.Find("MaterialWarehouse/OrdinaryMaterial/OrdinaryMaterialScroll"), "Viewport/OrdinaryMaterialContent");
+                    Scrolls(prefab.transform.Find("MaterialWarehouse/SeniorMaterial/SeniorMaterialScroll"), "Viewport/RareMateriaBgContent");
                     // the two expansion prompts wait hidden until an expand button opens them
                     foreach (string prompt in new[] { "WarehouseExpansionPrompt", "RareWarehouseExpansionPrompt" })
                         prefab.transform.Find(prompt).gameObject.SetActive(false);

@@ -192,6 +192,8 @@ namespace Game.Tests
                 MainInterfaceNew.Instance.GoDIY();
                 fx.Game.Wait(0.5f);
                 InputField name = Under("DIYPrefab2018", "BioNameInputField").GetComponent<InputField>();
+                Click("DIYPrefab2018", "ChooseNameBtn"); // a name drawn from the names table, shown as it stands there
+                Assert.Contains(name.text, MyDictionary.dicRandomName.Values.Select(n => n[MyData.LanguageID]));
                 foreach (var (text, hint) in new[] { (" ", "名字不能为空"), ("a!b", "名字包含特殊符号") })
                 {
                     name.text = text;

@@ -55,8 +55,10 @@ namespace Game.Tests
             OpenWarehouse();
             GameObject item = Under("MaterialWarehouse2018", "OrdinaryMaterialContent").transform.GetChild(0).gameObject;
             int id = item.GetComponent<OrdinaryMaterialItemCont>().MaterialID;
+            while (MyData.myMaterialStorage[id].Level < 5) Db.UpdateMyMaterialStorage(id); // past the first five levels
             int level = MyData.myMaterialStorage[id].Level, diamonds = MyData.player.Diamond;
             int cost = MyDictionary.dicMaterialStorage[id][level].StorageCostDiamond;
+            MyData.player.Diamond = diamonds += cost; // the price on top of what the other tests leave
             Click(item.GetComponentsInChildren<Transform>().First(t => t.name == "ExpansionButton").gameObject);
             Click("WarehouseExpansionPrompt", "DiamondAddButton");
             Assert.Equal(level + 1, MyData.myMaterialStorage[id].Level);
@@ -70,6 +72,7 @@ namespace Game.Tests
         [Fact]
         public void RareStorageExpandsWithThreeMaterialsBoughtForDiamonds()
         {
+            while (MyData.myMaterialStorage[100].Level < 5) Db.UpdateMyMaterialStorage(100); // past the first five levels
             int level = MyData.myMaterialStorage[100].Level;
             var need = MyDictionary.dicMaterialStorage[100][level].StorageCostMaterial.Split('|')
                 .ToDictionary(s => int.Parse(s.Split('*')[0]), s => int.Parse(s.Split('*')[1]));
@@ -82,6 +85,7 @@ namespace Game.Tests
 
             int diamonds = MyData.player.Diamond;
             int price = need.Sum(p => p.Value * MyDictionary.dicMaterial[p.Key].NeedDiamnod);
+            MyData.player.Diamond = diamonds += price;
             foreach (GameObject buy in Host.Game.Find("RareWarehouseExpansionPrompt").GetComponentsInChildren<Transform>()
                 .Where(t => t.name == "DiamondBuyButton").Select(t => t.gameObject).ToList())
                 Click(buy);

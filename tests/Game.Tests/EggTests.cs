@@ -138,12 +138,12 @@ namespace Game.Tests
         [Fact]
         public void StarUpgradeSpendsGoldAndChipsAndRaisesTheDrawing()
         {
-            OwnCreature(1, 0);
-            int head = Drawing("animal.1.head"), face = Drawing("animal.1.face");
+            OwnCreature(54, 0); // a starter creature, whose drawings the tutorial gives
+            int head = Drawing("animal.54.head"), face = Drawing("animal.54.face");
             MyDrawing draw = MyDictionary.dicDraw[head];
             Db.UpdateDrawingChip(head, draw.DrawingUpStartNumCoast + 1, MyData.myDrawingChipDB[head][2], 0);
             Db.UpdateDrawingChip(face, 0, MyData.myDrawingChipDB[face][2], 0);
-            OpenCreature(1);
+            OpenCreature(54);
 
             ClickIn("DrawingUpBioInformation2018", face.ToString());
             Assert.Equal("碎片不足！", Host.Game.Find("DrawingInformation/HintText").GetComponent<Text>().text);
@@ -154,7 +154,7 @@ namespace Game.Tests
             Run("click DrawingInformation/UpgradeStarButton");
 
             Assert.Equal(gold - draw.DrawingUpStartGoldCoast, MyData.player.Gold);
-            Assert.Equal(head + 1, Drawing("animal.1.head"));
+            Assert.Equal(head + 1, Drawing("animal.54.head"));
             Assert.Equal(MyTools.DrawingStarLevel(head) + 1, MyTools.DrawingStarLevel(head + 1));
             Assert.Equal(1, MyData.myDrawingChipDB[head + 1][0]);
             Run("click CloseButton_1");

@@ -141,7 +141,9 @@ namespace Game.Tests
             OwnCreature(54, 0); // a starter creature, whose drawings the tutorial gives
             int head = Drawing("animal.54.head"), face = Drawing("animal.54.face");
             MyDrawing draw = MyDictionary.dicDraw[head];
-            Db.UpdateDrawingChip(head, draw.DrawingUpStartNumCoast + 1, MyData.myDrawingChipDB[head][2], 0);
+            int fiveStars = Enumerable.Range(0, 4).Sum(s => MyDictionary.dicDraw[head + s].DrawingUpStartNumCoast);
+            for (int i = 0; i < fiveStars; i++) // the chips five stars take, got one at a time as an egg gives them
+                Db.UpdateDrawingChip(head, MyData.myDrawingChipDB[head][0] + 1, MyData.myDrawingChipDB[head][2] + 1, 0);
             Db.UpdateDrawingChip(face, 0, MyData.myDrawingChipDB[face][2], 0);
             OpenCreature(54);
 
@@ -156,7 +158,7 @@ namespace Game.Tests
             Assert.Equal(gold - draw.DrawingUpStartGoldCoast, MyData.player.Gold);
             Assert.Equal(head + 1, Drawing("animal.54.head"));
             Assert.Equal(MyTools.DrawingStarLevel(head) + 1, MyTools.DrawingStarLevel(head + 1));
-            Assert.Equal(1, MyData.myDrawingChipDB[head + 1][0]);
+            Assert.Equal(fiveStars - draw.DrawingUpStartNumCoast, MyData.myDrawingChipDB[head + 1][0]);
             Run("click CloseButton_1");
             Run("click DrawingUpgrade/CloseButton");
         }

@@ -515,9 +515,9 @@ public class MyUpStarActivity2018QualityActivity2018 : BaseUI, UIMgr.ILoadUIList
 
             SqliteMethodImplementation.GetInstance().UpdateDrawingChipID(drawID + 1, drawID);
             SqliteMethodImplementation.GetInstance().UpdatePoolContent(drawID + 1 , myUpStartActivityItem.rare + 1);//第k+1号tDrawing记入表
-            // The old drawing's chip count is reset to 0 and its rare value is written back
+            // The new drawing's chip count is reset to 0 and its total chip count is written back
             // unchanged.
-            SqliteMethodImplementation.GetInstance().UpdateDrawingChip(drawID, 0, myDrawingRare, 0);                        //更新图鉴(bp升级后需要基因片数量为0)
+            SqliteMethodImplementation.GetInstance().UpdateDrawingChip(drawID + 1, 0, myDrawingRare, 0);                        //更新图鉴(bp升级后需要基因片数量为0)
         }
         // The list item, the parent screen and the achievement are refreshed only after every
         // table update, so they show the upgraded data.

@@ -176,6 +176,7 @@ namespace Game.Tests
                     int material = int.Parse(cost.Split('*')[0]);
                     need[material] = (need.ContainsKey(material) ? need[material] : 0) + int.Parse(cost.Split('*')[1]);
                 }
+            foreach (int id in ids) Db.UpdateDrawingChip(id, 3, MyData.myDrawingChipDB[id][2] + 3, 0); // chips got past five stars
             int first = need.Keys.First();
             Db.UpdateMyMaterialNum(first, need[first] - 1);
 
@@ -195,6 +196,7 @@ namespace Game.Tests
             Assert.All(need, n => Assert.Equal(2, MyData.dicMyMaterialsDB[n.Key]));
             Assert.Equal(ids.Select(id => id + 1), parts.Select(Drawing));
             Assert.All(parts, p => Assert.Equal(MyTools.DrawingRare(ids[0]) + 1, MyTools.DrawingRare(Drawing(p))));
+            Assert.All(parts, p => Assert.Equal(0, MyData.myDrawingChipDB[Drawing(p)][0])); // the risen drawings start with no chips
             Run("click DrawingUpgrade/CloseButton");
         }
 

@@ -201,6 +201,25 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void ATicketFromTheSecondPoolIsAFewTickets()
+        {
+            int grade = MyData.player.Grade, gold = MyData.player.Gold, tickets = MyData.dicMySingleData["ticket_good"];
+            MyData.player.Grade = System.Math.Max(grade, 3); // the pool opens at grade 3
+            Run("click BuyEggButton");
+            Run("click SecondEggPoolButton");
+            for (int i = 0; i < 30 && MyData.dicMySingleData["ticket_good"] == tickets; i++)
+            {
+                MyData.player.Gold = 1000; // enough for a draw of the second pool
+                Run("click DiamondAndGoldBuyButton", 3);
+                Run("click OpenEgg/NeedMoveShowButton/OkButton");
+            }
+            Assert.InRange(MyData.dicMySingleData["ticket_good"] - tickets, 1, 3);
+            MyData.player.Grade = grade;
+            MyData.player.Gold = gold;
+            CloseEggs();
+        }
+
+        [Fact]
         public void WishAtTheTreeTakesTheWellsCostAndGrantsOneReward()
         {
             GameObject seven = Host.Game.Find("SevendayRewardPanel");

@@ -138,12 +138,14 @@ namespace Game.Tests
         [Fact]
         public void StarUpgradeSpendsGoldAndChipsAndRaisesTheDrawing()
         {
-            OwnCreature(1, 0);
-            int head = Drawing("animal.1.head"), face = Drawing("animal.1.face");
+            OwnCreature(54, 0); // a starter creature, whose drawings the tutorial gives
+            int head = Drawing("animal.54.head"), face = Drawing("animal.54.face");
             MyDrawing draw = MyDictionary.dicDraw[head];
-            Db.UpdateDrawingChip(head, draw.DrawingUpStartNumCoast + 1, MyData.myDrawingChipDB[head][2], 0);
+            int fiveStars = Enumerable.Range(0, 4).Sum(s => MyDictionary.dicDraw[head + s].DrawingUpStartNumCoast);
+            for (int i = 0; i < fiveStars; i++) // the chips five stars take, got one at a time as an egg gives them
+                Db.UpdateDrawingChip(head, MyData.myDrawingChipDB[head][0] + 1, MyData.myDrawingChipDB[head][2] + 1, 0);
             Db.UpdateDrawingChip(face, 0, MyData.myDrawingChipDB[face][2], 0);
-            OpenCreature(1);
+            OpenCreature(54);
             Assert.Null(Host.Game.Find("DrawingInformation/UpgradeStarButton")); // no part chosen yet
 
             ClickIn("DrawingUpBioInformation2018", face.ToString());
@@ -155,9 +157,9 @@ namespace Game.Tests
             Run("click DrawingInformation/UpgradeStarButton");
 
             Assert.Equal(gold - draw.DrawingUpStartGoldCoast, MyData.player.Gold);
-            Assert.Equal(head + 1, Drawing("animal.1.head"));
+            Assert.Equal(head + 1, Drawing("animal.54.head"));
             Assert.Equal(MyTools.DrawingStarLevel(head) + 1, MyTools.DrawingStarLevel(head + 1));
-            Assert.Equal(1, MyData.myDrawingChipDB[head + 1][0]);
+            Assert.Equal(fiveStars - draw.DrawingUpStartNumCoast, MyData.myDrawingChipDB[head + 1][0]);
             Run("click CloseButton_1");
             Run("click DrawingUpgrade/CloseButton");
         }
@@ -175,6 +177,7 @@ namespace Game.Tests
                     int material = int.Parse(cost.Split('*')[0]);
                     need[material] = (need.ContainsKey(material) ? need[material] : 0) + int.Parse(cost.Split('*')[1]);
                 }
+            foreach (int id in ids) Db.UpdateDrawingChip(id, 3, MyData.myDrawingChipDB[id][2] + 3, 0); // chips got past five stars
             int first = need.Keys.First();
             Db.UpdateMyMaterialNum(first, need[first] - 1);
 
@@ -194,7 +197,27 @@ namespace Game.Tests
             Assert.All(need, n => Assert.Equal(2, MyData.dicMyMaterialsDB[n.Key]));
             Assert.Equal(ids.Select(id => id + 1), parts.Select(Drawing));
             Assert.All(parts, p => Assert.Equal(MyTools.DrawingRare(ids[0]) + 1, MyTools.DrawingRare(Drawing(p))));
+            Assert.All(parts, p => Assert.Equal(0, MyData.myDrawingChipDB[Drawing(p)][0])); // the risen drawings start with no chips
             Run("click DrawingUpgrade/CloseButton");
+        }
+
+        [Fact]
+        public void ATicketFromTheSecondPoolIsAFewTickets()
+        {
+            int grade = MyData.player.Grade, gold = MyData.player.Gold, tickets = MyData.dicMySingleData["ticket_good"];
+            MyData.player.Grade = System.Math.Max(grade, 3); // the pool opens at grade 3
+            Run("click BuyEggButton");
+            Run("click SecondEggPoolButton");
+            for (int i = 0; i < 30 && MyData.dicMySingleData["ticket_good"] == tickets; i++)
+            {
+                MyData.player.Gold = 1000; // enough for a draw of the second pool
+                Run("click DiamondAndGoldBuyButton", 3);
+                Run("click OpenEgg/NeedMoveShowButton/OkButton");
+            }
+            Assert.InRange(MyData.dicMySingleData["ticket_good"] - tickets, 1, 3);
+            MyData.player.Grade = grade;
+            MyData.player.Gold = gold;
+            CloseEggs();
         }
 
         [Fact]

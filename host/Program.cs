@@ -24,6 +24,7 @@ namespace Host
                 server.PastTutorial = Environment.GetEnvironmentVariable("GAME_SERVER_PAST_TUTORIAL") == "1";
                 server.OpeningGrade = int.Parse(Environment.GetEnvironmentVariable("GAME_SERVER_GRADE") ?? "1");
                 server.TutorialFrom = int.Parse(Environment.GetEnvironmentVariable("GAME_SERVER_TUTORIAL_FROM") ?? "0");
+                server.OpeningMail = Environment.GetEnvironmentVariable("GAME_SERVER_MAIL");
                 server.Start();
                 port = server.Port;
             }

@@ -1,7 +1,10 @@
 // Stands in for the game server: what it keeps per account (profile shown to others, friends,
-// visitors, mail). Everything else the client sends is read and dropped.
+// visitors, mail, the shop). Everything else the client sends is read and dropped.
 using System.Collections.Generic;
+using System.Linq;
 using proto.RequestUser;
+using proto.ResponseUserMsg;
+using proto.UserMaterials;
 
 namespace GameServer
 {
@@ -23,6 +26,15 @@ namespace GameServer
         public List<AwardEmailBack> Mail = new List<AwardEmailBack>();
         /// <summary>The tutorial steps the client has reported finished (UpdateBeginnerFinishs).</summary>
         public HashSet<int> Tutorial = new HashSet<int>();
+        /// <summary>The shop as the client's messages build it: the placed pieces (UpdateShops) by kind and id, the
+        /// warehouse counts by kind and decoration, the shelves (AddMaterialsShelf, ADDBioShelf) by id, the expand level.</summary>
+        public Dictionary<string, SortedDictionary<int, UpdateShops>> Placed = new[] { "wallpaper", "walldecoration", "ornament", "floor" }
+            .ToDictionary(kind => kind, kind => new SortedDictionary<int, UpdateShops>());
+        public Dictionary<string, Dictionary<string, int>> Warehouse = new[] { "wallpaper", "walldecoration", "ornament", "floor",
+            "petshelf", "animalshelf", "plantshelf", "toyshelf", "machineshelf" }.ToDictionary(kind => kind, kind => new Dictionary<string, int>());
+        public SortedDictionary<int, MyMaterialShelfs> MaterialShelves = new SortedDictionary<int, MyMaterialShelfs>();
+        public SortedDictionary<int, MyBioShelfs> BioShelves = new SortedDictionary<int, MyBioShelfs>();
+        public int ExpandLevel;
 
         public class Sent
         {

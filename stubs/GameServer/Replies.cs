@@ -9,6 +9,7 @@ using proto.RequestUser;
 using proto.ResponseSuccess;
 using proto.ResponseUserMsg;
 using proto.UserLogin;
+using proto.UserMaterials;
 using proto.UserMoreData;
 
 namespace GameServer
@@ -48,6 +49,12 @@ namespace GameServer
             {
                 accounts[id] = account = new Account { Id = id, Nickname = "Player" + id, Grade = OpeningGrade };
                 if (id != SystemFriend) account.Friends[SystemFriend] = new Account.Sent();
+                OpenShop(account);
+                if (OpeningMail != null)
+                {
+                    string[] mail = OpeningMail.Split(';');
+                    SendMail(id, mail[0], mail[1], mail[2]);
+                }
             }
             return account;
         }
@@ -62,9 +69,29 @@ namespace GameServer
                     return new ResponseClient { code = LoginCode, successMsg = "" };
                 case RequestLoginUserMsg m:
                     session.AccountId = m.playerID;
+                    // The login lists no creatures (none are kept), so none stands on a shelf.
+                    foreach (MyBioShelfs shelf in Get(m.playerID).BioShelves.Values) shelf.bioID = "0";
                     return UserMsgOf(Get(m.playerID));
                 case RequestShopAndShelf m:
-                    return OpeningShop();
+                    return ShopOf(Get(m.accountid));
+                case UpdateShops m:
+                    ChangeShop(Get(m.playerID), m);
+                    return null;
+                case UserWallPapaer m: // every wall takes the one wallpaper
+                    foreach (UpdateShops wall in Get(m.playerID).Placed["wallpaper"].Values) wall.decorateID = m.decorateID;
+                    return null;
+                case UserShopFloor m: // every tile takes the one floor
+                    foreach (UpdateShops tile in Get(m.playerID).Placed["floor"].Values) tile.decorateID = m.decorateID;
+                    return null;
+                case AddMaterialsShelf m:
+                    ChangeShelf(Get(m.playerID), m);
+                    return null;
+                case ADDBioShelf m:
+                    ChangeShelf(Get(m.playerID), m);
+                    return null;
+                case UpdateSingleData m:
+                    if (m.dataId == "expandLevel") Get(m.playerId).ExpandLevel = m.dataNum;
+                    return null;
                 case CSHeartBeat m:
                     return new SCHeartBeat { serverTime = Now, clientTime = m.clientTime };
                 case RequestTime m:
@@ -147,8 +174,8 @@ namespace GameServer
             };
             var single = new Dictionary<string, int>
             {
-                { "expandLevel", 0 }, { "exitTime", (int)Now }, { "checkstand", 0 }, { "popLevel", 0 },
-                { "skillBioTotalNum", 0 }, { "bioHomeLimt", 10 }, { "beginnerGetBioType", 0 }, { "manual", 10 },
+                { "expandLevel", a.ExpandLevel }, { "exitTime", (int)Now }, { "checkstand", 0 }, { "popLevel", 0 },
+                { "skillBioTotalNum", 0 }, { "bioHomeLimt", 10 }, { "beginnerGetBioType", 0 }, { "manual", int.Parse(Table("MyValueNew").First(r => r[0] == "MyValue_63")[1]) },
                 { "ticket_common", 0 }, { "ticket_good", 0 }, { "ticket_great", 0 },
                 { "ticket_legendary", 0 }, { "sendLoveNum", 5 }, { "sendLikeNum", 20 },
                 { "TriggerBeginnerPopularity", 0 }, { "isGetFirstSkill", 0 }, { "onLine", 0 },
@@ -160,6 +187,10 @@ namespace GameServer
                 msg.mySingleDatas.Add(new MySingleDatas { dataID = pair.Key, dataNum = pair.Value });
             for (int id = 0; id < 4; id++)
                 msg.myEggPools.Add(new MyEggPools { id = id, timeStamp = 0 });
+            // The base drawings (EggPoolBase) the egg pools open with, at their rarity (Drawing column 3, "rare_N").
+            Dictionary<string, int> rarity = Table("Drawing").ToDictionary(r => r[0], r => int.Parse(r[3].Split('_')[1]));
+            foreach (string id in Table("EggPoolBase").Select(r => r[0]).Distinct())
+                msg.myEggPoolDrawings.Add(new MyEggPoolDrawings { drawingID = int.Parse(id), rare = rarity[id] });
             // The creature workshop every account has (building 0, where the client's AddFirstMyProductionBuilding puts it).
             msg.myProductionBuildings.Add(new MyProductionBuildings { buildingID = 0, buildingLevel = 1, buildingState = "None", biologyID = "0", buildingPoint = 435, direction = 1 });
             for (int id = 1; id <= 3; id++) // the work areas of the area table (AreaToUnlock2018), at level 1, none open yet
@@ -186,49 +217,126 @@ namespace GameServer
             return msg;
         }
 
-        /// <summary>The step ids (column 0) of the game's BeginnerGuidance table, as MyTools.LoadFile reads it.</summary>
+        /// <summary>The step ids (column 0) of the game's BeginnerGuidance table.</summary>
         static IEnumerable<int> TutorialSteps()
         {
-            Stream stream = typeof(PacketHelper).Assembly.GetManifestResourceStream("Resources/ConfigurationFilesNew/BeginnerGuidance.txt");
+            return Table("BeginnerGuidance").Select(r => int.Parse(r[0]));
+        }
+
+        /// <summary>The rows of one of the game's tables, their cells as MyTools.LoadFile reads them.</summary>
+        static IEnumerable<string[]> Table(string name)
+        {
+            Stream stream = typeof(PacketHelper).Assembly.GetManifestResourceStream("Resources/ConfigurationFilesNew/" + name + ".txt");
             if (stream == null)
                 yield break;
             string[] lines = new StreamReader(stream).ReadToEnd().Split('\n');
             for (int i = 3; i < lines.Length; i++)
             {
                 if (lines[i].Trim().Length > 0)
-                    yield return int.Parse(lines[i].Split(',')[0].Trim());
+                    yield return lines[i].Split(',').Select(c => c.Trim()).ToArray();
             }
         }
 
-        /// <summary>The opening shop of a 6 by 6 floor: walls 1-6 and 10-15, 36 floor tiles (as GameStart.InitDate seeds it).</summary>
-        static List<Tuple<int, string, int>> OpeningLayout(bool walls)
+        /// <summary>The opening shop of a 6 by 6 floor: walls 1-6 and 10-15, 36 floor tiles (as GameStart.InitDate seeds it),
+        /// the cashier (ornament 1) and, past the tutorial, the shelves it has the player buy.</summary>
+        void OpenShop(Account a)
         {
-            var items = new List<Tuple<int, string, int>>();
-            for (int i = 0; i < (walls ? 12 : 36); i++)
-                items.Add(Tuple.Create(i + 1, walls ? "WallPaper_1" : "floor_1", walls ? (i < 6 ? i + 1 : i + 4) : i + 1));
-            return items;
-        }
-
-        /// <summary>Also the cashier (ornament 1), two obstacle trees and, past the tutorial, the shelves it has the player buy.</summary>
-        UserShopAndShelf OpeningShop()
-        {
-            var shop = new UserShopAndShelf();
-            shop.shopOrnaments.Add(new ShopOrnaments { id = 1, decorateID = "ornament_10001", decoratePoint = 8, direction = 1 });
-            shop.treePositions.Add(new TreePositions { pointID = 7 * 24 + 2, treeID = 3 });
-            shop.treePositions.Add(new TreePositions { pointID = 8 * 24 + 4, treeID = 1 });
+            for (int i = 0; i < 12; i++)
+                Place(a, "wallpaper", i + 1, "WallPaper_1", i < 6 ? i + 1 : i + 4, 0);
+            for (int i = 0; i < 36; i++)
+                Place(a, "floor", i + 1, "floor_1", i + 1, 0);
+            Place(a, "ornament", 1, "ornament_10001", 8, 1);
+            // The clock and the tree that show the system tasks (SystemTaskManager).
+            Place(a, "walldecoration", 1, "wallDecoration_0", 3, 0);
+            Place(a, "ornament", 2, "ornament_10002", 30, 1);
             if (PastTutorial)
             {
-                shop.myMaterialShelfs.Add(new MyMaterialShelfs { id = 1, shefID = "1_1", pointID = 31 });
-                shop.myBioShelfs.Add(new MyBioShelfs { id = 1, shelfID = 1, bioID = "0", point = 33, isCanSell = 1 });
+                a.MaterialShelves[1] = new MyMaterialShelfs { id = 1, shefID = "1_1", pointID = 31 };
+                a.BioShelves[1] = new MyBioShelfs { id = 1, shelfID = 1, bioID = "0", point = 33, isCanSell = 1 };
             }
-            foreach (var w in OpeningLayout(true))
-                shop.shopWallPapers.Add(new ShopWallPapers { id = w.Item1, decorateID = w.Item2, decoratePoint = w.Item3 });
-            foreach (var f in OpeningLayout(false))
-                shop.shopFloors.Add(new ShopFloors { id = f.Item1, decorateID = f.Item2, decoratePoint = f.Item3 });
-            // The clock and the tree that show the system tasks (SystemTaskManager).
-            shop.shopWallDecorations.Add(new ShopWallDecorations { id = 1, decorateID = "wallDecoration_0", decoratePoint = 3 });
-            shop.shopOrnaments.Add(new ShopOrnaments { id = 2, decorateID = "ornament_10002", decoratePoint = 30, direction = 1 });
+        }
+
+        static void Place(Account a, string kind, int id, string decorateID, int point, int direction)
+        {
+            a.Placed[kind][id] = new UpdateShops { playerID = a.Id, id = id, decorateID = decorateID, decoratePoint = point, direction = direction };
+        }
+
+        /// <summary>The two obstacle trees (point, tree) of every shop: the client tells nothing when it clears one
+        /// (UpdateTreeLife writes only its own table).</summary>
+        static readonly Dictionary<int, int> Trees = new Dictionary<int, int> { { 7 * 24 + 2, 3 }, { 8 * 24 + 4, 1 } };
+
+        /// <summary>An account's shop as its client has built it (808).</summary>
+        static UserShopAndShelf ShopOf(Account a)
+        {
+            var shop = new UserShopAndShelf();
+            foreach (UpdateShops p in a.Placed["wallpaper"].Values)
+                shop.shopWallPapers.Add(new ShopWallPapers { id = p.id, decorateID = p.decorateID, decoratePoint = p.decoratePoint });
+            foreach (UpdateShops p in a.Placed["walldecoration"].Values)
+                shop.shopWallDecorations.Add(new ShopWallDecorations { id = p.id, decorateID = p.decorateID, decoratePoint = p.decoratePoint });
+            foreach (UpdateShops p in a.Placed["ornament"].Values)
+                shop.shopOrnaments.Add(new ShopOrnaments { id = p.id, decorateID = p.decorateID, decoratePoint = p.decoratePoint, direction = p.direction });
+            foreach (UpdateShops p in a.Placed["floor"].Values)
+                shop.shopFloors.Add(new ShopFloors { id = p.id, decorateID = p.decorateID, decoratePoint = p.decoratePoint });
+            shop.myMaterialShelfs.AddRange(a.MaterialShelves.Values);
+            shop.myBioShelfs.AddRange(a.BioShelves.Values);
+            foreach (var t in Trees)
+                shop.treePositions.Add(new TreePositions { pointID = t.Key, treeID = t.Value });
+            var w = a.Warehouse;
+            shop.myDecorateWarehouseWallpapers.AddRange(w["wallpaper"].Select(d => new MyDecorateWarehouseWallpapers { decorateID = d.Key, count = d.Value }));
+            shop.myDecorateWarehouseWallDecorations.AddRange(w["walldecoration"].Select(d => new MyDecorateWarehouseWallDecorations { decorateID = d.Key, count = d.Value }));
+            shop.myDecorateWarehouseOrnaments.AddRange(w["ornament"].Select(d => new MyDecorateWarehouseOrnaments { decorateID = d.Key, count = d.Value }));
+            shop.myDecorateWarehouseFloors.AddRange(w["floor"].Select(d => new MyDecorateWarehouseFloors { decorateID = d.Key, count = d.Value }));
+            shop.myDecorateWarehousePetShelfs.AddRange(w["petshelf"].Select(d => new MyDecorateWarehousePetShelfs { decorateID = d.Key, count = d.Value }));
+            shop.myDecorateWarehouseAnimalShelfs.AddRange(w["animalshelf"].Select(d => new MyDecorateWarehouseAnimalShelfs { decorateID = d.Key, count = d.Value }));
+            shop.myDecorateWarehousePlantShelfs.AddRange(w["plantshelf"].Select(d => new MyDecorateWarehousePlantShelfs { decorateID = d.Key, count = d.Value }));
+            shop.myDecorateWarehouseToyShelfs.AddRange(w["toyshelf"].Select(d => new MyDecorateWarehouseToyShelfs { decorateID = d.Key, count = d.Value }));
+            shop.myDecorateWarehouseMachineShelfs.AddRange(w["machineshelf"].Select(d => new MyDecorateWarehouseMachineShelfs { decorateID = d.Key, count = d.Value }));
             return shop;
+        }
+
+        /// <summary>A piece placed, changed or taken away (ADDSHOP_, UPDATESHOP_, DELETESHOP_kind, by id), or a warehouse
+        /// count (ADDWAREHOUSE_, UPDATEWAREHOUSE_, DELETEWAREHOUSE_kind, by decoration).</summary>
+        static void ChangeShop(Account a, UpdateShops m)
+        {
+            string[] type = m.updateShopType.ToString().Split('_');
+            string kind = type[1] == "prnament" ? "ornament" : type[1];
+            if (type[0].EndsWith("SHOP"))
+            {
+                if (type[0] == "DELETESHOP") a.Placed[kind].Remove(m.id);
+                else a.Placed[kind][m.id] = m;
+            }
+            else if (type[0] == "DELETEWAREHOUSE") a.Warehouse[kind].Remove(m.decorateID);
+            else a.Warehouse[kind][m.decorateID] = m.count;
+        }
+
+        /// <summary>A material shelf's slot added, taken away, moved or stocked.</summary>
+        static void ChangeShelf(Account a, AddMaterialsShelf m)
+        {
+            MyMaterialShelfs shelf;
+            if (m.shelfType == ShelfType.ADDMATERIALSSHELF)
+                a.MaterialShelves[m.id] = new MyMaterialShelfs { id = m.id, shefID = m.shelfID, pointID = m.pointID };
+            else if (m.shelfType == ShelfType.DELETEMATERIALSSHELF)
+                a.MaterialShelves.Remove(m.id);
+            else if (a.MaterialShelves.TryGetValue(m.id, out shelf))
+            {
+                if (m.shelfType == ShelfType.UPDATEMATERIALSSHELF) shelf.pointID = m.pointID;
+                else { shelf.currentID = m.currentID; shelf.currentNum = m.currentNum; }
+            }
+        }
+
+        /// <summary>A creature shelf added, taken away, moved or given a creature.</summary>
+        static void ChangeShelf(Account a, ADDBioShelf m)
+        {
+            MyBioShelfs shelf;
+            if (m.shelfType == ShelfType.ADDBIOSHELF)
+                a.BioShelves[m.id] = new MyBioShelfs { id = m.id, shelfID = m.shelfID, point = m.point, bioID = m.bioID, isCanSell = m.isCanSell };
+            else if (m.shelfType == ShelfType.DELETEBIOSHELF)
+                a.BioShelves.Remove(m.id);
+            else if (a.BioShelves.TryGetValue(m.id, out shelf))
+            {
+                if (m.shelfType == ShelfType.UPDATEPOINT) shelf.point = m.point;
+                else { shelf.bioID = m.bioID; shelf.isCanSell = m.isCanSell; }
+            }
         }
 
         /// <summary>What the accounts that have a as a friend sent it.</summary>
@@ -324,20 +432,24 @@ namespace GameServer
             };
         }
 
-        /// <summary>A friend's home: its profile and the opening shop layout (layouts are not kept).</summary>
+        /// <summary>A friend's home: its profile and its shop (no creatures are kept, so its creature shelves show empty).</summary>
         FriendMsg FriendHome(Account f)
         {
-            var reply = new FriendMsg { expandLevel = 0 };
+            var reply = new FriendMsg { expandLevel = f.ExpandLevel };
             reply.users.Add(new FriendUsers
             {
                 playerID = f.Id, playerInvitationCode = f.Inviter, nickname = f.Nickname, grade = f.Grade, gold = 0, diamond = 0,
                 experience = 0, popularity = 0, friendship = f.Friendship, playerPic = f.Pic, signature = f.Signature,
                 loveNum = Received(f).Sum(s => s.Love), like = Received(f).Sum(s => s.Like), sex = f.Sex
             });
-            foreach (var w in OpeningLayout(true))
-                reply.wallPaper.Add(new FriendWallPaper { id = w.Item1, decorateID = w.Item2, decoratePoint = w.Item3 });
-            foreach (var t in OpeningLayout(false))
-                reply.floor.Add(new FriendFloor { id = t.Item1, decorateID = t.Item2, decoratePoint = t.Item3 });
+            UserShopAndShelf shop = ShopOf(f);
+            reply.wallPaper.AddRange(shop.shopWallPapers.Select(p => new FriendWallPaper { id = p.id, decorateID = p.decorateID, decoratePoint = p.decoratePoint }));
+            reply.wallDecoration.AddRange(shop.shopWallDecorations.Select(p => new FriendWallDecoration { id = p.id, decorateID = p.decorateID, decoratePoint = p.decoratePoint }));
+            reply.ornament.AddRange(shop.shopOrnaments.Select(p => new FriendOrnament { id = p.id, decorateID = p.decorateID, decoratePoint = p.decoratePoint, direction = p.direction }));
+            reply.floor.AddRange(shop.shopFloors.Select(p => new FriendFloor { id = p.id, decorateID = p.decorateID, decoratePoint = p.decoratePoint }));
+            reply.materialShelf.AddRange(shop.myMaterialShelfs.Select(s => new FriendMaterialShelf { id = s.id, shefID = s.shefID, pointID = s.pointID, currentID = s.currentID, currentNum = s.currentNum }));
+            reply.bioShelf.AddRange(shop.myBioShelfs.Select(s => new FriendBioShelf { id = s.id, shelfID = s.shelfID, point = s.point, isCanSell = s.isCanSell, bioID = "0" }));
+            reply.tree.AddRange(shop.treePositions.Select(t => new FriendTree { pointID = t.pointID, treeID = t.treeID }));
             return reply;
         }
     }

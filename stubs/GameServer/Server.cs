@@ -24,6 +24,8 @@ namespace GameServer
         public int TutorialFrom;
         /// <summary>The grade a new account starts at (GAME_SERVER_GRADE).</summary>
         public int OpeningGrade = 1;
+        /// <summary>A mail ("headline;content;award", award as SendMail takes it) put into each new account's mailbox (GAME_SERVER_MAIL).</summary>
+        public string OpeningMail;
 
         /// <summary>port 0 takes a free port; Port tells which after Start.</summary>
         /// <summary>What the clients sent, in order, for a look from outside (lock on it to read).</summary>
@@ -135,7 +137,7 @@ namespace GameServer
         /// <summary>
         /// dotnet run --project stubs/GameServer [port]; settings: GAME_SERVER_PORT (default 9191),
         /// GAME_SERVER_LOGIN_CODE (default "0"), GAME_SERVER_PAST_TUTORIAL=1, GAME_SERVER_GRADE (default 1),
-        /// GAME_SERVER_TUTORIAL_FROM.
+        /// GAME_SERVER_TUTORIAL_FROM, GAME_SERVER_MAIL.
         /// </summary>
         public static void Main(string[] args)
         {
@@ -145,6 +147,7 @@ namespace GameServer
             server.PastTutorial = Environment.GetEnvironmentVariable("GAME_SERVER_PAST_TUTORIAL") == "1";
             server.OpeningGrade = int.Parse(Environment.GetEnvironmentVariable("GAME_SERVER_GRADE") ?? "1");
             server.TutorialFrom = int.Parse(Environment.GetEnvironmentVariable("GAME_SERVER_TUTORIAL_FROM") ?? "0");
+            server.OpeningMail = Environment.GetEnvironmentVariable("GAME_SERVER_MAIL");
             server.Start();
             Console.WriteLine("game server stand-in listening on 127.0.0.1:" + server.Port);
             Thread.Sleep(Timeout.Infinite);

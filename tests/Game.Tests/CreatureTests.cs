@@ -227,7 +227,7 @@ namespace Game.Tests
                 Click("BiologyManual2018", "AddNumLimitButton");
                 Click("BiologyManual2018", "DiamondAddButton");
                 Assert.True(MyData.dicMySingleData["manual"] > limit);
-                Assert.True(MyData.player.Diamond < diamonds);
+                Assert.Equal(diamonds - 50, MyData.player.Diamond); // the first expansion from the opening size (MyValue_63) costs MyValue_65
                 Click("BiologyManual2018", "CloseButton");
                 fx.Game.Wait(0.5f);
                 Assert.Null(Host.Game.Find("BiologyManual2018"));

@@ -83,6 +83,8 @@ namespace Game.Tests
         [Fact]
         public void SingleDrawTakesItsCostAndBringsOneRewardOfThePool()
         {
+            // the pools open with the base drawings (a star upgrade puts the new star in the old one's place)
+            Assert.Subset(MyData.myEggPoolDrawingPicIDDB.ToHashSet(), MyData.baseDrawingID.Select(id => MyDictionary.dicDraw[id].DrawingPic).ToHashSet());
             OpenFirstPool();
             Run("click DiamondAndGoldBuyButton", 3);
             int freeSeconds = int.Parse(MyDictionary.dicMyValue["MyValue_38"].Split('|')[0]);

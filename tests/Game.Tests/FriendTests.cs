@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Net.Sockets;
 using proto.RequestUser;
+using proto.UserMaterials;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -175,11 +176,17 @@ namespace Game.Tests
         [Fact]
         public void VisitingAFriendLoadsTheirHomeAndGoingHomeLoadsOurs()
         {
-            OtherPlayer("j21host", 4, Befriends("j21host"));
+            // the friend's game has placed a second shelf and stocked it; ours places and stocks one too
+            OtherPlayer("j21host", 4, Befriends("j21host"),
+                new AddMaterialsShelf { shelfType = ShelfType.ADDMATERIALSSHELF, playerID = "j21host", id = 2, shelfID = "1_1", pointID = 20 },
+                new AddMaterialsShelf { shelfType = ShelfType.UPDATEMATERIALS, playerID = "j21host", id = 2, currentID = 1, currentNum = 4 });
             OtherPlayer("j21next", 4, Befriends("j21next"));
+            int shelf = SqliteMethodImplementation.GetInstance().AddMySellMaterialShelfInfo("1_1", 20, 1);
+            SqliteMethodImplementation.GetInstance().AddMyMaterialfInfo(shelf, 1, 5);
             Visit("j21host");
             Assert.Equal("j21host", MyData.friendID);
             Assert.Contains("Playerj21host", fx.Game.Run("show FriendMainInterface2018"));
+            Assert.Contains("NumberText \"4/5\"", fx.Game.Run("show sellMaterialShelf/2"));
             Click("ShowFriendButton");
             Assert.Equal("当前在好友家", Hint("j21host/PlayerFriendItem"));
             Click(List + "HintFriendButton", 1);
@@ -190,6 +197,8 @@ namespace Game.Tests
             Assert.Contains("Playerj21next", fx.Game.Run("show FriendMainInterface2018"));
             GoHome();
             Assert.NotNull(Host.Game.Find("MainInterfacePrefabNew"));
+            Assert.NotNull(Host.Game.Find("sellMaterialShelf/" + shelf)); // our shop comes back as we left it
+            Assert.Equal(1, MyData.sqliteDIC.dic_myMaterialShelf[shelf].CurrentMaterialID);
         }
 
         [Fact]

@@ -349,6 +349,12 @@ namespace Game.Tests
             Click("ReceiveBtn");
             Assert.Equal(card + 1, MyData.dicMySingleData["GB_MonthlyCardTestID"]);
             Click("GameBulletin/CloseButton");
+
+            // the server's mail setting puts its mail into a new account's mailbox
+            string output = GameFixture.RunHost("wait 5;click SkipButton;wait 15;click SevendayReward/CloseButton;wait 301;click GameBulletin;wait 1;" +
+                "click GameBulletinTypeBtnItem(Clone)#1;wait 1;show GameBulletin2019(Clone)",
+                ("GAME_SERVER_PAST_TUTORIAL", "1"), ("GAME_SERVER_MAIL", "Welcome;From us;1*0*150"));
+            Assert.Contains("EventTitle \"Welcome\"", output);
         }
     }
 }

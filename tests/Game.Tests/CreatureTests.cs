@@ -206,6 +206,31 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void ADesignWithTheTutorialsAnimal4FaceOpensItsSuccessPanelWithItsHeartEyes()
+        {
+            int[] parts = { 1054101, 1004201, 1054301, 1054501, 1054601 }; // the tutorial's drawings, the ten-draw's face
+            foreach (int id in parts) Db.AddOneMyDrawing(id, MyTools.GetCurrentTimeStamp(), 1);
+            AtGrade(6, () =>
+            {
+                MainInterfaceNew.Instance.GoDIY();
+                fx.Game.Wait(0.5f);
+                Click("DIYPrefab2018", "FourFootButton");
+                foreach (int id in parts)
+                {
+                    Click("DIYBonLocationsContent", MyDictionary.dicDraw[id].DrawingPic.Split('.')[2]);
+                    Click(Host.Game.Find("DrawingContent").GetComponentsInChildren<DIYDrawingItemCont>().First(c => c.MyDrawing.DrawingID == id).DIYDrawingItem2018UI.DrawingItemButton.gameObject);
+                }
+                Under("DIYPrefab2018", "BioNameInputField").GetComponent<InputField>().text = "FaceFour";
+                Click("DIYPrefab2018", "SaveButton");
+                fx.Game.Wait(1);
+                Assert.Contains(Host.Game.Find("DIYSuccessPrefabNew2019").GetComponentsInChildren<Anima2D.SpriteMeshInstance>(true), m => m.spriteMesh?.name == "animal.4.face_Lovely");
+                Click("DIYSuccessPrefabNew2019", "Quit");
+                fx.Game.Wait(0.5f);
+                Assert.Null(Host.Game.Find("DIYPrefab2018"));
+            });
+        }
+
+        [Fact]
         public void ManualDeletesADesignAndExpands()
         {
             CollectCat();

@@ -67,7 +67,9 @@ namespace Game.Tests
             Assert.Equal("暂不开放", Hint(() => Click("BuyGoldExpendButton")));
             Click("Recharge/CloseButton");
             Click("DiamondButton");
-            Assert.Contains("元", fx.Game.Run("show RechargePanel(Clone)"));
+            string offers = fx.Game.Run("show RechargePanel(Clone)");
+            Assert.Contains("元", offers);
+            Assert.DoesNotContain("{0}", offers); // each offer's hint is its own text, no format of another panel
             Assert.Equal("暂不开放", Hint(() => Click("BuyDiamondExpendButton")));
             Click("Recharge/CloseButton");
             Assert.Equal(gold, MyData.player.Gold);

@@ -144,6 +144,8 @@ namespace Game.Tests
                 Click(Host.Game.Find("PlayerUpgrade2019").GetComponentsInChildren<Button>().Last(b => b.name == "OKButton").gameObject);
             fx.Game.Wait(0.5f);
             Assert.Null(Host.Game.Find("PlayerUpgrade2019"));
+            MyData.player.Grade = MyDictionary.dicPlayerUpLevel.Keys.Max(); // the top grade takes no more experience
+            Assert.False(MyGDEController.ExpUp(100000));
             MyData.player.Grade = grade; // back to the shared player's level, as the game's tester panel sets it
             MyData.player.Experience = experience;
         }
@@ -236,6 +238,8 @@ namespace Game.Tests
             Assert.Equal(level + 1, MyData.dicMySingleData["expandLevel"]);
             Assert.Equal(gold, MyData.player.Gold);
             Assert.Equal(next.extendRow, MyData.shopItemRow);
+            Transform walls = GameObject.FindWithTag("WallPaper").transform; // one new row or column: each wall piece on its own point
+            Assert.Equal(walls.childCount, walls.Cast<Transform>().Select(w => w.position).Distinct().Count());
             Assert.Equal("扩充成功", WaitOpenHint.LastText);
             Assert.Null(Host.Game.Find("ShopPrefab2018/GoodsController")); // the shop closes (it stays loaded, its parts off)
         }
@@ -356,12 +360,12 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void ACreatureOnSaleIsBoughtOrReviewedByCustomers()
+        public void AStarterCreatureOnSaleShowsItsPanelAndIsBought()
         {
             MySellBioScript shelf = GameObject.Find("sellBioShelf").transform.GetChild(0).GetComponent<MySellBioScript>();
             Assert.Equal("0", shelf.BioID);
             foreach (string name in new[] { "SaleA", "SaleB" })
-                Db.AddOneBiologyAtHome("1|" + name, 1, "1101,1201,1301,1501,1601", MyTools.GetCurrentTimeStamp(), 0, 50);
+                Db.AddOneBiologyAtHome("1|" + name, 1, "1054101,1054201,1054301,1054501,1054601", MyTools.GetCurrentTimeStamp(), 0, 50);
             Tap("sellBioShelf/1/Child0/bioShelf", "ChooseSellBiology2018");
             mySellBioGridItemController[] items = Host.Game.Find("ChooseSellBiology2018").GetComponentsInChildren<mySellBioGridItemController>();
             Click(items.First(i => i.bioID == "1|SaleA").transform.GetChild(0).gameObject);
@@ -373,14 +377,14 @@ namespace Game.Tests
             Assert.Equal("1|SaleA", shelf.BioID);
             Assert.Equal(MyBiologyHomeBioState.Sell, MyData.sqliteDIC.dic_myBiologyHome["1|SaleA"].BiologyState);
 
+            Tap("sellBioShelf/1/Child0/bioShelf", "SellBiologyAppraisal2018");
+            Assert.Equal("SaleA", Under("SellBiologyAppraisal2018", "BiologyName").GetComponent<Text>().text);
+            Click("SellBiologyAppraisal2018", "CloseButton");
+
             int cashier = MyCheckstand.instance.gold;
-            int reviews = MyData.sqliteDIC.dic_myNpcEvaluate.TryGetValue(shelf.id, out var list) ? list.Count : 0;
-            for (int i = 0; i < 120 && shelf.BioID != "0" && (MyData.sqliteDIC.dic_myNpcEvaluate.TryGetValue(shelf.id, out list) ? list.Count : 0) == reviews; i++)
-                fx.Game.Wait(5);
-            if (shelf.BioID == "0")
-                Assert.True(MyCheckstand.instance.gold > cashier); // sold
-            else
-                Assert.True(MyData.sqliteDIC.dic_myNpcEvaluate[shelf.id].Count > reviews); // only commented
+            for (int i = 0; i < 480 && shelf.BioID != "0"; i++) fx.Game.Wait(5); // a buyer of its attribute comes every 300 s or so
+            Assert.Equal("0", shelf.BioID); // its best attribute (the starter drawings': 5) is one a customer prefers
+            Assert.True(MyCheckstand.instance.gold > cashier);
         }
 
         [Fact]

@@ -116,6 +116,10 @@ namespace Host
             { "BiologyManual2018", new[] { "BiologyManual/BiologyItemScrollView/Viewport/BiologyItemContent" } },
             { "ProductionBiology2018", new[] { "ProductionBiology/AllBiologyContent/OriginalStyleScroll/Viewport/OriginalBiologyContent",
                 "ProductionBiology/AllBiologyContent/PlayerSelfStyleScroll/Viewport/PlayerSelfBiologyContent" } },
+            { "FriendShopChooseGoodsPanel", new[] { "ChooseGoods/ScrollView/Viewport/Content" } },
+            { "BiologyHome2018", new[] { "BiologyHome/BiologyItemScroll/Viewport/BiologyItemContent" } },
+            { "BiologySkillInforPanel", new[] { "BiologySkillInfor/LeftItemButtonScroll/Viewport/BioSkillBtnContent" } },
+            { "SystemTask2018", new[] { "SystemTask/SystemItemScroll/Viewport/SystemItemContent" } },
         };
 
         /// <summary>An egg or wish result's reveal clips (a reward got, a drawing): each shows its part and ends with the event that shows the buttons.</summary>
@@ -234,9 +238,6 @@ namespace Host
                     for (int i = 0; i < 4; i++)
                         goods.GetChild(i).Find("MaterialImage").GetComponent<Image>().sprite = MyPoolManager.instance.GetSprite("goods_material_" + (i + 1));
                     break;
-                case "FriendShopChooseGoodsPanel": // the goods list scrolls with the project's scroll view
-                    Scrolls(prefab.transform.Find("ChooseGoods/ScrollView"), "Viewport/Content");
-                    break;
                 case "NpcTopHint":
                     prefab.transform.Find("talk_talk"); // its first child: the talk collider the NPC code enables
                     break;
@@ -265,13 +266,9 @@ namespace Host
                     foreach (string part in Parts[file == "Drawing001" ? 0 : 1])
                         prefab.transform.Find(part);
                     break;
-                case "BiologyHome2018": // the creature list scrolls with the project's scroll view; the filter lists and the expansion panel start closed
-                    Scrolls(prefab.transform.Find("BiologyHome/BiologyItemScroll"), "Viewport/BiologyItemContent");
+                case "BiologyHome2018": // the filter lists and the expansion panel start closed
                     foreach (string closed in new[] { "BiologyHome/AttributeFilterButtons", "BiologyHome/StateFilterButtons", "AddBiologyUpperLimitPanel" })
                         prefab.transform.Find(closed).gameObject.SetActive(false);
-                    break;
-                case "BiologySkillInforPanel": // the button list scrolls with the project's scroll view
-                    Scrolls(prefab.transform.Find("BiologySkillInfor/LeftItemButtonScroll"), "Viewport/BioSkillBtnContent");
                     break;
                 case "BioSkillBtnItem_1": // a category: a plain SkillButton (no item script of its own) with a normal and a selected state, a label each; its skills folded
                     GameObject skillButton = Child(prefab, "SkillButton");
@@ -311,7 +308,6 @@ namespace Host
                     break;
                 case "SystemTask2018": // four reward slots: three currencies, the fourth a drawing
                     prefab.transform.Find("SystemTask/RightTaskInformation/Reward").GetChild(3);
-                    Scrolls(prefab.transform.Find("SystemTask/SystemItemScroll"), "Viewport/SystemItemContent"); // the task list
                     break;
                 case "BiologyWorkPrefab2018": // a small area: four creature slots, six rewards (an icon and a text each)
                     Transform area = prefab.transform.Find("SmallArea/SmallArea");

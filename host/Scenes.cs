@@ -210,8 +210,11 @@ namespace Host
                     foreach (string list in new[] { "SisterLetter", "BrotherLetter", "SisterGoods", "BrotherGoods" })
                         Scrolls(prefab.transform.Find("RightContent/" + list + "ItemScroll"), "Viewport/" + list + "Content", typeof(SisAndBroHomeScroll));
                     break;
-                case "DrawingUpBioInformation2018": // the star upgrade button waits hidden until a part is chosen
-                    prefab.transform.Find("DrawingInformation/UpgradeStarButton").gameObject.SetActive(false);
+                case "DrawingUpBioInformation2018": // the part's panel waits hidden until a part is chosen (OnClickItem shows it)
+                    prefab.transform.Find("DrawingInformation").gameObject.SetActive(false);
+                    break;
+                case "GameBulletin2019": // the holder of spare mail rows stays hidden (GameBulletinMgr.RemoveItemTrans parks a deleted row there)
+                    prefab.transform.Find("GameBulletin/Other").gameObject.SetActive(false);
                     break;
                 case "RankingPrefab2018": // the category list starts closed: the current category's button opens it
                     prefab.transform.Find("ChooseRankingType").gameObject.SetActive(false);

@@ -407,10 +407,11 @@ namespace GameServer
             return reply;
         }
 
+        /// <summary>Five of the accounts that are not a's friends, drawn at random, so each refresh can bring others.</summary>
         ReturnFiveUser FiveUsersFor(Account a)
         {
             var reply = new ReturnFiveUser();
-            foreach (Account o in accounts.Values.Where(o => o != a && !a.Friends.ContainsKey(o.Id)).Take(5))
+            foreach (Account o in accounts.Values.Where(o => o != a && !a.Friends.ContainsKey(o.Id)).OrderBy(o => Random.Shared.Next()).Take(5))
                 reply.userFive.Add(new UserFive
                 {
                     playerID = a.Id, friendID = o.Id, friendName = o.Nickname, friendGrade = o.Grade, friendSex = o.Sex,

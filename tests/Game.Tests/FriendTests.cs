@@ -129,6 +129,10 @@ namespace Game.Tests
             OpenList();
             Click(List + "FunctionButtons/AddFriendButton", 1);
             Assert.Contains("Playerj21found", fx.Game.Run("show FindFriendsPanel(Clone)"));
+            for (int i = 0; i < 6; i++) OtherPlayer("j21more" + i, 2); // 8 or more others: Refresh draws five of them
+            Func<string[]> found = () => { Click("FindFriends/RefreshButton", 1); return Host.Game.Find("FindFriends/NewPlayerItemContent").transform.Cast<Transform>().Select(t => t.name).ToArray(); };
+            string[] first = found();
+            Assert.Contains(Enumerable.Range(0, 10).Select(_ => found()), l => l.Except(first).Any()); // not the same five each time
             Click("FindFriends/AccuratelyLocateButton");
             Assert.Equal("请填入用玩家昵称或者玩家ID", Hint("AccuratelyLocate/FindButton"));
             Click("AccuratelyLocate/CloseButton_2");

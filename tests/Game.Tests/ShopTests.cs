@@ -479,6 +479,10 @@ namespace Game.Tests
             Tap(Host.Game.FullPath(building.transform), () => MyData.dicMyMaterialsDB[material] > 0);
             Assert.Equal(2, MyData.dicMyMaterialsDB[material]);
             Assert.Equal(0, building.ProducedNumber());
+            OpenInfo(building);
+            Click(MyUIName.buildInforShowPrefabNew, "AccelerateButton"); // the diamond speed-up fills the storage
+            Assert.Equal(building.Config.StorageUpperLimit, building.ProducedNumber());
+            Click(MyUIName.buildInforShowPrefabNew, "CloseButton");
             ComeBackAfter((int)((building.Config.StorageUpperLimit + 3) * interval));
             Assert.Equal(building.Config.StorageUpperLimit, building.ProducedNumber());
         }

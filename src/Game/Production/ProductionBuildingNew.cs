@@ -303,7 +303,7 @@ public class ProductionBuildingNew : MonoBehaviour
     public int AccelerateTime()
     {
         float toFull = (config.StorageUpperLimit - data.StoredMaterialNumber) * actualProductionAttribute.ActualProductionInterval;
-        return Math.Min(SurplusWorkTime(), (int)Math.Ceiling(data.HarvestTimeStamp + toFull - MyTools.GetCurrentTimeStamp()));
+        return Math.Min(SurplusWorkTime(), (int)Math.Ceiling(data.HarvestTimeStamp - MyTools.GetCurrentTimeStamp() + toFull));
     }
 
     /// <summary>Fills the storage at once, for diamonds.</summary>

@@ -182,12 +182,17 @@ namespace Host
             Wait(0.5f);
         }
 
-        /// <summary>The app goes to the background, seconds pass on the (in-process) server's clock, and it comes back.</summary>
+        /// <summary>The server runs in another process (GAME_SERVER): its clock moves in real time only.</summary>
+        public bool OutsideServer;
+
+        /// <summary>The app goes to the background, seconds pass on the server's clock (the in-process server's jumps
+        /// ahead; an outside server's pass in real time), and it comes back.</summary>
         public void Pause(int seconds)
         {
             StandIn.SendApplicationPause(true);
             Wait(0.5f);
-            GameServer.Server.ClockAhead += MyData.GAMETIME + seconds - (DateTimeOffset.UtcNow.ToUnixTimeSeconds() + GameServer.Server.ClockAhead);
+            if (OutsideServer) System.Threading.Thread.Sleep(seconds * 1000);
+            else GameServer.Server.ClockAhead += MyData.GAMETIME + seconds - (DateTimeOffset.UtcNow.ToUnixTimeSeconds() + GameServer.Server.ClockAhead);
             StandIn.SendApplicationPause(false);
             Wait(1);
         }

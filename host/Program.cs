@@ -30,7 +30,7 @@ namespace Host
             }
             Console.WriteLine("host: server on 127.0.0.1:" + port);
             MyData.accountID = Environment.GetEnvironmentVariable("GAME_ACCOUNT") ?? MyData.accountID;
-            Game game = new Game(port);
+            Game game = new Game(port) { OutsideServer = server == null };
             game.Wait(Game.FrameTime);
             string line;
             while (!game.Quit && (line = Console.ReadLine()) != null)

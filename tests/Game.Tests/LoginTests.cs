@@ -35,7 +35,7 @@ namespace Game.Tests
                 p.BeginOutputReadLine();
                 p.StandardInput.Write(commands.Replace(";", "\n") + "\nend\nquit\n");
                 p.StandardInput.Close();
-                for (int i = 0; i < 1200; i++)
+                for (int i = 0; i < 1800; i++)
                 {
                     lock (output) if (output.ToString().Contains("unknown command end")) break;
                     Thread.Sleep(100);

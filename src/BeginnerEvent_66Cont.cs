@@ -29,8 +29,8 @@ public class BeginnerEvent_66Cont : MonoBehaviour
         // Only three reward slots exist in the UI, so more than three entries overflow
         // MaterialImage.
         reward = MyDictionary.dicMyValue[MyValue.Key_115].Split('|');
-        // The "{0}" placeholder in the NPC line is filled with the literal text "/n".
-        ui.BeginnerEventText.text = string.Format(npcTalk, "/n");
+        // The "{0}" placeholder in the NPC line is filled with a line break.
+        ui.BeginnerEventText.text = string.Format(npcTalk, "\n");
 
         for (int i = 0; i < reward.Length; i++)
         {

@@ -515,8 +515,10 @@ public partial class BeginnerGuidanceManager2018 : MonoBehaviour
         yield return null;
         // Pushing the merchant to z -95 and his expression box to 0 brings them in front during
         // the guide; Event158_End puts them back at 0 and -20.
-        MySceneTravelBusinessman.Instance.transform.Find("NpcTopHint/TravelBusinessman").position = new Vector3(0 , 0 , -95);
-        MySceneTravelBusinessman.Instance.transform.Find("NpcTopHint/TravelBusinessman/ExpressionBox").position = new Vector3(0 , 0 , 0);
+        Transform tbTrans = MySceneTravelBusinessman.Instance.transform.Find("NpcTopHint/TravelBusinessman");
+        tbTrans.position = new Vector3(tbTrans.position.x , tbTrans.position.y , -95);
+        Transform ebTrans = MySceneTravelBusinessman.Instance.transform.Find("NpcTopHint/TravelBusinessman/ExpressionBox");
+        ebTrans.position = new Vector3(ebTrans.position.x , ebTrans.position.y , 0);
 
         beginnerUI.Hand_Right.gameObject.SetActive(true);
         // As in step 157, the world position is taken first, then flattened to z 0 and offset by
@@ -538,8 +540,10 @@ public partial class BeginnerGuidanceManager2018 : MonoBehaviour
 
         // Checks for null because the merchant may have left the scene before the step ends.
         if(MySceneTravelBusinessman.Instance != null) {
-            MySceneTravelBusinessman.Instance.transform.Find("NpcTopHint/TravelBusinessman").position = new Vector3(0 , 0 , 0);
-            MySceneTravelBusinessman.Instance.transform.Find("NpcTopHint/TravelBusinessman/ExpressionBox").position = new Vector3(0 , 0 , -20);
+            Transform tbTrans = MySceneTravelBusinessman.Instance.transform.Find("NpcTopHint/TravelBusinessman");
+            tbTrans.position = new Vector3(tbTrans.position.x , tbTrans.position.y , 0);
+            Transform ebTrans = MySceneTravelBusinessman.Instance.transform.Find("NpcTopHint/TravelBusinessman/ExpressionBox");
+            ebTrans.position = new Vector3(ebTrans.position.x , ebTrans.position.y , -20);
         }
     }
 

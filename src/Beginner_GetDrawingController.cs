@@ -16,8 +16,6 @@ public class Beginner_GetDrawingController : GetDrawingController
     {
 
         MyData.getDrawingController = this;
-        // This clears the previous list object, before the field is pointed at the caller's list.
-        listDrawingID.Clear();
         listDrawingPicID.Clear();
         listDrawingID = _listDrawingID;
         for (int i = 0; i < listDrawingID.Count; i++)

@@ -718,6 +718,10 @@ public class BioHomeBioInformation2018 : MonoBehaviour {
         }
         else
         {
+            if (pauseStartTime == 0)
+            {
+                return;
+            }
             pauseEndTime = MyTools.GetCurrentTimeStamp();
             // Background time is the timestamp gap across a pause, in whatever unit
             // GetCurrentTimeStamp returns. Convert.ToInt32 throws OverflowException if the gap
@@ -729,6 +733,7 @@ public class BioHomeBioInformation2018 : MonoBehaviour {
             {
                 backstageTime = 0;
             }
+            pauseStartTime = 0;
         }
     }
 }

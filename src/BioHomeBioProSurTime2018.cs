@@ -160,6 +160,13 @@ public class BioHomeBioProSurTime2018 : MonoBehaviour
         Destroy(this);
     }
 
+    private void OnEnable()
+    {
+        if (updateMgr != null)
+        {
+            updateMgr.OnUpdate += On_Update;
+        }
+    }
     private void OnDisable()
     {
         updateMgr.OnUpdate -= On_Update;
@@ -181,7 +188,7 @@ public class BioHomeBioProSurTime2018 : MonoBehaviour
         else
         {
             pauseEndTime = MyTools.GetCurrentTimeStamp();
-            backstageTime = Convert.ToInt32(pauseEndTime - pauseStartTime);
+            backstageTime = pauseStartTime == 0 ? 0 : Convert.ToInt32(pauseEndTime - pauseStartTime);
             if (backstageTime < 0)
             {
                 backstageTime = 0;

@@ -98,6 +98,13 @@ public class BioHomeBioSurplusTime2018 : MonoBehaviour
 		BiologyHomeMgr2018.Instance.RestoreFinishCallBack(transform.GetSiblingIndex());
         Destroy(this);
     }
+    private void OnEnable()
+    {
+        if (updateMgr != null)
+        {
+            updateMgr.OnUpdate += On_Update;
+        }
+    }
     private void OnDisable()
     {
         updateMgr.OnUpdate -= On_Update;
@@ -117,7 +124,7 @@ public class BioHomeBioSurplusTime2018 : MonoBehaviour
         else
         {
             pauseEndTime = MyTools.GetCurrentTimeStamp();
-            backstageTime = Convert.ToInt32(pauseEndTime - pauseStartTime);
+            backstageTime = pauseStartTime == 0 ? 0 : Convert.ToInt32(pauseEndTime - pauseStartTime);
             
             if (backstageTime < 0)
             {

@@ -1015,7 +1015,7 @@ public class BioWorkSmallArea2018 : MonoBehaviour {
             // Time spent in background, in whatever unit GetCurrentTimeStamp returns. Update
             // subtracts it from surplusTime once, on the first working frame after resume, then
             // clears it.
-            backstageTime = Convert.ToInt32(pauseEndTime - pauseStartTime);
+            backstageTime = isWorking && pauseStartTime != 0 ? Convert.ToInt32(pauseEndTime - pauseStartTime) : 0f;
             // Negative differences are clamped to zero, so a device clock moved backwards never
             // adds time to the countdown.
             if (backstageTime < 0f)

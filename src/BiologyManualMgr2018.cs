@@ -437,6 +437,7 @@ public class BiologyManualMgr2018 : BaseUI, UIMgr.ILoadUIListener
             }
             MyData.isDIYToProductionBiology = true;
             MyData.isDIYToProductionBiologyBioID = "0";
+            GameObject.FindWithTag("CameraPoint").transform.GetChild(0).localPosition = new Vector3(0, 0, -100);
             UIMgr.Instance.ShowUI("ProductionBiology2018", typeof(ProductionBiologyMgr2018), "Canvas/MainCanvas/Panel", this, null, false);
             StartCoroutine(OpenOther());
         }

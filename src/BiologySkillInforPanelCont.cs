@@ -231,6 +231,7 @@ public class BiologySkillInforPanelCont : ButtonOnClickAnimBase
     {
         yield return null;
         ui.sizeFitter.enabled = true;
+        LayoutRebuilder.ForceRebuildLayoutImmediate(ui.BioSkillBtnContentRect);
 
         // Dragging is allowed only when the content is taller than 750 units.
         if (ui.BioSkillBtnContentRect.sizeDelta.y > 750)

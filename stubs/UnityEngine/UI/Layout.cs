@@ -211,6 +211,24 @@ namespace UnityEngine.UI
         }
     }
 
+    public static class LayoutRebuilder
+    {
+        // Lays out the root's children first, then the root itself, as a frame's layout pass would.
+        public static void ForceRebuildLayoutImmediate(RectTransform layoutRoot)
+        {
+            foreach (Transform t in layoutRoot)
+            {
+                RectTransform r = t as RectTransform;
+                if (r != null) ForceRebuildLayoutImmediate(r);
+            }
+            foreach (ILayoutController c in layoutRoot.GetComponents<ILayoutController>())
+            {
+                c.SetLayoutHorizontal();
+                c.SetLayoutVertical();
+            }
+        }
+    }
+
     [RequireComponent(typeof(RectTransform))]
     public class ContentSizeFitter : UIBehaviour, ILayoutSelfController
     {

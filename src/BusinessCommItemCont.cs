@@ -122,14 +122,13 @@ public class BusinessCommItemCont : MonoBehaviour {
 
             // The 9 is always overwritten by one of the branches below and never reaches the text.
             int value = 9;
-            // Language 1 shows the stored discount as it is; every other language multiplies by
-            // 100, so a stored 8 shows as 8 in one and 800 in the rest, and the stored value must
-            // suit both formats.
+            // Every language shows the stored discount as it is, in tenths of the price paid
+            // ("Pay {0}0%"), so a stored 8 shows as 8.
             if (MyData.LanguageID == 1) {
                 value = myBusinessmanDB.DiscountPrice;
             }
             else {
-                value = myBusinessmanDB.DiscountPrice * 100;
+                value = myBusinessmanDB.DiscountPrice;
             }
             // The localized format must hold a {0} placeholder or string.Format throws.
             businessCommItemUI.DiscountNumber.text = string.Format(MyDictionary.dicLanguageTable["PercentOff"][MyData.LanguageID], value);

@@ -94,7 +94,7 @@ public class Businessman_ValueShow
             {
                 MySceneTravelBusinessman.Instance.PanelOpenEnd();
             }
-            else if (isOpenTravelBusinessmanPanel)
+            else if (isOpenTravelBusinessmanPanel && TravelBusinessmanManager.Instance != null)
             {
                 TravelBusinessmanManager.Instance.MainInterfaceNewTraBusHint();
             }
@@ -153,7 +153,7 @@ public class Businessman_ValueShow
             }
             // The hint is updated only on opening, and only while the captain panel instance
             // exists.
-            if (isOpenCaptainBusinessmanPanel && CaptainBusinessmanMgr2018.Instance != null)
+            if (isOpenCaptainBusinessmanPanel && CaptainBusinessmanMgr2018.Instance != null && CaptainBusinessmanManager.Instance != null)
             {
                 CaptainBusinessmanManager.Instance.MainInterfaceNewCapBusHint();
             }

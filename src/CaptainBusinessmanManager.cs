@@ -452,11 +452,11 @@ public  class CaptainBusinessmanManager : MonoBehaviour
         }
         else
         {
-            costJudge = (MyTools.GetNewNumber(myBusinessman.CommodityPriceVolPerc) / 1000.0f) + 1f;
+            costJudge = (MyTools.GetNewNumber(myBusinessman.CommodityPriceVolPerc) + 1) / 1000.0f;
             int usedRandom = MyTools.GetNewNumber(2);
             if (usedRandom == 0)
             {
-                costJudge *= -1;
+                costJudge *= 1;
             }
             else
             {
@@ -526,6 +526,7 @@ public  class CaptainBusinessmanManager : MonoBehaviour
     // 函数说明：刷新船长商人能出售的商品的ID
     private void RefreshCanSellComIdentifier()
     {
+        listCanSellComIdentifier.Clear();
         //在商品列表中进行筛选能购买的商品
         foreach (int i in MyDictionary.dicCaptainBusinessman.Keys)
         {
@@ -832,7 +833,7 @@ public  class CaptainBusinessmanManager : MonoBehaviour
         {
             pauseEndTime = MyTools.GetCurrentTimeStamp();
             // Seconds spent in the background. A clock that went backwards counts as zero.
-            backstageTime = Convert.ToInt32(pauseEndTime - pauseStartTime);
+            backstageTime = pauseStartTime == 0 ? 0 : Convert.ToInt32(pauseEndTime - pauseStartTime);
             if (backstageTime < 0)
             {
                 backstageTime = 0;

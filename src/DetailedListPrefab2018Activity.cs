@@ -35,6 +35,7 @@ public class DetailedListPrefab2018Activity : BaseUI, UIMgr.ILoadUIListener
     private float lastScrollViewDataX = -10;
 
     private int downFingerNum;
+    private bool isVisitorListFilled;
 
     private string path_obj_Profit_Panel = "DetailedList/Profit_Panel";
     private string path_obj_Visitor_Panel = "DetailedList/Visitor_Panel";
@@ -375,13 +376,18 @@ public class DetailedListPrefab2018Activity : BaseUI, UIMgr.ILoadUIListener
     {
         txt_DetailedListTitle.text = MyDictionary.dicLanguageTable["DL_VisitorPanel_Title"][MyData.LanguageID];
         var transParent = obj[1].transform.Find("ScrollView/Viewport/Content");
-        // Each time the tab is opened it takes one pooled item per visitor. Content already there
-        // is not cleared.
+        // The first time the tab is opened it takes one pooled item per visitor. Later openings
+        // keep the items already there.
+        if (isVisitorListFilled)
+        {
+            return;
+        }
         for (int i = 0; i < haveLoveAndLike.list.Count; i++)
         {
             GameObject gameObject = MyPoolManager.instance.GetGameObj("DL_VisitorItem_1_Test", transParent);
             gameObject.AddComponent<VisitorFoot>().haveState = haveLoveAndLike.list[i];
         }
+        isVisitorListFilled = true;
     }
 
    void OnClickRewardButton()

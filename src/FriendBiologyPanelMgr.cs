@@ -246,9 +246,10 @@ public class FriendBiologyPanelMgr : BaseUI, UIMgr.ILoadUIListener
         // The sort type is the pressed button's index among its siblings; for example, the third
         // child gives 2.
         sortType = Btn.transform.GetSiblingIndex();
-        // This closes the menu without calling OpenDrag, so the lists stay unable to drag after a
-        // sort is picked.
+        // This closes the menu and calls OpenDrag, so the lists can drag again after a sort is
+        // picked.
         friendBiologyPanelUI.SortTypeButtons.SetActive(false);
+        OpenDrag();
         isCanExecuteClickEvent = false;
     }
 

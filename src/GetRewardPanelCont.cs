@@ -169,6 +169,7 @@ public class GetRewardPanelCont : ButtonOnClickAnimBase {
         if (ui.RewardContent.childCount > itemIndex)
         {
             ts = ui.RewardContent.GetChild(itemIndex);
+            ts.gameObject.SetActive(true);
         }
         else
         {

@@ -304,8 +304,13 @@ public class GiftPackageManager : MonoBehaviour
 		}
 		else
 		{
+			if(pauseStartTime == 0)
+			{
+				return;
+			}
 			pauseEndTime = MyTools.GetCurrentTimeStamp();
 			backstageTime = System.Convert.ToInt32(pauseEndTime - pauseStartTime);
+			pauseStartTime = 0;
 			if(backstageTime < 0)
 			{
 				return;

@@ -110,6 +110,7 @@ public class HTTPManager
         Singleton_CSharp<NetManager>.Instance.ShowNetWaitBox();
         byte[] bytes;
         bool opSucc = PacketHelper.Obj2BytesHttp(pbwh.id, pbwh.message, out bytes);
+        sending = true;
         // The packet and handler are queued only after HttpUtil accepts the bytes, so a failed
         // send leaves the queues aligned.
         if (opSucc && httpUtil.Send(bytes))
@@ -133,6 +134,7 @@ public class HTTPManager
             GLog.Info("[PACKET] Tomsg :" + pbwh.id);
             return true;
         }
+        sending = false;
         return false;
     }
 
@@ -157,6 +159,7 @@ public class HTTPManager
             return false;
         }
 
+        sending = true;
         if (httpUtil.Send(m_arrLastSendPacket))
         {
             //成功发送一次
@@ -166,6 +169,7 @@ public class HTTPManager
             return true;
         }
 
+        sending = false;
         return false;
     }
 
@@ -309,11 +313,13 @@ public class HTTPManager
         else if (eErrorType == NET_RESULT_TYPE.NET_ERROR_MSGFORMAT)
         {
             Debug.LogError("传输协议格式异常");
-            retryHandler(pbwh, false);
+            if (retryHandler != null)
+                retryHandler(pbwh, false);
         }
         else if (eErrorType == NET_RESULT_TYPE.NET_ERROR_TRANSLATE)
         {
-            retryHandler(pbwh, false);
+            if (retryHandler != null)
+                retryHandler(pbwh, false);
         }
         Debug.LogError("Msg Error: " + pbwh.id);
     }
@@ -355,7 +361,11 @@ public class HTTPManager
     public void UnregistPermanentHandler(int msgId, Action<NetPacket> handler)
     {
         if (this.permanentHandlers.ContainsKey(msgId))
+        {
             this.permanentHandlers[msgId] -= handler;
+            if (this.permanentHandlers[msgId] == null)
+                this.permanentHandlers.Remove(msgId);
+        }
         else
             Debug.LogError("remove error http handler " + msgId + " not exist!!!");
     }

@@ -144,6 +144,7 @@ public class IndentTaskManager : MonoBehaviour
             if (!matIndent_DataBase.DicMaterialDemand.ContainsKey(listWeight_Random_Item))
             {
                 matIndent_DataBase.DicMaterialDemand.Add(listWeight_Random_Item, Mumnum);
+                listID.RemoveAt(j);
             }
             else
             {

@@ -188,8 +188,8 @@ public class IndentTaskNpcItemCont2018 : MonoBehaviour
         // Slots that are still counting down always report false and leave the UI alone.
         if (countDown <= 0)
         {
-            // isCanFinishTask is not reset before this loop, so once it is false it stays false
-            // here until another path sets it back to true.
+            // This is reset to true first, because the loop below can only clear it.
+            isCanFinishTask = true;
             foreach (int r in matIndent_DataBase.DicMaterialDemand.Keys)
             {
                 if (matIndent_DataBase.DicMaterialDemand[r] > MyData.dicMyMaterialsDB[r])

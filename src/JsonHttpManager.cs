@@ -60,6 +60,7 @@ public class JsonHttpManager
     public JsonHttpManager()
     {
         httpUtil = new JsonHttpUtil(this);
+        instance = this;
     }
 
     public static JsonHttpManager Instance

@@ -81,7 +81,7 @@ public class JsonHttpUtil
                         ipv4 += ".";
                     }
                 }
-                var fullOriServer = string.Format("http://[{0}]:{1}{2}", YCPlugin.GetIpv6(ipv4), uri.Port, uri.AbsolutePath);
+                var fullOriServer = string.Format("{0}://[{1}]:{2}{3}", uri.Scheme, YCPlugin.GetIpv6(ipv4), uri.Port, uri.PathAndQuery);
                 Debug.Log("http Server ip convert to ipv6 : " + fullOriServer);
                 uri = new Uri(fullOriServer);
             }

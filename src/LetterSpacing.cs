@@ -94,7 +94,7 @@ public class LetterSpacing : BaseMeshEffect
 
                 // Stops once the vertex stream holds no quad for this character.
                 if (idx3 > verts.Count - 1)
-                    return;
+                    goto writeBack;
 
                 UIVertex v0 = verts[idx0];
                 UIVertex v1 = verts[idx1];
@@ -126,6 +126,7 @@ public class LetterSpacing : BaseMeshEffect
         }
 
         // The whole stream is replaced by the shifted triangles.
+        writeBack:
         vh.Clear();
         vh.AddUIVertexTriangleStream(verts);
         verts.Clear();

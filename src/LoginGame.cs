@@ -164,6 +164,7 @@ public class LoginGame : MonoBehaviour
     }
     void _Skip()
     {
+        tiaoguoTimer = tiaoguoTotalTime;
         loginGameUI.SkipButton.gameObject.SetActive(false);
         loginGameUI.LoginButtons.gameObject.SetActive(true);
         if (currentScreen <= judgeScreen)

@@ -397,9 +397,9 @@ public class LoveInsufficientController : MonoBehaviour {
     {
         if (isCanExecuteClickEvent)
         {
-			// The balance must be strictly greater than the price. With a balance equal to the
+			// The balance must be at least the price. With a balance below the
 			// price, the not-enough-diamonds hint is shown instead.
-			if(MyData.player.Diamond > costDiamond)
+			if(MyData.player.Diamond >= costDiamond)
 			{
 				MyData.player.Diamond -= costDiamond;
 				// The balance is lowered first and then pushed through ChangeDiamond before the

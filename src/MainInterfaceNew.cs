@@ -765,11 +765,13 @@ public class MainInterfaceNew : BaseUI, UIMgr.ILoadUIListener
 
         FuncBtnAnim();
 
-        if (Input.GetKey(KeyCode.Escape))//点击返回键
+        if (Input.GetKeyDown(KeyCode.Escape))//点击返回键
         {
-            AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-            AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity");
-            jo.Call("onBackPressed");//调用Java方法：onBackPressed（）
+            using (AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+            using (AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity"))
+            {
+                jo.Call("onBackPressed");//调用Java方法：onBackPressed（）
+            }
         }
     }
     #endregion

@@ -168,8 +168,8 @@ public class MainInterfaceNewUI
 
         // This field may be null, because nothing here reads it afterwards.
         MainInterfaceRightHint = trans.Find("MainInterfaceRightHint");
-        // Run this lookup first, because the main-button and collection lookups both read
-        // TopPlayerInformation_Trans to get their Animator.
+        // Run this lookup first, then the main-button and collection lookups, each of which
+        // reads the Animator from its own root node.
         Find_TPI_Compontent(thisTrans);
         Find_MBS_Compontent(thisTrans);
         Find_FC_Compontent(thisTrans);
@@ -245,9 +245,8 @@ public class MainInterfaceNewUI
     void Find_MBS_Compontent(Transform trans)
     {
         MainButtons_Trans = trans.Find("MainButtons");
-        // This Animator is read from TopPlayerInformation_Trans, not from MainButtons_Trans, so
-        // MainButtons_Anim is the same component as TopPlayerInformation_Anim.
-        MainButtons_Anim = TopPlayerInformation_Trans.GetComponent<Animator>();
+        // This Animator is read from MainButtons_Trans, so it drives the main button group.
+        MainButtons_Anim = MainButtons_Trans.GetComponent<Animator>();
 
         // The inner MainButtons child is a direct child of the outer node with the same name.
         MBS_Trans = MainButtons_Trans.Find("MainButtons");
@@ -314,9 +313,9 @@ public class MainInterfaceNewUI
     void Find_FC_Compontent(Transform trans)
     {
         FunctionalCollection_Trans = trans.Find("FunctionalCollectionButtons");
-        // As with the main buttons, this Animator comes from TopPlayerInformation_Trans, so all
-        // three Animator fields refer to one component.
-        FunctionalCollection_Anim = TopPlayerInformation_Trans.GetComponent<Animator>();
+        // As with the main buttons, this Animator comes from its own root node,
+        // FunctionalCollection_Trans.
+        FunctionalCollection_Anim = FunctionalCollection_Trans.GetComponent<Animator>();
 
         FC_Trans = FunctionalCollection_Trans.Find("FunctionalCollectionButtons");
 

@@ -488,12 +488,13 @@ public class MapEditStateShowManager : MonoBehaviour
     /// </summary>
     public void MapEdit_NotOpenCollider_Things()
     {
-        // Closes ornament colliders and clears their transparency, but sets wallpaper boxes to
-        // true, so wallpaper colliders are opened here, not closed. Floor and wall decoration
-        // colliders are left unchanged.
+        // Closes ornament colliders and clears their transparency, then closes wallpaper, floor
+        // and wall decoration colliders.
         Ornament_state_Box = false;
         Ornament_translucenceState_Box = false;
-        WallPaper_state_Box = true;
+        WallPaper_state_Box = false;
+        Floor_state_Box = false;
+        WallDecoration_state_Box = false;
     }
 
 

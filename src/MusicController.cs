@@ -45,10 +45,10 @@ public class MusicController : MonoBehaviour
         {
             // The lowercased name is the key into fileNamePath; a missing key throws.
             string name = MyDictionary.dicMusic[musicID].ToLower();
-            clip = ResourcesManager.Load<AudioClip>(MyData.fileNamePath[name.ToLower()]);
+            AudioClip effectClip = ResourcesManager.Load<AudioClip>(MyData.fileNamePath[name.ToLower()]);
             // A one-shot at the origin, independent of audioSource, so effects never cut off the
             // BGM.
-            AudioSource.PlayClipAtPoint(clip, new Vector3(0, 0, 0));
+            AudioSource.PlayClipAtPoint(effectClip, new Vector3(0, 0, 0));
         }
         else
         {

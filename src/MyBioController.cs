@@ -54,6 +54,10 @@ public class MyBioController : MonoBehaviour
                 ShowGold();
             else
                 ShowAddImg();
+            for (int i = 0; i < bioPoint.childCount; i++)
+            {
+                bioPoint.GetChild(i).gameObject.SetActive(false);
+            }
             isHaveBio = false;
         }
         else

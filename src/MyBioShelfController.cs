@@ -591,17 +591,19 @@ public class MyBioShelfController : MonoBehaviour
     void BelongGrid(Vector2 v2)
     {
         int indexAll = 0;
+        bool found = false;
         // Dictionary order decides which region wins if two overlap; the first hit stops the
         // search.
         foreach (int index in myScope.Keys)
         {
             if (myScope[index].IsThis(v2, out indexAll))
             {
+                found = true;
                 break;
             }
         }
-        // If nothing matched, indexAll keeps the last cell tested, not the previous lastGrid.
-        if (indexAll == lastGrid)
+        // If nothing matched, the shelf stays on the previous lastGrid.
+        if (!found || indexAll == lastGrid)
         {
             return;
         }

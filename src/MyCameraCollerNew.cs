@@ -101,7 +101,7 @@ public class MyCameraCollerNew : MonoBehaviour {
 
 		moveSpeed = unityBaseMoveSpeed * currentCameraSize;
 		// Pan speed scales with zoom and is normalised to a 1920-wide screen, so a drag moves the
-		// map the same fraction on any width; ChangeSize does not reapply this factor.
+		// map the same fraction on any width; ChangeSize reapplies this factor.
 		screenCoefficient = (float)Screen.width / 1920;
 		moveSpeed /= screenCoefficient;
 
@@ -260,7 +260,7 @@ public class MyCameraCollerNew : MonoBehaviour {
 							if (Vector2.Dot (Input.GetTouch (0).deltaPosition, Input.GetTouch (1).deltaPosition) > 0) {
 								for (int i = 0; i < Input.touchCount; i++) {
 									if (Input.touches [i].fingerId == currentFingerID) {
-										_Move (currentFingerID);
+										_Move (i);
 									}
 								}
 							}
@@ -270,7 +270,7 @@ public class MyCameraCollerNew : MonoBehaviour {
 					//手指移动为多个时
 					for (int i = 0; i < Input.touchCount; i++) {
 						if (Input.touches [i].fingerId == currentFingerID) {
-							_Move (currentFingerID);
+							_Move (i);
 						}
 					}
 				}
@@ -315,7 +315,7 @@ public class MyCameraCollerNew : MonoBehaviour {
 	//手指移动超过多少距离就可以拖拽
 	private float moveMinDistance = 30f;
 	/// <summary>
-	/// Takes an index into the touch array; callers passing a fingerId assume the two match.
+	/// Takes an index into the touch array, not a fingerId.
 	/// </summary>
 	void _Move(int fingerId){
 		Vector2 deltaPos = -Input.GetTouch (fingerId).deltaPosition;
@@ -397,7 +397,7 @@ public class MyCameraCollerNew : MonoBehaviour {
 	//重新设定camera大小和camera的移动比例
 	void ChangeSize(float _currentCameraSize){
 		mycamera.orthographicSize = _currentCameraSize;
-		moveSpeed = unityBaseMoveSpeed * _currentCameraSize;
+		moveSpeed = unityBaseMoveSpeed * _currentCameraSize / screenCoefficient;
 
 		currentMin_xy = originMin_xy + mix_xyChangeNum * _currentCameraSize;
 		currentMax_xy = originMax_xy + max_xyChangeNum * _currentCameraSize;

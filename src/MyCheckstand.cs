@@ -20,8 +20,8 @@ public class MyCheckstand : MonoBehaviour
             {
                 // The first positive assignment (the saved amount loaded in Awake) only writes the
                 // text and clears isFirst. It does not play the increase animation or write to
-                // storage. If the saved amount is 0, this branch is skipped and isFirst stays
-                // true, so the next positive amount also takes the silent path.
+                // storage. If the saved amount is 0, this branch is skipped and the non-positive
+                // branch below clears isFirst, so the next positive amount is shown and saved.
                 if (!isFirst)
                 {
                     // The increase (value - gold) is shown as digit sprites under GoldFull's first
@@ -85,7 +85,7 @@ public class MyCheckstand : MonoBehaviour
                     {
                         for (int i = 0; i < 5; i++)
                         {
-                            if (i < 4)
+                            if (i <= 4)
                             {
                                 obj[i].SetActive(true);
                             }
@@ -120,6 +120,8 @@ public class MyCheckstand : MonoBehaviour
                 transform.Find("GoldNumber").GetComponent<TextMesh>().text = value.ToString();
 
                 SqliteMethodImplementation.GetInstance().UpdateAssetsNum("checkstand", 0);
+
+                isFirst = false;
             }
             // Every path ends with gold and the GoldNumber text equal to value.
             gold = value;

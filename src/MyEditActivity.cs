@@ -1146,12 +1146,24 @@ public class MyEditActivity : BaseUI, UIMgr.ILoadUIListener
 							WaitOpenHint.Instance.TextHint(MyDictionary.dicLanguageTable["DiamondNotEnough_Text"][MyData.LanguageID]);
 							return;
 						}
+						else
+						{
+							MyData.player.Diamond -= shopWallDecoration.decorateCostNum;
+							MyGDEController.ChangeDiamond();
+							SaveWallDecorationToDB();
+						}
 						break;
 					case (int)CostType.FRIENDSHIP:
-						if (MyData.player.Popularity < shopWallDecoration.decorateCostNum)//不满足条件
+						if (MyData.player.Friendship < shopWallDecoration.decorateCostNum)//不满足条件
 						{
 							WaitOpenHint.Instance.TextHint(MyDictionary.dicLanguageTable["FriendshipNotEnough_Text"][MyData.LanguageID]);
 							return;
+						}
+						else
+						{
+							MyData.player.Friendship -= shopWallDecoration.decorateCostNum;
+							MyGDEController.ChangeFriendShip();
+							SaveWallDecorationToDB();
 						}
 						break;
 				}
@@ -1197,10 +1209,16 @@ public class MyEditActivity : BaseUI, UIMgr.ILoadUIListener
 					}
 					break;
 				case (int)CostType.FRIENDSHIP:
-					if (MyData.player.Popularity < shopWallDecoration.decorateCostNum)//不满足条件
+					if (MyData.player.Friendship < shopWallPaper.decorateCostNum)//不满足条件
 					{
 						WaitOpenHint.Instance.TextHint(MyDictionary.dicLanguageTable["FriendshipNotEnough_Text"][MyData.LanguageID]);
 						return;
+					}
+					else
+					{
+						MyData.player.Friendship -= shopWallPaper.decorateCostNum;
+						MyGDEController.ChangeFriendShip();
+						SaveWallPaperToDB();
 					}
 					break;
 			}
@@ -1250,7 +1268,7 @@ public class MyEditActivity : BaseUI, UIMgr.ILoadUIListener
 					}
 					break;
 				case (int)CostType.FRIENDSHIP:
-					if (MyData.player.Friendship < shopWallDecoration.decorateCostNum)//不满足条件
+					if (MyData.player.Friendship < shopFloor.decorateCostNum)//不满足条件
 					{
 						WaitOpenHint.Instance.TextHint(MyDictionary.dicLanguageTable["FriendshipNotEnough_Text"][MyData.LanguageID]);
 						return;
@@ -1298,13 +1316,15 @@ public class MyEditActivity : BaseUI, UIMgr.ILoadUIListener
 					}
 					break;
 				case (int)CostType.FRIENDSHIP:
-					if (MyData.player.Popularity < shopWallDecoration.decorateCostNum)//不满足条件
+					if (MyData.player.Friendship < shopOrnament.decorateCostNum)//不满足条件
 					{
 						WaitOpenHint.Instance.TextHint(MyDictionary.dicLanguageTable["FriendshipNotEnough_Text"][MyData.LanguageID]);
 						return;
 					}
 					else
 					{
+						MyData.player.Friendship -= shopOrnament.decorateCostNum;
+						MyGDEController.ChangeFriendShip();
 						SaveOrnament();
 					}
 					break;
@@ -2306,7 +2326,7 @@ public class MyEditActivity : BaseUI, UIMgr.ILoadUIListener
 				break;
 			case (int)CostType.FRIENDSHIP:
 				imgCostImage.sprite = MyPoolManager.instance.GetSprite("HeartSprite");
-				if (MyData.player.Popularity < shopFloor.decorateCostNum)
+				if (MyData.player.Friendship < shopFloor.decorateCostNum)
 				{
 					UIButtonGray(temps);
 				}

@@ -508,15 +508,17 @@ public class MyFloorControler : MonoBehaviour {
 
   private void BelongGrid(Vector2 v2)
   {
-    int _index = 0;
+    int _index = lastGrid;
+    int hit;
     var keys = myScope.Keys;
 
-    // Dictionary order decides which region wins when two overlap. If none matches, _index ends up
-    // holding the last tested tile's index, not the previous one.
+    // Dictionary order decides which region wins when two overlap. If none matches, _index keeps
+    // the previous tile's index.
     foreach (var item in keys)
     {
-      if (myScope[item].IsThis(v2, out _index))
+      if (myScope[item].IsThis(v2, out hit))
       {
+        _index = hit;
         break;
       }
     }

@@ -105,6 +105,8 @@ public class MyFriendHome2018Activity : BaseUI, UIMgr.ILoadUIListener
 
 
     private AsyncOperation async = null;  // 异步场景切换参数
+
+    private string rubbishFriendID = null;  // 已生成拾取物的好友ID
     #endregion
     #region Override Method
     private void Awake()
@@ -705,9 +707,13 @@ public class MyFriendHome2018Activity : BaseUI, UIMgr.ILoadUIListener
                 }
 
             }
-            // Items are scattered only for a listed friend, and MakeRubbish only does so while
-            // pickState is 0.
-            MakeRubbish(userFriends);
+            // Items are scattered only for a listed friend, once per visited friend, and MakeRubbish
+            // only does so while pickState is 0.
+            if (!MyData.friendID.Equals(rubbishFriendID))
+            {
+                rubbishFriendID = MyData.friendID;
+                MakeRubbish(userFriends);
+            }
             MakeDiamond(userFriends);
             btn_GiveLoveButton.gameObject.SetActive(true);
         }

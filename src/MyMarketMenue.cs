@@ -142,12 +142,12 @@ public class MyMarketMenue : BaseUI, UIMgr.ILoadUIListener
 			goStartGameSellItem.GetChild(0).GetChild(1).gameObject.SetActive(false);
 			goStartGameSellItem.GetChild(0).GetChild(2).gameObject.SetActive(true);
 			// BoneID 0 and non-zero choose which placeholder under child 2 is visible. Both
-			// branches draw the parts onto the same target at 0.35 scale.
+			// branches draw the parts onto the visible placeholder at 0.35 scale.
 			if (market_biologyHomeList[i].BoneID == 0)
 			{
 				goStartGameSellItem.GetChild(0).GetChild(2).GetChild(0).GetChild(0).gameObject.SetActive(true);
 				goStartGameSellItem.GetChild(0).GetChild(2).GetChild(1).GetChild(0).gameObject.SetActive(false);
-				MyTools.ChangCloth_Image(goStartGameSellItem.GetChild(0).GetChild(2).GetChild(1).GetChild(0), market_biologyHomeList[i].PartsID, 0.35f);
+				MyTools.ChangCloth_Image(goStartGameSellItem.GetChild(0).GetChild(2).GetChild(0).GetChild(0), market_biologyHomeList[i].PartsID, 0.35f);
 			}
 			else
 			{

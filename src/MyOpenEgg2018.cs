@@ -564,11 +564,19 @@ public class MyOpenEgg2018 : BaseUI, UIMgr.ILoadUIListener {
 
             if (materialID <= 4) {
                 int materialNumber = Convert.ToInt32(MyDictionary.dicMyValue[MyValue.Key_45].Split('|')[1]);
-                // In this two-weight branch, for ids up to 4, the amount is slot 1 of Key_45 added
-                // to itself, so it is always exactly double the base with no random spread.
-                int xiuZ3 = Convert.ToInt32(MyDictionary.dicMyValue[MyValue.Key_45].Split('|')[1]);
+                // As in the three-weight branch, the base from Key_45 gets a spread from Key_46.
+                int xiuZ4 = Convert.ToInt32(MyDictionary.dicMyValue[MyValue.Key_46].Split('|')[1]) + 1;
 
-                GetMaterial(materialID, MyDictionary.dicLanguageTable[MyDictionary.dicMaterial[materialID].MaterialTypeName][MyData.LanguageID], materialNumber + xiuZ3);
+                int a = MyTools.GetNewNumber(2);
+                int b = MyTools.GetNewNumber(xiuZ4);
+
+                if (a == 0) {
+                    materialNumber = materialNumber - b;
+                } else {
+                    materialNumber = materialNumber + b;
+                }
+
+                GetMaterial(materialID, MyDictionary.dicLanguageTable[MyDictionary.dicMaterial[materialID].MaterialTypeName][MyData.LanguageID], materialNumber);
             }
             else {
                 int materialNumber = Convert.ToInt32(MyDictionary.dicMyValue[MyValue.Key_45].Split('|')[2]);
@@ -713,9 +721,9 @@ public class MyOpenEgg2018 : BaseUI, UIMgr.ILoadUIListener {
         else {
             #region 获得碎片
 
-            // In the two-weight branch of pool two, the ticket id comes from Key_43, the same list
-            // pool one uses, and not from Key_48.
-            string ppId = MyDictionary.dicMyValue[MyValue.Key_43].Split('|')[2];
+            // In the two-weight branch of pool two, the ticket id comes from Key_48, the same list
+            // the three-weight branch uses.
+            string ppId = MyDictionary.dicMyValue[MyValue.Key_48].Split('|')[2];
 
             int ppNumber = Convert.ToInt32(MyDictionary.dicMyValue[MyValue.Key_50].Split('|')[2]);
             int xiuZ4 = Convert.ToInt32(MyDictionary.dicMyValue[MyValue.Key_51].Split('|')[2]) + 1;

@@ -339,7 +339,7 @@ public class MyOrnamentControler : MonoBehaviour
 			RaycastHit2D[] hits = RayDetection.Ray_Detection(Input.touches[0].position);
 			if (hits != null && hits.Length > 0 && hits[0].collider.transform.name.Equals("move"))
 			{
-				lastTrans = hits[0].collider.transform;
+				lastTrans = transParent.GetChild(lastGrid);
 				MyCameraCollerNew.Instance.IsCameraMove = false;
 				isSelect = true;
 				MapEditStateShowManager.Instance.Floor_state_Box = true;
@@ -525,17 +525,18 @@ public class MyOrnamentControler : MonoBehaviour
 	private void BelongGrid(Vector2 v2)
 	{
 		int index = 0;
+		bool found = false;
 		// The first Scope whose test matches wins, so the dictionary order decides between
-		// overlapping regions. IsThis writes its own index even when it fails, so if nothing
-		// matches, index ends up as the last key tried.
+		// overlapping regions. If nothing matches, the item stays on lastGrid.
 		foreach (int key in myScope.Keys)
 		{
 			if (myScope[key].IsThis(v2, out index))
 			{
+				found = true;
 				break;
 			}
 		}
-		if (index == lastGrid)
+		if (!found || index == lastGrid)
 		{
 			return;
 		}

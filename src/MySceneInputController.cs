@@ -391,7 +391,7 @@ public class MySceneInputController : BaseUI, UIMgr.ILoadUIListener
 
 			MySellAssetsActivity.shelfName = go.name;
 			MySellAssetsActivity.shelfTrans = go.transform;
-			MyShelf myShelf = MyDictionary.dicMaterialShelf[string.Empty];
+			MyShelf myShelf = MyDictionary.dicMaterialShelf[result.ToString()];
 
 			// The chooser opens only when the shelf type string has exactly two '|' separated
 			// parts. Otherwise the tap does nothing.

@@ -192,13 +192,14 @@ public class MySceneNpcCreateMgr : MonoBehaviour
         }
 
         //初始化等级变化带来的最长生成Npc时间
+        resTimer += Time.deltaTime;
         if (resTimer > 30)
         {
             if (lastPlayerLevel != MyData.player.Grade)
             {
+                lastPlayerLevel = MyData.player.Grade;
                 //生成的Npc的最长时间 -= 玩家等级 * 生成减少时间（配置） / 1000
                 createNpcLong_Time = MyData.myValue.CreateNpcLong_Time - lastPlayerLevel * System.Convert.ToInt32(MyDictionary.dicMyValue[MyValue.Key_33]) / 1000f;
-                lastPlayerLevel = MyData.player.Grade;
             }
             resTimer = 0;
         }

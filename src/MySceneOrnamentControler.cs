@@ -71,6 +71,7 @@ public class MySceneOrnamentControler : MonoBehaviour
                             Calculate();//计算每个格子里可较深装饰物的中心坐标
                             // linsten.point is 1-based, while child indices are 0-based.
                             lastTrans = transParent.GetChild(linsten.point-1);
+                            lastGrid = linsten.point - 1;
                             Vector3 sp = Camera.main.WorldToScreenPoint(lastTrans.position);
                             MyCameraCollerNew.Instance.IsCameraMove = false;
                             isSelect = true;
@@ -515,16 +516,17 @@ public class MySceneOrnamentControler : MonoBehaviour
     private void BelongGrid(Vector2 v2)
     {
         int lastTransIndex = 0;
-        // If no region matches, lastTransIndex keeps the last value written by IsThis, which is
-        // the final key checked.
+        bool found = false;
+        // If no region matches, the ornament stays where it is.
         foreach (int a in myScope.Keys)
         {
             if (myScope[a].IsThis(v2, out lastTransIndex))
             {
+                found = true;
                 break;
             }
         }
-        if (lastTransIndex == lastGrid)
+        if (!found || lastTransIndex == lastGrid)
         {
             return;
         }

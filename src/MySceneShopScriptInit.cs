@@ -445,10 +445,11 @@ public class MySceneShopScriptInit : MonoBehaviour {
                 MyWallPaperLinsten linsten = flor.GetChild(n).GetComponent<MyWallPaperLinsten>();
                 if (n < MyData.shopItemRow_New) {
                     dic.Add(n + 1, linsten.wallPaperID);
+                    linsten.key_ID = n + 1;
                 } else {
-                    dic.Add(column++, linsten.wallPaperID);
+                    dic.Add(column, linsten.wallPaperID);
+                    linsten.key_ID = column++;
                 }
-                linsten.key_ID = n + 1;
             }
             SqliteMethodImplementation.GetInstance().UpdateAllWallPaper(dic);
         }

@@ -53,6 +53,11 @@ public class MySceneSister : MySceneNpcControllerBase
 		animationName = "walk";
 
 		isMove = true;
+
+		if (isTalk)
+		{
+			TalkHide();
+		}
 	}
 
 	protected override void FixedUpdate()

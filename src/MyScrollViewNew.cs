@@ -765,10 +765,11 @@ public class MyScrollViewNew : ScrollRect
                     }
                     else if (content.anchoredPosition.x > 0)
                     {
-                        content.anchoredPosition = Vector2.Lerp(content.anchoredPosition, Vector2.zero, Time.deltaTime * limitElatic);
-                        if (content.anchoredPosition.magnitude < 1)
+                        Vector2 tempPos = new Vector2(0, content.anchoredPosition.y);
+                        content.anchoredPosition = Vector2.Lerp(content.anchoredPosition, tempPos, Time.deltaTime * limitElatic);
+                        if (Vector2.Distance(content.anchoredPosition, tempPos) < 1)
                         {
-                            content.anchoredPosition = Vector2.zero;
+                            content.anchoredPosition = tempPos;
                             is_StartElatic = false;
                         }
                     }
@@ -782,7 +783,7 @@ public class MyScrollViewNew : ScrollRect
                             is_StartElatic = false;
                         }
                     }
-                    else
+                    else if (!vertical)
                     {
                         is_StartElatic = false;
                     }

@@ -389,16 +389,17 @@ public class MySellAssetsActivity:BaseUI,UIMgr.ILoadUIListener
                 //请求货架容量和仓库可加入数量//谁的增加了，谁的减少了
                 if(changNum>0)
                 {
-                    // Adding clamps the shelf to its capacity first, then to currentAssetAllcount.
+                    // Adding clamps the shelf to its capacity first, then to assetAllcount.
                     currentAssetValue=((currentAssetValue+changNum)>currentAssetlimt)?currentAssetlimt:(currentAssetValue+changNum);
-                    currentAssetValue=currentAssetValue>currentAssetAllcount?currentAssetAllcount:currentAssetValue;
+                    currentAssetValue=currentAssetValue>assetAllcount?assetAllcount:currentAssetValue;
                 }
                 else
                 {
                     // Reducing never goes below zero.
                     currentAssetValue=((currentAssetValue+changNum)<0)?0:(currentAssetValue+changNum);
-                    currentAssetValue=currentAssetValue>currentAssetAllcount?currentAssetAllcount:currentAssetValue;
+                    currentAssetValue=currentAssetValue>assetAllcount?assetAllcount:currentAssetValue;
                 }
+                currentAssetAllcount=assetAllcount-currentAssetValue;
                 MusicController.instance.PlayPointMusic(20011);
                 txt_SellNumber.text=currentAssetValue.ToString();
                 // Unlike the single-tap handlers, the warehouse text here is derived from the

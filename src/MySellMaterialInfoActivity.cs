@@ -207,8 +207,8 @@ public class MySellMaterialInfoActivity : MonoBehaviour
         kucun = MyData.dicMyMaterialsDB[materialID];
         chushicangku = kucun;
         // An empty shelf starts at one unit, taken from stock, so it opens with something chosen.
-        // With 0 in stock this makes stock -1.
-        if (dangqian == 0)
+        // With 0 in stock the shelf stays empty.
+        if (dangqian == 0 && kucun > 0)
         {
             dangqian = 1;
             kucun = kucun - dangqian;
@@ -456,6 +456,9 @@ public class MySellMaterialInfoActivity : MonoBehaviour
                 //当前不能执行动画
                 isCanPlayUpAnim = false;
                 isCanExecuteClickEvent = false;
+                pointAdd = false;
+                pointSub = false;
+                changan = 0;
             }
         }
         else if (Input.touchCount == 1)
@@ -471,6 +474,9 @@ public class MySellMaterialInfoActivity : MonoBehaviour
                 {
                     isCanExecuteClickEvent = false;
                     isCanPlayUpAnim = false;
+                    pointAdd = false;
+                    pointSub = false;
+                    changan = 0;
                     ButtonUpAnim(currentDownGo);
                     scrollView_X_MoveDiatance = 0;
                     scrollView_Y_MoveDiatance = 0;

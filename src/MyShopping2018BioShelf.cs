@@ -543,25 +543,6 @@ public class MyShopping2018BioShelf : MonoBehaviour {
     void FFlush() {
         txt_TopHint.text = string.Format(MyDictionary.dicLanguageTable["Shop_Need_NumberOfPossession"][MyData.LanguageID], shelf.needPopularity);
 
-        //购买按钮隐藏
-        if (MyData.player.Grade < shelf.shelfUnLockLevel) {
-            // The checks run in a fixed order, so only the first failing rule sets the bottom
-            // hint: level first, then popularity, then capacity.
-            btn_BuyAgainExpendButton.gameObject.SetActive(false);
-            txt_Bottom.text = string.Format(MyDictionary.dicLanguageTable["ProBio_ProLineOpenLevelHint"][MyData.LanguageID], shelf.shelfUnLockLevel);
-        } else if (MyData.player.Popularity < shelf.needPopularity) {
-            btn_BuyAgainExpendButton.gameObject.SetActive(false);
-            txt_Bottom.text = MyDictionary.dicLanguageTable["PopularityNotEnough_Text"][MyData.LanguageID];
-        } else if (MyData.extendID > 0 && currentHaveNumber >= MyDictionary.dicShopExtend[MyData.extendID].extend_BioShelfNum) {
-            btn_BuyAgainExpendButton.gameObject.SetActive(false);
-            txt_Bottom.text = "达到上限";
-        } else {
-            btn_BuyAgainExpendButton.gameObject.SetActive(true);
-            // When buying is allowed, the bottom hint is hidden rather than cleared; a later
-            // refresh that locks buying sets its text but does not reactivate it.
-            txt_Bottom.gameObject.SetActive(false);
-        }
-
         //获取展示台仓库的所有展示台信息
         SqliteMethodImplementation.GetInstance().GetWareHouse_PetShelf();
         int num = 0;
@@ -590,6 +571,25 @@ public class MyShopping2018BioShelf : MonoBehaviour {
             limt = 6;
         } else {
             limt = MyDictionary.dicShopExtend[MyData.extendID].extend_BioShelfNum;
+        }
+
+        //购买按钮隐藏
+        if (MyData.player.Grade < shelf.shelfUnLockLevel) {
+            // The checks run in a fixed order, so only the first failing rule sets the bottom
+            // hint: level first, then popularity, then capacity.
+            btn_BuyAgainExpendButton.gameObject.SetActive(false);
+            txt_Bottom.text = string.Format(MyDictionary.dicLanguageTable["ProBio_ProLineOpenLevelHint"][MyData.LanguageID], shelf.shelfUnLockLevel);
+        } else if (MyData.player.Popularity < shelf.needPopularity) {
+            btn_BuyAgainExpendButton.gameObject.SetActive(false);
+            txt_Bottom.text = MyDictionary.dicLanguageTable["PopularityNotEnough_Text"][MyData.LanguageID];
+        } else if (currentHaveNumber >= limt) {
+            btn_BuyAgainExpendButton.gameObject.SetActive(false);
+            txt_Bottom.text = "达到上限";
+        } else {
+            btn_BuyAgainExpendButton.gameObject.SetActive(true);
+            // When buying is allowed, the bottom hint is hidden rather than cleared; a later
+            // refresh that locks buying sets its text but does not reactivate it.
+            txt_Bottom.gameObject.SetActive(false);
         }
         // The shown ratio is owned over limit, for example 5/6.
         txt_HaveNumber.text = MyDictionary.dicLanguageTable["Shop_AlreadyHave"][MyData.LanguageID] + "  " + currentHaveNumber + "/" + limt;

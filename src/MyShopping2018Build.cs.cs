@@ -324,6 +324,7 @@ public class MyShopping2018Build : MonoBehaviour
             }
         }
 
+        index = currentBuildHaveNum;
         img_BuildPic.sprite = MyPoolManager.instance.GetSprite(shopBuild.buildPic);
         // Production buildings take three table slots per type, so the first slot of type noID is
         // (noID - 1) * 3 + 1; for noID 2 that is 4. The icon comes from that building's material.

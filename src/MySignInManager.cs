@@ -311,7 +311,7 @@ public class MySignInManager : MonoBehaviour
         {
             pauseStartTime = MyTools.GetCurrentTimeStamp();
         }
-        else
+        else if (pauseStartTime > 0)
         {
             pauseEndTime = MyTools.GetCurrentTimeStamp();
 

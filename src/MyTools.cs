@@ -138,8 +138,8 @@ public class MyTools : MonoBehaviour
 	/// <returns></returns>
 	private static DateTime getWeekUpOfDate(DateTime dt, DayOfWeek weekday, int Number)
 	{
-		int w = Convert.ToInt32(weekday);
-		int d = Convert.ToInt32(dt.DayOfWeek);
+		int w = weekday == DayOfWeek.Sunday ? 7 : Convert.ToInt32(weekday);
+		int d = dt.DayOfWeek == DayOfWeek.Sunday ? 7 : Convert.ToInt32(dt.DayOfWeek);
 
 		return d == w ? dt.AddDays(7 * Number) : dt.AddDays((7 * Number - d + w));
 	}
@@ -1592,7 +1592,7 @@ public class MyTools : MonoBehaviour
 	public static void UpdateMyMaterialOverflowState(int materialID)
 	{
 		//如果是1-10号位小于的话 就把这个一号位添加都 字典判断里边进行判断
-		if (materialID < 10)
+		if (materialID <= 10)
 		{
 			int totalMyMaterial = MyData.dicMyMaterialsDB[materialID];
 			int positionMatetialLevel = MyData.myMaterialStorage[materialID].Level;
@@ -1975,7 +1975,7 @@ public class MyTools : MonoBehaviour
 	//让金币的值改变
 	public static IEnumerator ChangBig(Text txt, int oldNum, int newNum)
 	{
-		int speed = newNum / oldNum >= 1 ? newNum / oldNum : 1;
+		int speed = oldNum == 0 ? newNum : (newNum / oldNum >= 1 ? newNum / oldNum : 1);
 		int change = speed;
 		int value = oldNum;
 		float time = 0;
@@ -1996,7 +1996,7 @@ public class MyTools : MonoBehaviour
 	//让金币的值变小
 	public static IEnumerator ChangSmall(Text txt, int oldNum, int newNum)
 	{
-		int speed = oldNum / newNum >= 1 ? oldNum / newNum : 1;
+		int speed = newNum == 0 ? oldNum : (oldNum / newNum >= 1 ? oldNum / newNum : 1);
 		int change = speed;
 		int value = oldNum;
 		float time = 0;
@@ -2106,7 +2106,7 @@ public class MyTools : MonoBehaviour
 				continue;
 			if (tileDic.ContainsKey(point))//对于多个橱柜在同一个点上不进行重复的路径规划
 			{
-				if (path != null)
+				if (tileDic[point] == null)
 					keysMai.Add(materialShelfController.GetChild(i));
 			}
 			else//然后判断该点是否只有一个点，若有另外一个点则判断另外一个点的路径是否通

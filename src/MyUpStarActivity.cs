@@ -43,6 +43,9 @@ public class MyUpStarActivity : BaseUI, UIMgr.ILoadUIListener {
 
     public static bool isFirst = true;
 
+    private IEnumerator initDateRoutine;   //列表构建协程
+    private bool isInitDateDone;           //列表是否构建完毕
+
     protected override void OnInit() {
         base.OnInit();
         // The popups are requested only the first time this screen is registered. A second
@@ -147,6 +150,7 @@ public class MyUpStarActivity : BaseUI, UIMgr.ILoadUIListener {
         // list.
         drawingUpgradeTextContent.gameObject.AddComponent<GridActiveController>();
         drawingUpgradeBioContent.gameObject.AddComponent<GridActiveController>();
+        isInitDateDone = true;
     }
 
     public void Failure() {
@@ -156,7 +160,8 @@ public class MyUpStarActivity : BaseUI, UIMgr.ILoadUIListener {
     }
 
     private void Start() {
-        StartCoroutine(InitDate());
+        initDateRoutine = InitDate();
+        StartCoroutine(initDateRoutine);
     }
 
     private void Update() {
@@ -206,11 +211,17 @@ public class MyUpStarActivity : BaseUI, UIMgr.ILoadUIListener {
     private void OnEnable() {
         // Opening this screen moves the camera child 1000 units along local x and locks camera
         // movement. OnDisable puts both back, so the two methods must stay in step.
+        if (initDateRoutine != null && !isInitDateDone) {
+            StartCoroutine(initDateRoutine);
+        }
         GameObject.FindWithTag("CameraPoint").transform.GetChild(0).localPosition = new Vector3(1000, 0, -100);
         MyCameraCollerNew.Instance.IsCameraMove = false;
         MainInterfaceNew.Instance.AllButtonHide();
     }
     private void OnDisable() {
+        if (initDateRoutine != null && !isInitDateDone) {
+            StopCoroutine(initDateRoutine);
+        }
         GameObject.FindWithTag("CameraPoint").transform.GetChild(0).localPosition = new Vector3(0, 0, -100);
         MyCameraCollerNew.Instance.IsCameraMove = true;
         MainInterfaceNew.Instance.AllButtonShow();

@@ -463,6 +463,10 @@ public class MyUpStarActivity2018QualityActivity2018 : BaseUI, UIMgr.ILoadUIList
     /// </summary>
     private void Onclick()
     {
+        if (!isCanExecuteClickEvent)
+        {
+            return;
+        }
         //材料不管消耗够没的判断
         foreach (int key in materialDic.Keys)
         {

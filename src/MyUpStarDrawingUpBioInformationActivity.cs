@@ -355,6 +355,11 @@ public class MyUpStarDrawingUpBioInformationActivity : BaseUI, UIMgr.ILoadUIList
                 btn_ImproveQualityButton.transform.GetChild(2).gameObject.SetActive(true);
             }
         }
+        else
+        {
+            btn_ImproveQualityButton.interactable = false;
+            btn_ImproveQualityButton.transform.GetChild(2).gameObject.SetActive(true);
+        }
         // The drag lock is set again at the end in case anything in this method enabled dragging.
         MyUpStarActivity.DrawingUpgradeBioScroll.is_Drag = false;
     }

@@ -1015,6 +1015,7 @@ public class MyUpstartInformayionActivity2018 : BaseUI,UIMgr.ILoadUIListener
 			//让ID成为下一级
 			drawingIDList[indexSel] = drawingIDList[indexSel] + 1;
 			SqliteMethodImplementation.GetInstance().UpdateDrawingChip(drawingIDList[indexSel], Num, curNum, 0);
+			GetAttribute(myUpStartActivityItem.myOriginalStyleBiology.OriginalBiologyPartsID);
 			
 			//更新背景显示
 			//碎片信息显示调整

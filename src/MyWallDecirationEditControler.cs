@@ -174,7 +174,7 @@ public class MyWallDecirationEditControler : MonoBehaviour
     {
         int index = trans.GetSiblingIndex();
         // Rejects anchors whose span would straddle the corner between the two wall sides.
-        if (useGrideNum > 1 && index >= MyData.shopItemRow - (useGrideNum-1) && useGrideNum>1 && index<=MyData.shopItemRow-(useGrideNum-2))
+        if (useGrideNum > 1 && index >= MyData.shopItemRow - (useGrideNum-1) && useGrideNum>1 && index<=MyData.shopItemRow+(useGrideNum-2))
         {
             return;
         }

@@ -137,8 +137,8 @@ public class MyWallPaperControler : MonoBehaviour
 
         trans.GetComponent<MyWallPaperLinsten>().Cover(decorateID);
         lastTrans = trans;
-        // From here on needMoveTo holds a 0-based index, unlike the 1-based value Awake expects.
-        needMoveTo = index;
+        // needMoveTo holds the 1-based value Awake expects.
+        needMoveTo = index + 1;
     }
 
     private void BelongGrid(int index)
@@ -161,7 +161,7 @@ public class MyWallPaperControler : MonoBehaviour
 
         transform.GetChild(index).GetComponent<MyWallPaperLinsten>().Cover(decorateID);
         lastTrans = transform.GetChild(index);
-        needMoveTo = index;
+        needMoveTo = index + 1;
     }
 
     public void AddNextWall()
@@ -193,6 +193,7 @@ public class MyWallPaperControler : MonoBehaviour
             MyData.isChangeEdit = true;
             lastTrans = transform.GetChild(index + 1);
             lastGrid = index + 1;
+            needMoveTo = index + 2;
 
             MyEditActivity.gameObj = lastTrans.gameObject;
             MyWallPaperLinsten linstener = lastTrans.GetComponent<MyWallPaperLinsten>();

@@ -94,14 +94,14 @@ public class MyWallPaperLinsten : MonoBehaviour
         transform.GetChild(0).gameObject.SetActive(false);
     }
     /// <summary>
-    /// Saves the current ID as the previous one, then commits the wallpaper. ChangImg() without an
-    /// argument never uses the "_0" sprite for the edge tiles.
+    /// Saves the current ID as the previous one, then commits the wallpaper, with the "_0" sprite
+    /// on the edge tiles as Start draws them.
     /// </summary>
     public void ResetWall()
     {
         wallPaperIDPre = wallPaperID;
         WallPaperChangDefaultShader();
-        ChangImg();
+        ChangImg(MyDictionary.dicMyShopWallPaper[wallPaperID].decoratePrefabInScene);
         Sure();
     }
     /// <summary>

@@ -58,6 +58,7 @@ public class NpcStoriesMgr2018 : BaseUI, UIMgr.ILoadUIListener
     /// at most one action.
     /// </summary>
     bool isCanExecuteClickEvent = false;        // 按钮是否可以执行响应事件
+    Coroutine closeSetActiveCoroutine;
 
     #region 定义字符串
     private string str_NpcPortraitItem = "NpcStories_NpcPortraitItem";
@@ -261,7 +262,8 @@ public class NpcStoriesMgr2018 : BaseUI, UIMgr.ILoadUIListener
     // 打开界面的初始化显示
     void ShowInit()
     {
-        StopCoroutine(IeClose_SetActive());
+        if (closeSetActiveCoroutine != null)
+            StopCoroutine(closeSetActiveCoroutine);
         for (int i = 0; i < transform.childCount; i++)
         {
             // NpcItem存放在该处，关闭介绍界面时方便把 NpcItem 挪过来
@@ -340,7 +342,7 @@ public class NpcStoriesMgr2018 : BaseUI, UIMgr.ILoadUIListener
     {
         NpcStoriesManager.Instance.JudgeMainInterfaceRedHint();
         StartCoroutine(IeClose());
-        StartCoroutine(IeClose_SetActive());
+        closeSetActiveCoroutine = StartCoroutine(IeClose_SetActive());
         isCanExecuteClickEvent = false;
     }
 

@@ -652,20 +652,40 @@ public class OpenTenActivity : BaseUI, UIMgr.ILoadUIListener
                 if (materialActivityID <= 4)
                 {
                     int min = Convert.ToInt32(MyDictionary.dicMyValue[MyValue.Key_45].Split(new char[] { '|' })[1]);
-                    int max = Convert.ToInt32(MyDictionary.dicMyValue[MyValue.Key_45].Split(new char[] { '|' })[1]);
+                    int max = Convert.ToInt32(MyDictionary.dicMyValue[MyValue.Key_46].Split(new char[] { '|' })[1]) + 1;
 
+                    int positiveOrNegative = MyTools.GetNewNumber(2);
+                    int random2 = MyTools.GetNewNumber(max);
+                    if (positiveOrNegative == 0)
+                    {
+                        min = min - random2;
+                    }
+                    else
+                    {
+                        min = min + random2;
+                    }
                     GetMaterial(index, materialActivityID,
                                MyDictionary.dicLanguageTable[MyDictionary.dicMaterial[materialActivityID].MaterialTypeName]
-                               [MyData.LanguageID], min + max);
+                               [MyData.LanguageID], min);
                 }
                 else
                 {
                     int min = Convert.ToInt32(MyDictionary.dicMyValue[MyValue.Key_45].Split(new char[] { '|' })[2]);
-                    int max = Convert.ToInt32(MyDictionary.dicMyValue[MyValue.Key_45].Split(new char[] { '|' })[2]);
+                    int max = Convert.ToInt32(MyDictionary.dicMyValue[MyValue.Key_46].Split(new char[] { '|' })[2]) + 1;
 
+                    int positiveOrNegative = MyTools.GetNewNumber(2);
+                    int random2 = MyTools.GetNewNumber(max);
+                    if (positiveOrNegative == 0)
+                    {
+                        min = min - random2;
+                    }
+                    else
+                    {
+                        min = min + random2;
+                    }
                     GetMaterial(index, materialActivityID,
                                MyDictionary.dicLanguageTable[MyDictionary.dicMaterial[materialActivityID].MaterialTypeName]
-                               [MyData.LanguageID], min + max);
+                               [MyData.LanguageID], min);
                 }
 
             }

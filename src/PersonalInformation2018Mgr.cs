@@ -1012,9 +1012,9 @@ public class PersonalInformation2018Mgr:BaseUI,UIMgr.ILoadUIListener
 			personalInformation2018UI.PI_WomanButtonYesImage.SetActive (true);
 			MyData.player.Sex = "0";
 		}
-		// The first time Sex is changed, only the first-operation marker is recorded and the new
-		// value is not written to the player attributes; every later change is written. The
-		// in-memory Sex is updated either way.
+		// The first time Sex is changed, the first-operation marker is also recorded. The new
+		// value is written to the player attributes on every change, and the in-memory Sex is
+		// updated either way.
 		if (MyData.firsOperation.Contains ("Sex"))
 		{
 			Dictionary<string, object> dataValue = new Dictionary<string, object> ();
@@ -1023,6 +1023,9 @@ public class PersonalInformation2018Mgr:BaseUI,UIMgr.ILoadUIListener
 		}
 		else
 		{
+			Dictionary<string, object> dataValue = new Dictionary<string, object> ();
+			dataValue.Add ("sex", MyData.player.Sex);
+			SqliteMethodImplementation.GetInstance ().MyUpdatePlayerAttribute (dataValue);
 			SqliteMethodImplementation.GetInstance ().AddFirstOperation ("Sex");
 		}
 	}

@@ -45,8 +45,7 @@ public class PlayerUpLevelActivity : MonoBehaviour {
             // Destroying the popup fires OnDisable, which turns camera movement back on.
             Destroy(this.gameObject);
         });
-        // All reward IDs start at their "none" value, so only the shop branch below can run:
-        // ShopID is empty, not "0".
+        // All reward IDs start at their "none" value, so none of the reward branches below run.
         int DrawingID = 0;
         string ShopID = string.Empty;
         int GradeBioID = 0;
@@ -83,9 +82,8 @@ public class PlayerUpLevelActivity : MonoBehaviour {
 			}
 
         }
-        // A shelf reward shows when ShopID is anything but "0"; an empty or missing key fails the
-        // dictionary lookup.
-        if (!ShopID.Equals("0"))
+        // A shelf reward shows when ShopID is neither empty nor "0".
+        if (!string.IsNullOrEmpty(ShopID) && !ShopID.Equals("0"))
         {
             GameObject RewardGrid = MyPoolManager.instance.GetGameObj("PlayerUpgradeRewardGrid", trans_RewardContent);
             Image RewardImage = RewardGrid.transform.Find("Reward/RewardImage").GetComponent<Image>();

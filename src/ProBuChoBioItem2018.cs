@@ -598,10 +598,15 @@ public class ProBuChoBioItem2018 : ScrollView_ItemBase
         }
         else
         {
+            if (pauseStartTime == 0)
+            {
+                return;
+            }
             pauseEndTime = MyTools.GetCurrentTimeStamp();
             // The paused span is stored here and subtracted in the next Update. A negative span,
             // from the clock moving backward, is clamped to zero so the countdown never grows.
             backstageTime = Convert.ToInt32(pauseEndTime - pauseStartTime);
+            pauseStartTime = 0;
             if (backstageTime < 0)
             {
                 backstageTime = 0;

@@ -35,16 +35,19 @@ public class RankAwardActivity : BaseUI, UIMgr.ILoadUIListener {
     void Start() {
     }
 
+    private bool previousCameraMove = true;
+
     void OnEnable() {
+        previousCameraMove = MyCameraCollerNew.Instance.IsCameraMove;
         MyCameraCollerNew.Instance.IsCameraMove = false;
     }
 
     /// <summary>
-    /// Turns camera movement back on when the panel closes, even though the leaderboard underneath
-    /// turned it off. The leaderboard's own OnDisable does not run in that case.
+    /// Restores the camera movement state saved when the panel opened, so a leaderboard underneath
+    /// keeps it off. The leaderboard's own OnDisable does not run in that case.
     /// </summary>
     void OnDisable() {
-        MyCameraCollerNew.Instance.IsCameraMove = true;
+        MyCameraCollerNew.Instance.IsCameraMove = previousCameraMove;
     }
 
     void Update() {

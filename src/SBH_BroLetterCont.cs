@@ -215,11 +215,11 @@ public class SBH_BroLetterCont : SBH_ContBase
         // that were built; GetChild throws if none are left.
         foreach (int key in dicBroLetterItem.Keys)
         {
-            // childCount only grows when an item is placed; isFoundContainer stops a skipped item
-            // at a multiple of 12 from opening an empty page.
+            // childCount only grows when an item is placed; after the first page, a new page is
+            // opened only for an item that will be placed, so no empty page follows the last one.
             if (childCount % 12 == 0)
             {
-                if (!isFoundContainer)
+                if (!isFoundContainer && (currentContainerTrans == null || filterType == 0 || dicBroLetterItem[key].LetterType == filterType))
                 {
                     currentContainerTrans = myScrollContent.GetChild(contentCount++).GetChild(0);
                     currentContainerTrans.parent.gameObject.SetActive(true);

@@ -169,10 +169,11 @@ public class SBH_SisLetterCont : SBH_ContBase
         Transform curPage = null;
         foreach (var myKey in dicSisLetterItem.Keys)
         {
+            bool isMatch = filterType == 0 || dicSisLetterItem[myKey].LetterType == filterType;
             //控制page
             if (count % 12 == 0)
             {
-                if (!isCanNew)
+                if (!isCanNew && (curPage == null || isMatch))
                 {
                     // pageO must stay below the number of pages AddItem made. A filtered run never
                     // needs more pages than the unfiltered one.

@@ -129,9 +129,8 @@ public class SL_TaskChoBioItem2018 : MonoBehaviour
 			}
 			else if (i == 1)
 			{
-				// Experience always shows "0" here, even though the selection totals add
-				// BioAttribute[1].
-				BioIndentChoBioItemUI.ExpNumber.text = "0";
+				// Experience shows BioAttribute[1], the same value the selection totals add.
+				BioIndentChoBioItemUI.ExpNumber.text = bioAttribute[i].ToString();
 			}
 			else
 			{
@@ -405,7 +404,7 @@ public class SL_TaskChoBioItem2018 : MonoBehaviour
 			pauseEndTime = MyTools.GetCurrentTimeStamp();
 			// The timestamps are assumed to be in seconds. A negative gap from a clock change is
 			// clamped to 0 below.
-			backstageTime = System.Convert.ToInt32(pauseEndTime - pauseStartTime);
+			backstageTime = pauseStartTime == 0 ? 0 : System.Convert.ToInt32(pauseEndTime - pauseStartTime);
 			if (backstageTime < 0f)
 			{
 				backstageTime = 0f;

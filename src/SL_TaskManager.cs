@@ -84,18 +84,18 @@ public class SL_TaskManager : MonoBehaviour
 
     void FindSceneTransform()
     {
-        NpcPoint = GameObject.FindWithTag("NpcPoint").transform;
-        SL_NpcPoint = GameObject.FindWithTag("TaskNpcPoint").transform;
-        SceneBuild = GameObject.FindWithTag("SceneBuild").transform;
-        if (NpcPoint != null)
+        NpcPoint = GameObject.FindWithTag("NpcPoint")?.transform;
+        SL_NpcPoint = GameObject.FindWithTag("TaskNpcPoint")?.transform;
+        SceneBuild = GameObject.FindWithTag("SceneBuild")?.transform;
+        if (NpcPoint != null && SceneBuild != null)
         {
             Sister2018Trans = NpcPoint.Find("Sister2018");
             Brother2018Trans = NpcPoint.Find("Brother2018");
             if (MySceneX.instance != null) Robot2018Trans = MySceneX.instance.transform;
             //不是固有物体
             SceneDani2018Trans = NpcPoint.Find("SceneDani2018");
-            // SceneBuild is read only inside this check, so the search assumes SceneBuild exists
-            // whenever NpcPoint does.
+            // SceneBuild is read only inside this check, so the search waits until both NpcPoint
+            // and SceneBuild exist.
             SceneJuShuTrans = SceneBuild.Find("NPC_68_Obj");
         }
     }
@@ -1182,7 +1182,7 @@ public class SL_TaskManager : MonoBehaviour
                         UnityEngine.Object.Destroy(tempComponent);
                     }
                     //播放动画
-                    Animator animator = transform.GetChild(1).GetComponent<Animator>();
+                    Animator animator = taskNpcTrans.GetChild(1).GetComponent<Animator>();
                     animator.SetInteger("AnimState", 100);
                     //生物播放动画时需要走进陆地生物场景再删除物体
                     taskNpcTrans.SetParent(GameObject.FindWithTag("GameController").transform);

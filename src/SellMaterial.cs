@@ -36,7 +36,7 @@ public class SellMaterial : MonoBehaviour
         int wordplaceid = int.Parse(shelfID.Split('_')[1]);
         // materialName must hold exactly two IDs, normal then high-ranking, for the sprite names
         // to be built.
-        if (materialName.Length == 2)
+        if (materialName != null && materialName.Length == 2)
         {
             assetID_usualID = int.Parse(materialName[0]);
             assetID_HighRankingID = int.Parse(materialName[1]);
@@ -133,7 +133,7 @@ public class SellMaterial : MonoBehaviour
         // Shows the amount taken as a negative number over the shelf.
         transform.Find("MaterialSprite").GetChild(0).GetComponent<Text>().text = ((num) * -1) + "";
         transform.Find("MaterialSprite").GetComponent<Animation>().Play("sellMaterial");
-        Gold += MyDictionary.dicMaterial[assetID_usualID].MaterialPrice * usualMaterialNum;
+        Gold += MyDictionary.dicMaterial[assetID_usualID].MaterialPrice * num;
         // Persists the new stock and the running gold together under the "down" mode.
         SqliteMethodImplementation.GetInstance().UpdateshelfInfo(shelfID, usualMaterialNum, 0, 0, Gold, "down");
         int shopNum = 0;
@@ -171,7 +171,7 @@ public class SellMaterial : MonoBehaviour
         transform.Find("MaterialSprite").gameObject.SetActive(true);
         transform.Find("MaterialSprite").GetChild(0).GetComponent<Text>().text = ((num) * -1) + "";
         transform.Find("MaterialSprite").GetComponent<Animation>().Play("sellMaterial");
-        Gold += MyDictionary.dicMaterial[assetID_HighRankingID].MaterialPrice * highRankingMaterialNum;
+        Gold += MyDictionary.dicMaterial[assetID_HighRankingID].MaterialPrice * num;
         SqliteMethodImplementation.GetInstance().UpdateshelfInfo(shelfID, highRankingMaterialNum, 0, 0, Gold, "down");
         int wordplaceid = int.Parse(shelfID.Split('_')[1]);
 

@@ -57,7 +57,7 @@ public class ShopBiologyWalk : MySceneNpcControllerBase
 
 		BiologyWalkInit();
 
-		exitShopGridPoint = exitShopGridID/24+"_"+exitShopGridID;
+		exitShopGridPoint = exitShopGridID/24+"_"+exitShopGridID%24;
 		int targetX = System.Convert.ToInt32(exitShopGridPoint.Split('_')[0]);
 		int targetY = System.Convert.ToInt32(exitShopGridPoint.Split('_')[1]);
 		bioMovePath = MyAStar.AStarCount(currentX, currentY, targetX ,targetY);

@@ -68,8 +68,10 @@ public class ShoppingMoneyItemUI
             }
             else
             {
-                // Unlike the diamond branch, this does not reactivate the hint widgets, so a slot
-                // hidden once stays hidden on the gold page.
+                // Like the diamond branch, this reactivates the hint widgets, so a slot hidden once
+                // shows its hint again on the gold page.
+                CommodityHintText.gameObject.SetActive(true);
+                CommodityHintBg.gameObject.SetActive(true);
                 CommodityHintText.text = MyDictionary.dicLanguageTable[MyDictionary.dicBuyMoney[100 + index].othrtHint][MyData.LanguageID];
             }
             BuyGoldExpendButton.gameObject.SetActive(true);

@@ -18,7 +18,7 @@ public class SliderController : MonoBehaviour
 
     private void OnValueChanged(float value)
     {
-        // This assigns only the local parameter; the slider and txt are left unchanged.
-        value = MyPoolManager.currentPoint;
+        // Shows the slider's new value in txt.
+        txt.text = value.ToString();
     }
 }

@@ -662,6 +662,8 @@ public partial class SqliteMethodImplementation
 
         MyData.myEggPoolDrawingPicIDDB.Clear();
 
+        MyData.listEggPoolDrawingID.Clear();
+
 
         foreach (System.Collections.Generic.KeyValuePair<int, int> kv in MyData.sqliteDIC.dic_myEggPoolDrawing)
         {
@@ -684,7 +686,7 @@ public partial class SqliteMethodImplementation
             // Every card in the egg pool must also be in MyDictionary.dicDraw, or this lookup
             // throws KeyNotFoundException.
             MyData.myEggPoolDrawingPicIDDB.Add(MyDictionary.dicDraw[drawingID].DrawingPic);
-            // listEggPoolDrawingID is added to but not cleared here, unlike the other collections
+            // listEggPoolDrawingID is cleared above and rebuilt here, like the other collections
             // built in this method.
             MyData.listEggPoolDrawingID.Add(drawingID);
         }

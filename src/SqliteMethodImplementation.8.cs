@@ -646,9 +646,9 @@ public partial class SqliteMethodImplementation
         if (MyData.sqliteDIC.dic_myFriendInteraction.ContainsKey(playerID))
         {
             MyData.sqliteDIC.dic_myFriendInteraction[playerID].pickTrash = pickTrash;
-            MyData.sqliteDIC.dic_myFriendInteraction[playerID].heart = pickHeart;
+            MyData.sqliteDIC.dic_myFriendInteraction[playerID].giveHeart = pickHeart;
             MyData.sqliteDIC.dic_myFriendInteraction[playerID].like = like;
-            MyData.sqliteDIC.dic_myFriendInteraction[playerID].giveHeart = heart;
+            MyData.sqliteDIC.dic_myFriendInteraction[playerID].heart = heart;
         }
         else
         {
@@ -688,8 +688,8 @@ public partial class SqliteMethodImplementation
     /// <param name="like">初始化为0</param>
     public void FriendInteractionAdd(string playerID, int pickTrash = 0, int pickHeart = 0, int like = 0)
     {
-        // The insert lists four values; the fifth in-memory counter is always created as 0.
-        sqlStr = "insert into myFriendInteraction values('" + EscapeSqlText(playerID) + "'," + pickTrash + "," + pickHeart + "," + like + ")";
+        // The insert names all five columns; the fifth counter is always created as 0.
+        sqlStr = "insert into myFriendInteraction (playerID,pickTrash,pickHeart,like,giveHeart) values('" + EscapeSqlText(playerID) + "'," + pickTrash + "," + pickHeart + "," + like + ",0)";
         AddSqlStrQueue(sqlStr);
         if (!MyData.sqliteDIC.dic_myFriendInteraction.ContainsKey(playerID))
         {

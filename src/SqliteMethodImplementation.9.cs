@@ -238,14 +238,23 @@ public partial class SqliteMethodImplementation
         else//删除最早的，增加最新的
         {
 
-            // The first key the dictionary enumerates is taken as the earliest used. If the
+            // The entry with the smallest stored timestamp is taken as the earliest used, unless the
+            // new avatar is already in the history, in which case its own entry is replaced. If the
             // history is empty at this point, minImg stays empty, and the delete and remove match
             // nothing.
             string minImg = string.Empty;
-            foreach (string headimg in MyData.sqliteDIC.dic_myHeadlast.Keys)//获得最早使用的头像
+            long minTime = long.MaxValue;
+            foreach (KeyValuePair<string, long> headimg in MyData.sqliteDIC.dic_myHeadlast)//获得最早使用的头像
             {
-                minImg = headimg;
-                break;
+                if (headimg.Value < minTime)
+                {
+                    minTime = headimg.Value;
+                    minImg = headimg.Key;
+                }
+            }
+            if (MyData.sqliteDIC.dic_myHeadlast.ContainsKey(headImg))
+            {
+                minImg = headImg;
             }
 
             // The delete is queued before the insert, so the database sees the eviction before the
@@ -259,8 +268,8 @@ public partial class SqliteMethodImplementation
 
             sqlStr = "insert into myHeadlast values ('" + EscapeSql(headImg) + "'," + Timestamp + ")";
             AddSqlStrQueue(sqlStr);
-            // If the new avatar is already in the history, the insert is still queued, but the
-            // cache is left unchanged and the clash is logged.
+            // A new avatar already in the history had its own entry removed above, so it is
+            // added back here with the new time.
             if (!MyData.sqliteDIC.dic_myHeadlast.ContainsKey(headImg))
             {
                 MyData.sqliteDIC.dic_myHeadlast.Add(headImg, Timestamp);

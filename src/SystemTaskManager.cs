@@ -79,7 +79,8 @@ public class SystemTaskManager : MonoBehaviour
     /// </summary>
     void FindSceneTransform()
     {
-        Transform goTemp = GameObject.FindWithTag("WallDecoration").transform;
+        GameObject goTagged = GameObject.FindWithTag("WallDecoration");
+        Transform goTemp = goTagged != null ? goTagged.transform : null;
         if (goTemp != null)
         {
             taskTable = goTemp.Find("WallDecoration|wallDecoration_0_1");//传在导游手里的桌子，也就是展示任务的桌子

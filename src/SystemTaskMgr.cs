@@ -1306,6 +1306,7 @@ public class SystemTaskMgr : BaseUI, UIMgr.ILoadUIListener
             // The row is removed before the database update, so a throwing update still leaves the
             // list consistent.
             CommitFinishRemoveItem(currentIndex);
+            dicSystemTaskItemCont.Remove(taskID);
 
             //改变数据库中的值 表示已经完成任务
             try

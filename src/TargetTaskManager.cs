@@ -297,6 +297,11 @@ public class TargetTaskManager : MonoBehaviour
 	public void GetOneNewTargetTask(int id)
 	{
 		MyTargetTaskDB newTask = GetTargetTask_New (id);
+		if (newTask == null)
+		{
+			RefreshOneTargetTask (id);
+			return;
+		}
 
 		SqliteMethodImplementation.GetInstance ().UpdateMyTargetTaskDB_New (newTask);
 

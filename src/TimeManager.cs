@@ -147,6 +147,8 @@ public class TimeManager : MonoBehaviour
         {
             OtherMonth();
         }
+        SqliteMethodImplementation.GetInstance().UpdateAssetsNum("onLine", MyTools.GetCurrentTimeStamp());
+        UploadingData();
         GetCountDown_Day();
     }
 
@@ -260,7 +262,7 @@ public class TimeManager : MonoBehaviour
         else
         {
             pauseEndTime = MyTools.GetCurrentTimeStamp();
-            backstageTime =System.Convert.ToInt32( pauseEndTime - pauseStartTime);
+            backstageTime = pauseStartTime == 0 ? 0 : System.Convert.ToInt32( pauseEndTime - pauseStartTime);
             // A clock moved backwards would give a negative span. It is clamped so the countdown
             // is never extended.
             if (backstageTime < 0) { backstageTime = 0; }

@@ -501,11 +501,11 @@ public class TravelBusinessmanManager : MonoBehaviour
         }
         else
         {
-            priceVolume = MyTools.GetNewNumber(dicBusiness.CommodityPriceVolPerc) / 1000f + 1;
+            priceVolume = (MyTools.GetNewNumber(dicBusiness.CommodityPriceVolPerc) + 1) / 1000f;
             int random = MyTools.GetNewNumber(2);
             if (random == 0)
             {
-                priceVolume *= -1;
+                priceVolume *= 1;
             }
             else
             {
@@ -889,7 +889,7 @@ public class TravelBusinessmanManager : MonoBehaviour
             pauseEndTime = MyTools.GetCurrentTimeStamp();
             // The difference between wall-clock stamps is the time spent in the background. It is
             // clamped to 0 if the clock went backwards.
-            backstageTime = Convert.ToInt32(pauseEndTime - pauseStartTime);
+            backstageTime = pauseStartTime == 0 ? 0 : Convert.ToInt32(pauseEndTime - pauseStartTime);
             if (backstageTime < 0)
             {
                 backstageTime = 0;

@@ -32,11 +32,12 @@ public class UpStarListen : MonoBehaviour
         {
             bios.Add(bioArray[i]);
         }
-        // The array starts with every value false and the loop only writes false, so the first
-        // check never lights the dot.
+        // Each flag starts true for an owned biology and is cleared when any of its parts is
+        // below star level 4.
         bool[] isBio = new bool[bios.Count];
         for (int i = 0; i < bios.Count; i++)
         {
+            isBio[i] = true;
             string[] bioDraw = MyDictionary.dicMyOriginalStyleBiologyWithID[bios[i]].OriginalBiologyPartsID.Split('|'); ;
             for (int j = 0; j < bioDraw.Length; j++)
             {

@@ -70,8 +70,11 @@ public class WordFilter
                     // span becomes "******".
                     if (i > 0 && curr - end > filter_deep + 1)
                     {
-                        replace_loop = false;
-                        break;
+                        // Too far apart: search again from just after this first character.
+                        end = start;
+                        start = -1;
+                        i = -1;
+                        continue;
                     }
                    
                     end = curr;

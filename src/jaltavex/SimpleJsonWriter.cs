@@ -18,7 +18,8 @@ namespace jaltavex
                 if (WriteToString(json, out str))
                 {
                     // Parent folders are created first, so a first save into a new folder works.
-                    Directory.CreateDirectory(Path.GetDirectoryName(file_name));
+                    string dir = Path.GetDirectoryName(file_name);
+                    if (!string.IsNullOrEmpty(dir)) Directory.CreateDirectory(dir);
                     File.WriteAllText(file_name, str, Encoding.UTF8);
                     return true;
                 }

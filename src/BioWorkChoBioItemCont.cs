@@ -430,7 +430,7 @@ public class BioWorkChoBioItemCont : MonoBehaviour {
             // because Time.deltaTime does not count the paused time.
             pauseEndTime = MyTools.GetCurrentTimeStamp();
 
-            backstageTime = Convert.ToInt32((pauseEndTime - pauseStartTime));
+            backstageTime = pauseStartTime == 0 ? 0 : Convert.ToInt32((pauseEndTime - pauseStartTime));
             // If the clock or timestamp goes backwards, the gap is clamped to zero so that it
             // never adds recovery time.
             if (backstageTime < 0)

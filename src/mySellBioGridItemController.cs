@@ -497,7 +497,7 @@ public class mySellBioGridItemController : MonoBehaviour {
             pauseEndTime = MyTools.GetCurrentTimeStamp();
             // The pause length is converted to an int, so fractions are dropped. Update consumes
             // it on the next frame.
-            backstageTime = System.Convert.ToInt32(pauseEndTime - pauseStartTime);
+            backstageTime = pauseStartTime == 0 ? 0 : System.Convert.ToInt32(pauseEndTime - pauseStartTime);
         }
     }
 }

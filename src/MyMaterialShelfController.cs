@@ -388,20 +388,21 @@ public class MyMaterialShelfController : MonoBehaviour {
     void BelongGrid(Vector2 v2)
     {
         int index = 0;
+        bool found = false;
 
         // Dictionary order decides which scope is tested first. The loop stops at the first match.
-        // If no scope matches, index keeps the value from the last scope tested, because IsThis
-        // writes index before testing. The shelf then jumps to that border tile.
+        // If no scope matches, the shelf stays on the previous lastGrid.
         foreach (int key in myScope.Keys)
         {
             if (myScope[key].IsThis(v2, out index))
             {
+                found = true;
                 break;
             }
         }
         // Repeated moves inside the same tile are ignored before any clamping or obstacle check
         // runs.
-        if (index == lastGrid)
+        if (!found || index == lastGrid)
             return;
 
         index = PianyiDealWith(index);

@@ -49,6 +49,11 @@ public class MySceneBrother : MySceneNpcControllerBase
         mySkeletonAnimation.loop = true;
         animationName = "walk";
         isMove = true;
+
+        if (isTalk)
+        {
+            TalkHide();
+        }
     }
 
     protected override void FixedUpdate()

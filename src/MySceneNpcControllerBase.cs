@@ -91,11 +91,11 @@ public class MySceneNpcControllerBase : MonoBehaviour
 		pathTypeID = -1;
 		enterShopGridID = MyData.entyr_SuperMarket;
 		exitShopGridID = MyData.exit_SuperMarket;
-		// Grid keys are written as "index/24_index", e.g. grid 50 gives "2_50". The second part is
-		// the raw index, not the column, so this key does not match the "row_column" format the
-		// string overload of GetPointID reads back.
+		// The enter key is written as "index/24_index", e.g. grid 50 gives "2_50". The second part
+		// is the raw index, not the column, so this key does not match the "row_column" format the
+		// string overload of GetPointID reads back; the exit key is "row_column".
 		enterShopGridPoint = (enterShopGridID / 24) + "_" + enterShopGridID;
-		exitShopGridPoint = (exitShopGridID / 24) + "_" + exitShopGridID;
+		exitShopGridPoint = (exitShopGridID / 24) + "_" + exitShopGridID % 24;
 
 		// The GameObject name must be the numeric NPC id. A non-numeric name throws, and the id
 		// must exist in dicMyNpcDate.
@@ -175,7 +175,7 @@ public class MySceneNpcControllerBase : MonoBehaviour
         enterShopGridID = MyData.entyr_SuperMarket;
         exitShopGridID = MyData.exit_SuperMarket;
         enterShopGridPoint = (enterShopGridID / 24) + "_" + enterShopGridID;
-        exitShopGridPoint = (exitShopGridID / 24) + "_" + exitShopGridID;
+        exitShopGridPoint = (exitShopGridID / 24) + "_" + exitShopGridID % 24;
 
         // The path type is chosen only once, while it is still -1. Visitors get a random 1..5;
         // other NPCs use their configured type. Any value outside the five cases leaves both path
@@ -400,7 +400,7 @@ public class MySceneNpcControllerBase : MonoBehaviour
 	{
 
 		// Inverse of the string overload of GetPointID: 77 gives "3_5". The result differs from
-		// enterShopGridPoint/exitShopGridPoint for any index of 24 or more.
+		// enterShopGridPoint for any index of 24 or more.
 		int numOne = targetPoint / 24;
 		int numTwo = targetPoint % 24;
 

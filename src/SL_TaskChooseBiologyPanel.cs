@@ -54,9 +54,8 @@ public class SL_TaskChooseBiologyPanel : BaseUI, UIMgr.ILoadUIListener
     public int CurrentExpNum//当前选择宠物可获得的经验值
     {
         get { return currentExpNum; }
-        // The label is set to "0" whatever value is assigned; the stored value is still what
-        // Commit passes on as the exp reward.
-        set { currentExpNum = value; SL_TaskChoBioUI.ExpNumber.text = "0"; }
+        // The label shows the stored value, which Commit passes on as the exp reward.
+        set { currentExpNum = value; SL_TaskChoBioUI.ExpNumber.text = currentExpNum.ToString(); }
     }
 
     public MySL_TaskCommitDemand mySL_TaskCommitDemand;

@@ -127,14 +127,14 @@ namespace Game.Tests
             Assert.Equal(pic, MyData.player.PlayerPic);
             Assert.Equal(pic, LastSent<proto.RequestUser.UpdateUserMsg>().playerPic);
 
-            for (int i = 0; i < 2; i++) // the first change only records the first operation, the second is saved
+            for (int i = 0; i < 2; i++) // the first change also records the first operation; each change is saved
             {
                 string sex = MyData.player.Sex == "1" ? "0" : "1";
                 Click(sex == "1" ? "PI_PersonalInforPanel/ManButton" : "PI_PersonalInforPanel/WomanButton", 0.5f);
                 Click("RenameGender/OKButton", 0.5f);
                 Assert.Equal(sex, MyData.player.Sex);
+                Assert.Equal(sex, LastSent<proto.RequestUser.UpdateUserMsg>().sex);
             }
-            Assert.Equal(MyData.player.Sex, LastSent<proto.RequestUser.UpdateUserMsg>().sex);
 
             Click("PI_PersonalInforPanel/WriteSignatureButton", 0.5f);
             Type("InputFieldPanel/InputField", "Open every day");

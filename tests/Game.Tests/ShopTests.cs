@@ -206,6 +206,7 @@ namespace Game.Tests
             Assert.True(EarningsContrller.gold >= sold * MyDictionary.dicMaterial[1].MaterialPrice); // and any creature sold while away
             Assert.True(MyCheckstand.instance.gold >= cashier + EarningsContrller.gold);
             Assert.Contains("GoldNumber \"" + MyCheckstand.instance.gold + "\"", fx.Game.Run("show OrnamentShop|ornament_10001_1"));
+            Assert.Equal(MyCheckstand.instance.gold, MyData.dicMySingleData["checkstand"]); // and saved, not only shown
         }
 
         [Fact]

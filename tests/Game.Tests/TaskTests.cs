@@ -88,6 +88,23 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void ADayThatTurnsWhileTheGameIsOpenDoesNotTurnAgainAtTheNextStart()
+        {
+            AtGrade(3, () =>
+            {
+                Db.UpdateAssetsNum("onLine", MyTools.GetCurrentTimeStamp() - 86400); // the game was started yesterday
+                TimeManager.instance.surplusTime_NewDay = 0; // and stays open until the day turns
+                fx.Game.Wait(1);
+                TargetTaskManager.instance.UpdateCurrentFinishedTTNumber(); // a daily task claimed on the new day
+                TimeManager.instance.InitDate(); // the game starts again the same day (the login's day check)
+                Click("DailyTaskButton");
+                string shown = fx.Game.Run("show DailyTask_TopHint");
+                Click("TargetTask/CloseButton");
+                Assert.Contains("\"Tasks done: 1\"", shown); // the day's count is kept
+            });
+        }
+
+        [Fact]
         public void DailyTasksOpenAtTheirLevelAndASlotRefreshes()
         {
             string output = GameFixture.RunHost(

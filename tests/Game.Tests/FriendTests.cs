@@ -247,6 +247,10 @@ namespace Game.Tests
             Assert.Equal("", fx.Game.Run("tap " + heart.transform.parent.name + "/" + heart.name));
             Assert.Equal(friendship + 1, MyData.player.Friendship);
             GoHome();
+            OtherPlayer("j21tidy2", 2, Befriends("j21tidy2")); // a new friend: opening the list reloads the day's interactions
+            Visit("j21tidy");
+            Assert.DoesNotContain(GameObject.FindWithTag("SceneGoods").transform.Cast<Transform>().Select(t => t.name), n => n.StartsWith("FriendLove_")); // picked today
+            GoHome();
         }
 
         [Fact]

@@ -86,6 +86,7 @@ namespace Game.Tests
             string b = AddCreature("HomeB", "2101,2201,2301,2501,2601");
             string s = AddCreature("HomeS", "3101,3201,3301,3501,3601", MyBiologyHomeBioState.Sell);
             string r = AddCreature("HomeR", "1102,1202,1302,1502,1602", MyBiologyHomeBioState.Restore, MyTools.GetCurrentTimeStamp() + 600);
+            string w = AddCreature("HomeW", "1101,1201,1301,1501,1601", MyBiologyHomeBioState.Restore, MyTools.GetCurrentTimeStamp() + 10);
             int count = Db.GetAllMyBiologyHomeBio().Count;
             fx.Game.Run("click BiologyHomeButton");
             fx.Game.Wait(1);
@@ -114,6 +115,8 @@ namespace Game.Tests
             Assert.False(content.Find(a).gameObject.activeSelf);
             Click("BiologyHome2018", "StateFilterOpenButton");
             Click("BiologyHome2018", "AllButton");
+            fx.Game.Wait(10); // hidden by the filter and shown again, a recovering creature still comes to rest
+            Assert.Equal(MyBiologyHomeBioState.Rest, MyData.sqliteDIC.dic_myBiologyHome[w].BiologyState);
 
             Click(content.Find(b + "/" + b).gameObject);
             Click("HomeBiologyInfor2018", "DestroyButton");
@@ -123,7 +126,7 @@ namespace Game.Tests
             Click("BiologyHome2018", "CloseButton");
             fx.Game.Wait(0.5f);
             Assert.Null(Host.Game.Find("BiologyHome2018"));
-            foreach (string id in new[] { a, s, r }) Db.DeleteOneMyBiologyHomeBiology(id);
+            foreach (string id in new[] { a, s, r, w }) Db.DeleteOneMyBiologyHomeBiology(id);
         }
 
         [Fact]

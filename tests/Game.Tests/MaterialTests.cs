@@ -168,6 +168,40 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void AMaterialOrderShortOfGoodsIsPaidOnceTheyAreGatheredAndAnotherOrderIsCommitted()
+        {
+            ReachGrade(3);
+            Assert.Equal("", fx.Game.Run("tap IndentTask"));
+            fx.Game.Wait(1);
+            var slots = Host.Game.Find("IndentTaskPrefab2018").GetComponentsInChildren<IndentTaskNpcItemCont2018>().Where(s => s.IndentTaskType == 0).ToList();
+            foreach (var s in slots.Where(s => s.CountDown > 0)) // a waiting order comes at once, for diamonds
+            {
+                Click(s.gameObject);
+                MyData.player.Diamond = System.Math.Max(MyData.player.Diamond, 100);
+                Click("IndentTaskPrefab2018", "ImmediatelyBtn");
+            }
+            // two orders, the first one's goods leaving the second short
+            var (a, b) = (from x in slots from y in slots where x != y && y.MatIndent_DataBase.DicMaterialDemand
+                .Any(p => p.Value > x.MatIndent_DataBase.DicMaterialDemand.GetValueOrDefault(p.Key)) select (x, y)).First();
+            CloseOrders();
+            SetOrderedMaterials(n => 0);
+            foreach (var p in a.MatIndent_DataBase.DicMaterialDemand) Db.UpdateMyMaterialNum(p.Key, p.Value);
+            OpenOrders();
+            Assert.False(b.IsCanFinishTask);
+
+            // the second order's goods are gathered while the orders are open
+            foreach (var p in b.MatIndent_DataBase.DicMaterialDemand) Db.UpdateMyMaterialNum(p.Key, MyData.dicMyMaterialsDB[p.Key] + p.Value);
+            Click(a.gameObject);
+            Click("IndentTaskPrefab2018", "CommitTaskBtn");
+            int gold = MyData.player.Gold;
+            Indent_MatIndent_DataBase order = b.MatIndent_DataBase;
+            Click(b.gameObject);
+            Click("IndentTaskPrefab2018", "CommitTaskBtn");
+            Assert.Equal(gold + order.GoldNum, MyData.player.Gold);
+            CloseOrders();
+        }
+
+        [Fact]
         public void CreatureOrderWithoutAFittingCreatureSaysRequirementsNotMet()
         {
             IndentTaskNpcItemCont2018 slot = OpenCreatureOrder();

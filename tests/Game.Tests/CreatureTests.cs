@@ -7,7 +7,7 @@ using StandIn = UnityEngine.StandIn.Player;
 
 namespace Game.Tests
 {
-    /// <summary>Creatures (jobs C1-C6): the home, its expansion, the DIY house, the manual, the production line.</summary>
+    /// <summary>Creatures: the home, its expansion, the DIY house, the manual, the production line.</summary>
     [Collection("game")]
     public class CreatureTests
     {

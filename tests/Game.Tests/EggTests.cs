@@ -7,7 +7,7 @@ using StandIn = UnityEngine.StandIn.Player;
 
 namespace Game.Tests
 {
-    /// <summary>Eggs, drawings and the wishing tree (issue 17, jobs D1-D5).</summary>
+    /// <summary>Eggs, drawings and the wishing tree.</summary>
     [Collection("game")]
     public class EggTests
     {

@@ -11,7 +11,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    /// <summary>Start and login jobs (A1-A5): each runs the host from its start against a server of its own.</summary>
+    /// <summary>Start and login jobs: each runs the host from its start against a server of its own.</summary>
     [Collection("game")]
     public class LoginTests
     {

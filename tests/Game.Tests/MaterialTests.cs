@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    /// <summary>Materials, orders and merchants (jobs E1-E6).</summary>
+    /// <summary>Materials, orders and merchants.</summary>
     [Collection("game")]
     public class MaterialTests
     {

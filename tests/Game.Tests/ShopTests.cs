@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    /// <summary>The main screen and the shop scene (jobs B1-B16).</summary>
+    /// <summary>The main screen and the shop scene.</summary>
     [Collection("game")]
     public class ShopTests
     {
@@ -307,7 +307,7 @@ namespace Game.Tests
         [Fact]
         public void AnOrnamentIsBoughtPlacedTurnedStoredAndSold()
         {
-            // buy (B11) from the editor's own shop: the shop hands over to one editor, whose OK pays and places
+            // buy from the editor's own shop: the shop hands over to one editor, whose OK pays and places
             MyShopDecorate_Ornament ornament = MyDictionary.dicMyShopOrnament["ornament_1"];
             int gold = MyData.player.Gold = Math.Max(MyData.player.Gold, ornament.decorateCostNum);
             var before = MyData.sqliteDIC.dic_shop_ornament.Keys.ToList();
@@ -330,7 +330,7 @@ namespace Game.Tests
             GameObject placed = Host.Game.Find("Ornament/OrnamentShop|ornament_1_" + key);
             Assert.NotNull(placed);
 
-            // edit the layout (B10): a stocked shelf stays, the ornament turns and goes to the warehouse
+            // edit the layout: a stocked shelf stays, the ornament turns and goes to the warehouse
             StockWood(2);
             int stored = MyData.sqliteDIC.dic_myDecorateWarehouse_ornament.TryGetValue("ornament_1", out int n) ? n : 0;
             fx.Game.Run("click SiteEditorButton");
@@ -358,7 +358,7 @@ namespace Game.Tests
             fx.Game.Wait(0.5f);
             ClearMaterialShelf();
 
-            // sell it from the decoration warehouse (B12)
+            // sell it from the decoration warehouse
             gold = MyData.player.Gold;
             fx.Game.Run("click ShopButton");
             fx.Game.Run("click ShopPrefab2018/DecorateWarehouse");
@@ -423,7 +423,7 @@ namespace Game.Tests
             Assert.Equal(MyProductionBuildingState.Build, MyData.sqliteDIC.dic_myProductionBuilding[id].BuildingState);
             ProductionBuildingNew building = GameObject.FindWithTag("sceneProductionBuild").GetComponentsInChildren<ProductionBuildingNew>().Single(b => b.BuildingID == id);
 
-            // run it (B15): still building, a tap tells the time left; diamonds finish it; a tap then opens it
+            // run it: still building, a tap tells the time left; diamonds finish it; a tap then opens it
             string path = Host.Game.FullPath(building.transform);
             Tap(path, () => WaitOpenHint.LastText != "金币不足");
             int diamonds = MyData.player.Diamond = Math.Max(MyData.player.Diamond, 100);
@@ -437,7 +437,7 @@ namespace Game.Tests
             Assert.Null(Host.Game.Find(MyUIName.buildInforShowPrefabNew));
         }
 
-        /// <summary>Buys workshop noID and builds it at once with diamonds, as B14 does.</summary>
+        /// <summary>Buys workshop noID and builds it at once with diamonds, as AWorkshopIsBoughtBuiltAtOnceWithDiamondsAndOpened does.</summary>
         ProductionBuildingNew Workshop(int noID)
         {
             MyData.player.Gold = Math.Max(MyData.player.Gold, MyDictionary.dicShopBuild.Values.First(b => b.noID == noID).costMoney[0]);

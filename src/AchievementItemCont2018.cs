@@ -372,7 +372,7 @@ public class AchievementItemCont2018 : MonoBehaviour {
             return;
         }
         AchievementManager.Instance.UpdateOneAchLevel(achId);
-        MyTools.SaveDataBase_SystemTask(21, 1, -1);
+        MyTools.SaveDataBase_SystemTask(Task_EventType.Achievement, 1, -1);
     }
 
     /// <summary>

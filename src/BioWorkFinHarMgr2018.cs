@@ -272,16 +272,16 @@ public class BioWorkFinHarMgr2018 : MonoBehaviour
     void HarvestUpdateDataBase()
     {
         //通过关卡任务更新任务
-        MyTools.SaveDataBase_SLTask(16, mySmallArea2018.SmallAreaID, 1);
+        MyTools.SaveDataBase_SLTask(Task_EventType.Work, mySmallArea2018.SmallAreaID, 1);
 
         //目标任务
-        MyTools.SaveDataBase_TargetTask(16, 1);
+        MyTools.SaveDataBase_TargetTask(Task_EventType.Work, 1);
 
         //系统任务
-        MyTools.SaveDataBase_SystemTask(16, 1);
+        MyTools.SaveDataBase_SystemTask(Task_EventType.Work, 1);
 
         //区域任务
-        MyTools.SaveDataBase_SystemTask(16, 1, mySmallArea2018.SmallAreaID);
+        MyTools.SaveDataBase_SystemTask(Task_EventType.Work, 1, mySmallArea2018.SmallAreaID);
         //成就
         MyTools.SaveDataBase_Achievement(AchievementType.BiologyWork.ToString(), 1);
 

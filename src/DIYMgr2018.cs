@@ -1169,9 +1169,9 @@ public class DIYMgr2018 :BaseUI, UIMgr.ILoadUIListener
             // bodies (-1) and once for this body type.
             SqliteMethodImplementation.GetInstance().AddDrawingManual(biologyName, curChooseDoneID, biologyParts, Velbeno_Tools.Util.GetCurrentTimeStamp());
             MyTools.SaveDataBase_Achievement(AchievementType.Design.ToString(), 1, 0, 0);
-            MyTools.SaveDataBase_SystemTask(5, 1, -1);
-            MyTools.SaveDataBase_SystemTask(5, 1, curChooseDoneID);
-            MyTools.SaveDataBase_TargetTask(5, 1, -1);
+            MyTools.SaveDataBase_SystemTask(Task_EventType.Design, 1, -1);
+            MyTools.SaveDataBase_SystemTask(Task_EventType.Design, 1, curChooseDoneID);
+            MyTools.SaveDataBase_TargetTask(Task_EventType.Design, 1, -1);
 
             // The count is raised locally, not read again from the database.
             currentManualNumber++;

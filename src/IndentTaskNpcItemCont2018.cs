@@ -662,15 +662,15 @@ public class IndentTaskNpcItemCont2018 : MonoBehaviour
             MyIndentTaskMgr2018.Instance.GoldAndExpAnim(matIndent_DataBase.GoldNum, matIndent_DataBase.DiamondNum, matIndent_DataBase.ExpNum);
 
             MyTools.SaveDataBase_Achievement(AchievementType.FinishIndentTask.ToString(), 1, 1, 0);
-            MyTools.SaveDataBase_TargetTask(13, 1, -1);
-            MyTools.SaveDataBase_SystemTask(13, 1, -1);
+            MyTools.SaveDataBase_TargetTask(Task_EventType.IndentMaterial, 1, -1);
+            MyTools.SaveDataBase_SystemTask(Task_EventType.IndentMaterial, 1, -1);
         }
         else
         {
             MyIndentTaskMgr2018.Instance.GoldAndExpAnim(goldNum, diamondNum, expNum);
 
             MyTools.SaveDataBase_Achievement(AchievementType.FinishIndentTask.ToString(), 1, 2, 0);
-            MyTools.SaveDataBase_SLTask(14, bioIndent_DataBase.NpcID, 1);
+            MyTools.SaveDataBase_SLTask(Task_EventType.IndentBiology, bioIndent_DataBase.NpcID, 1);
             MyTools.SaveDataBase_SystemTask(13, 1, -1);
         }
 

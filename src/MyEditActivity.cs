@@ -3064,7 +3064,7 @@ public class MyEditActivity : BaseUI, UIMgr.ILoadUIListener
 		// 3 + 2 = 5.
 		int idMy = (id - 1) * 3 + (buildIndex + 1);
 		//完成引导任务
-		MyTools.SaveDataBase_SystemTask(8, 1, idMy);
+		MyTools.SaveDataBase_SystemTask(Task_EventType.ShoppingBuiling, 1, idMy);
 		//更新数据库
 		SqliteMethodImplementation.GetInstance().AddOneMyProductionBuilding(idMy, id, MyBuildController.instance.lastGrid, 1);
 		//更新UI
@@ -3169,28 +3169,28 @@ public class MyEditActivity : BaseUI, UIMgr.ILoadUIListener
 		{
 			case 1:
 				SqliteMethodImplementation.GetInstance().UpdateAssetsNum("shelfTotalNum_1", MyData.dicMySingleData["shelfTotalNum_1"] + 1);
-				MyTools.SaveDataBase_SystemTask(10, 1, shelfType);
-				MyTools.SaveDataBase_SystemTask(27, 1, MyTools.MaterialShelfIDChangeStringToInt(matShelfID));
+				MyTools.SaveDataBase_SystemTask(Task_EventType.ShoppingMaterialShelf, 1, shelfType);
+				MyTools.SaveDataBase_SystemTask(Task_EventType.ShoppingMaterialShelf_One, 1, MyTools.MaterialShelfIDChangeStringToInt(matShelfID));
 				break;
 			case 2:
 				SqliteMethodImplementation.GetInstance().UpdateAssetsNum("shelfTotalNum_2", MyData.dicMySingleData["shelfTotalNum_2"] + 1);
-				MyTools.SaveDataBase_SystemTask(10, 1, shelfType);
-				MyTools.SaveDataBase_SystemTask(27, 1, MyTools.MaterialShelfIDChangeStringToInt(matShelfID));
+				MyTools.SaveDataBase_SystemTask(Task_EventType.ShoppingMaterialShelf, 1, shelfType);
+				MyTools.SaveDataBase_SystemTask(Task_EventType.ShoppingMaterialShelf_One, 1, MyTools.MaterialShelfIDChangeStringToInt(matShelfID));
 				break;
 			case 3:
 				SqliteMethodImplementation.GetInstance().UpdateAssetsNum("shelfTotalNum_3", MyData.dicMySingleData["shelfTotalNum_3"] + 1);
-				MyTools.SaveDataBase_SystemTask(10, 1, shelfType);
-				MyTools.SaveDataBase_SystemTask(27, 1, MyTools.MaterialShelfIDChangeStringToInt(matShelfID));
+				MyTools.SaveDataBase_SystemTask(Task_EventType.ShoppingMaterialShelf, 1, shelfType);
+				MyTools.SaveDataBase_SystemTask(Task_EventType.ShoppingMaterialShelf_One, 1, MyTools.MaterialShelfIDChangeStringToInt(matShelfID));
 				break;
 			case 4:
 				SqliteMethodImplementation.GetInstance().UpdateAssetsNum("shelfTotalNum_4", MyData.dicMySingleData["shelfTotalNum_4"] + 1);
-				MyTools.SaveDataBase_SystemTask(10, 1, shelfType);
-				MyTools.SaveDataBase_SystemTask(27, 1, MyTools.MaterialShelfIDChangeStringToInt(matShelfID));
+				MyTools.SaveDataBase_SystemTask(Task_EventType.ShoppingMaterialShelf, 1, shelfType);
+				MyTools.SaveDataBase_SystemTask(Task_EventType.ShoppingMaterialShelf_One, 1, MyTools.MaterialShelfIDChangeStringToInt(matShelfID));
 				break;
 			case 5:
 				SqliteMethodImplementation.GetInstance().UpdateAssetsNum("shelfTotalNum_5", MyData.dicMySingleData["shelfTotalNum_5"] + 1);
-				MyTools.SaveDataBase_SystemTask(20, 1, -1);
-				MyTools.SaveDataBase_SystemTask(28, 1, bioShelfID);
+				MyTools.SaveDataBase_SystemTask(Task_EventType.ShoppingBiologyShelf, 1, -1);
+				MyTools.SaveDataBase_SystemTask(Task_EventType.ShoppingBiologyShelf_One, 1, bioShelfID);
 
 				break;
 		}
@@ -3528,7 +3528,7 @@ public class MyEditActivity : BaseUI, UIMgr.ILoadUIListener
 		MyData.player.Popularity = peopleValue;
 		MyGDEController.ChangePopularity();
 		MainInterfaceNew.Instance.Synchronize();
-		MyTools.SaveDataBase_SystemTask(18, MyData.player.Popularity, -1);
+		MyTools.SaveDataBase_SystemTask(Task_EventType.Popularity, MyData.player.Popularity, -1);
 		MyTools.SaveDataBase_Achievement(AchievementType.Popularity.ToString(), MyData.player.Popularity, 0, 1);
 
 		DraribexBack();

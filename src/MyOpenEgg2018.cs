@@ -436,10 +436,10 @@ public class MyOpenEgg2018 : BaseUI, UIMgr.ILoadUIListener {
     }
 
     void SaveTaskDataBase(int poolID) {
-        MyTools.SaveDataBase_SystemTask(11, 1, -1);
-        MyTools.SaveDataBase_SystemTask(11, 1, 4);
+        MyTools.SaveDataBase_SystemTask(Task_EventType.Gashapon, 1, -1);
+        MyTools.SaveDataBase_SystemTask(Task_EventType.Gashapon, 1, 4);
 
-        MyTools.SaveDataBase_TargetTask(11, 1, -1);
+        MyTools.SaveDataBase_TargetTask(Task_EventType.Gashapon, 1, -1);
 
         MyTools.SaveMyGaEventType_One(GaEventType.Num_DailyEggs, 1);
 

@@ -204,7 +204,7 @@ public class MySceneBrother : MySceneNpcControllerBase
 
     public override void TalkShow()
     {
-        MyTools.SaveDataBase_TargetTask(3, 1);
+        MyTools.SaveDataBase_TargetTask(Task_EventType.Talk, 1);
         int count = Random.Range(0, MyDictionary.dicSisterBrotherTalk[sisterBrotherTalkID].Count);
         string s = MyDictionary.dicSisterBrotherTalk[sisterBrotherTalkID][count];
         npcTopHint.TalkText.text = s;

@@ -54,7 +54,7 @@ public class MySceneDani : MySceneNpcControllerBase
 
     public override void TalkShow()
     {
-        MyTools.SaveDataBase_TargetTask(3, 1);
+        MyTools.SaveDataBase_TargetTask(Task_EventType.Talk, 1);
         if (MyDictionary.dicTalk.ContainsKey(npcID))
         {
             // The first talk starts at an index from GetNewNumber; after that the lines cycle in

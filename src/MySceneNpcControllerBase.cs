@@ -314,7 +314,7 @@ public class MySceneNpcControllerBase : MonoBehaviour
 	}
 
 	public virtual void TalkShow(){
-		MyTools.SaveDataBase_TargetTask (3, 1, -1);
+		MyTools.SaveDataBase_TargetTask (Task_EventType.Talk, 1, -1);
 
 		if (MyDictionary.dicTalk.ContainsKey(npcID)) {
             // The first talk starts at a random line; later talks step through the lines in order,

@@ -505,7 +505,7 @@ public class MySceneShopScriptInit : MonoBehaviour {
 		}
 		MyData.extendID++;
 		SqliteMethodImplementation.GetInstance().UpdateAssetsNum("expandLevel",MyData.extendID);
-		MyTools.SaveDataBase_SystemTask(26,MyData.extendID,1);
+		MyTools.SaveDataBase_SystemTask(Task_EventType.ShopExtend,MyData.extendID,1);
 		// The new size is committed only after the tiles and walls have been built from the old
 		// and new counts.
 		MyData.shopItemRow = MyData.shopItemRow_New;

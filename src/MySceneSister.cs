@@ -235,7 +235,7 @@ public class MySceneSister : MySceneNpcControllerBase
 
 	public override void TalkShow()
 	{
-		MyTools.SaveDataBase_TargetTask(3, 1, -1);
+		MyTools.SaveDataBase_TargetTask(Task_EventType.Talk, 1, -1);
 
 		//获取显示文本
 		int num = Random.Range(0,MyDictionary.dicSisterBrotherTalk[sisterBrotherTalkID].Count);

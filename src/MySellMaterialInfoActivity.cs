@@ -376,7 +376,7 @@ public class MySellMaterialInfoActivity : MonoBehaviour
         // to the target task with these arguments.
         if (chushicangku > kucun)//判断仓库剩余量
         {
-            MyTools.SaveDataBase_TargetTask(17, 1,-1);
+            MyTools.SaveDataBase_TargetTask(Task_EventType.Refill, 1,-1);
         }
         SqliteMethodImplementation.GetInstance().UpdateMyMaterialNum(materialID, kucun);//修改材料数量
 

@@ -217,7 +217,7 @@ public class MySellMaterialScript : MonoBehaviour
     void SaveTaskDataBase(int num)
     {
         MyTools.SaveDataBase_TargetTask((int)MyTargetType.卖货, num, -1);
-        MyTools.SaveDataBase_SystemTask(4, num, materialDB.CurrentMaterialID);
+        MyTools.SaveDataBase_SystemTask(Task_EventType.SellMaterail, num, materialDB.CurrentMaterialID);
         MyTools.SaveDataBase_SLTask((int)SLType.CompleteSaleMaterial_4, materialDB.CurrentMaterialID, num);
         MyTools.SaveDataBase_Achievement(AchievementType.SellMaterial.ToString(), num, materialDB.CurrentMaterialID, 0);
     }

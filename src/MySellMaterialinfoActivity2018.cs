@@ -511,7 +511,7 @@ public class MySellMaterialinfoActivity2018 : BaseUI, UIMgr.ILoadUIListener
             // Only an increase over the opening quantity counts toward task 17.
             if (num > lastNum)
             {
-                MyTools.SaveDataBase_TargetTask(17, 1, -1);
+                MyTools.SaveDataBase_TargetTask(Task_EventType.Refill, 1, -1);
             }
             Close(true);
             isCanExecuteClickEvent = false;
@@ -612,7 +612,7 @@ public class MySellMaterialinfoActivity2018 : BaseUI, UIMgr.ILoadUIListener
             mySellMaterialScript.FFlushDataShow();
             if (num > lastNum)
             {
-                MyTools.SaveDataBase_TargetTask(17, 1, -1);
+                MyTools.SaveDataBase_TargetTask(Task_EventType.Refill, 1, -1);
             }
             Close(true);
             isCanExecuteClickEvent = false;

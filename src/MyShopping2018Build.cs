@@ -471,7 +471,7 @@ public class MyShopping2018Build : MonoBehaviour
         int location = MyDictionary.dicBuildPoint[productID];
 
         //主界面出现小红点
-        MyTools.SaveDataBase_SystemTask(8, 1, productID);
+        MyTools.SaveDataBase_SystemTask(Task_EventType.ShoppingBuiling, 1, productID);
 
         //把数据加入数据库
         SqliteMethodImplementation.GetInstance().AddOneMyProductionBuilding(productID, shopBuild.noID, location, 1);

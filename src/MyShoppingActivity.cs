@@ -1711,7 +1711,7 @@ public class MyShoppingActivity : BaseUI, UIMgr.ILoadUIListener
         SqliteMethodImplementation.GetInstance().AddOneMyProductionBuilding(System.Convert.ToInt32(shopGoodsController.id), shopGoodsController.shop_buildingNumberID, place_Build_Point[BuildCount],0);
         // Reports progress to the system task with arguments 8 and 1, passing the new building's
         // id.
-        MyTools.SaveDataBase_SystemTask(8, 1, System.Convert.ToInt32(shopGoodsController.id));
+        MyTools.SaveDataBase_SystemTask(Task_EventType.ShoppingBuiling, 1, System.Convert.ToInt32(shopGoodsController.id));
 
         shopGoodsController.haveNumber++;
         // 3 matches the three-id stride: a fourth copy would take the next type's first id.

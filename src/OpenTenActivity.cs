@@ -1291,9 +1291,9 @@ public class OpenTenActivity : BaseUI, UIMgr.ILoadUIListener
         MyTools.SaveDataBase_Achievement(AchievementType.BuyEgg.ToString(), 10, poolID + 1);
         MyTools.SaveMyGaEventType_One(GaEventType.Num_DailyEggs, 10);
 
-        MyTools.SaveDataBase_SystemTask(11, 1, 4);
-        MyTools.SaveDataBase_TargetTask(11, 10);
-        MyTools.SaveDataBase_SystemTask(11, 10);
+        MyTools.SaveDataBase_SystemTask(Task_EventType.Gashapon, 1, 4);
+        MyTools.SaveDataBase_TargetTask(Task_EventType.Gashapon, 10);
+        MyTools.SaveDataBase_SystemTask(Task_EventType.Gashapon, 10);
 
         yield return null;
     }

@@ -1253,7 +1253,7 @@ public class SL_TaskManager : MonoBehaviour
         // The name must stay "Collect_<event>", because the event ID is read from index 1 to count
         // progress for type 25.
         string[] names = goods.name.Split('_');
-        MyTools.SaveDataBase_SLTask(25, Convert.ToInt32(names[1]), 1);
+        MyTools.SaveDataBase_SLTask(Task_EventType.Pick, Convert.ToInt32(names[1]), 1);
         UnityEngine.Object.Destroy(goods);
     }
     #endregion

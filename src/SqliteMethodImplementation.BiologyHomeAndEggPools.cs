@@ -150,7 +150,7 @@ public partial class SqliteMethodImplementation
                 if (skillID > 0)
                 {
                     UpdateAssetsNum("skillBioTotalNum", MyData.dicMySingleData["skillBioTotalNum"] + 1);
-                    MyTools.SaveDataBase_SystemTask(19, 1, -1);
+                    MyTools.SaveDataBase_SystemTask(Task_EventType.Skill, 1, -1);
                 }
                 // The creature is stored before the ADD message is built, because
                 // InterfaceimplUpdateData reads it back from the dictionary.

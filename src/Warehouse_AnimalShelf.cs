@@ -387,8 +387,8 @@ public class Warehouse_AnimalShelf : MonoBehaviour
         }
         // Records sale progress in the system tasks, the second one keyed by this shelf's numeric
         // id.
-        MyTools.SaveDataBase_SystemTask(10, 1, 1);
-        MyTools.SaveDataBase_SystemTask(27, 1, MyTools.MaterialShelfIDChangeStringToInt(id));
+        MyTools.SaveDataBase_SystemTask(Task_EventType.ShoppingMaterialShelf, 1, 1);
+        MyTools.SaveDataBase_SystemTask(Task_EventType.ShoppingMaterialShelf_One, 1, MyTools.MaterialShelfIDChangeStringToInt(id));
         MyShopping2018MaterialShelf_1 shelf = MyShoppingActivity2018.instance.dicObjList["Material|" + id].GetComponent<MyShopping2018MaterialShelf_1>();
         SqliteMethodImplementation.GetInstance().GetWareHouse_AnimalShelf();
     }

@@ -380,9 +380,9 @@ public class Warehouse_BioShelf : MonoBehaviour
         {
             SqliteMethodImplementation.GetInstance().UpdateAssetsNum("shelfTotalNum_5", 0);
         }
-        MyTools.SaveDataBase_SystemTask(20, 1, -1);
+        MyTools.SaveDataBase_SystemTask(Task_EventType.ShoppingBiologyShelf, 1, -1);
         // Convert.ToInt32 throws unless id is a numeric string.
-        MyTools.SaveDataBase_SystemTask(28, 1, Convert.ToInt32(id));
+        MyTools.SaveDataBase_SystemTask(Task_EventType.ShoppingBiologyShelf_One, 1, Convert.ToInt32(id));
     }
     /// <summary>
     /// Unlike the sell button, placing has no click gate, so it runs on any onClick.

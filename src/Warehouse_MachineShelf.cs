@@ -411,7 +411,7 @@ public class Warehouse_MachineShelf : MonoBehaviour
         // per sale, whatever the quantity.
         MyTools.SaveDataBase_SystemTask(10, 1,4);//保存系统任务数据  购买or出售材料架1个//任务编号 10  目标数量 1 二级: 消费方式1商城购买2水晶购买3出售4送出
         // Task 27 is keyed by this shelf's ID converted to an integer.
-        MyTools.SaveDataBase_SystemTask(27, 1, MyTools.MaterialShelfIDChangeStringToInt(id));
+        MyTools.SaveDataBase_SystemTask(Task_EventType.ShoppingMaterialShelf_One, 1, MyTools.MaterialShelfIDChangeStringToInt(id));
         
         // The "Material|" + id entry must exist in the shop list, or the lookup throws.
         MyShopping2018MaterialShelf_4 sellMaterialShelf = MyShoppingActivity2018.instance.dicObjList["Material|" + id].GetComponent<MyShopping2018MaterialShelf_4>();

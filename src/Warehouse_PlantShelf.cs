@@ -473,11 +473,11 @@ public class Warehouse_PlantShelf : MonoBehaviour
             SqliteMethodImplementation.GetInstance().UpdateAssetsNum("shelfTotalNum_2", 0);
         }
         // Records one sale for the system task counter, whatever quantity was sold.
-        MyTools.SaveDataBase_SystemTask(10, 1, 2);//仓库中出售1个货架
+        MyTools.SaveDataBase_SystemTask(Task_EventType.ShoppingMaterialShelf, 1, 2);//仓库中出售1个货架
 
         // Records task progress keyed by this shelf's numeric id, which is converted from the
         // string id.
-        MyTools.SaveDataBase_SystemTask(27, 1, MyTools.MaterialShelfIDChangeStringToInt(id));
+        MyTools.SaveDataBase_SystemTask(Task_EventType.ShoppingMaterialShelf_One, 1, MyTools.MaterialShelfIDChangeStringToInt(id));
         // The indexer throws when no entry has the key "Material|" + id, and the rest of this
         // callback would then not run.
         MyShopping2018MaterialShelf_2 shelf = MyShoppingActivity2018.instance.dicObjList["Material|" + id].GetComponent<MyShopping2018MaterialShelf_2>();

@@ -352,8 +352,8 @@ public class Warehouse_ToyShelf : MonoBehaviour {
 		} else {
 			SqliteMethodImplementation.GetInstance().UpdateAssetsNum ("shelfTotalNum_3", 0);
 		}
-		MyTools.SaveDataBase_SystemTask(10, 1,3);
-		MyTools.SaveDataBase_SystemTask(27, 1, MyTools.MaterialShelfIDChangeStringToInt(id));
+		MyTools.SaveDataBase_SystemTask(Task_EventType.ShoppingMaterialShelf, 1,3);
+		MyTools.SaveDataBase_SystemTask(Task_EventType.ShoppingMaterialShelf_One, 1, MyTools.MaterialShelfIDChangeStringToInt(id));
 
 		MyShopping2018MaterialShelf_3 shelf = MyShoppingActivity2018.instance.dicObjList ["Material|" + id].GetComponent<MyShopping2018MaterialShelf_3>();
 

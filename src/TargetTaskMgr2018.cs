@@ -58,7 +58,8 @@ public class TargetTaskMgr2018 : BaseUI , UIMgr.ILoadUIListener
 
     void Awake()
     {
-        // Awake runs before OnInit, so the static instance is set before any item looks it up.
+        // UIMgr runs OnInit before Awake, so the fly-to targets are set here; the static instance is
+        // set before any item looks it up.
         instance = this;
         MainInterfaceNew.Instance.AllButtonHide();
         StartCoroutine(Move1000());

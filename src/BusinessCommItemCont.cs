@@ -120,16 +120,9 @@ public class BusinessCommItemCont : MonoBehaviour {
         else {
             businessCommItemUI.DiscountBg.gameObject.SetActive(true);
 
-            // The 9 is always overwritten by one of the branches below and never reaches the text.
-            int value = 9;
             // Every language shows the stored discount as it is, in tenths of the price paid
             // ("Pay {0}0%"), so a stored 8 shows as 8.
-            if (MyData.LanguageID == 1) {
-                value = myBusinessmanDB.DiscountPrice;
-            }
-            else {
-                value = myBusinessmanDB.DiscountPrice;
-            }
+            int value = myBusinessmanDB.DiscountPrice;
             // The localized format must hold a {0} placeholder or string.Format throws.
             businessCommItemUI.DiscountNumber.text = string.Format(MyDictionary.dicLanguageTable["PercentOff"][MyData.LanguageID], value);
         }

@@ -79,8 +79,7 @@ public class SystemTaskManager : MonoBehaviour
     /// </summary>
     void FindSceneTransform()
     {
-        GameObject goTagged = GameObject.FindWithTag("WallDecoration");
-        Transform goTemp = goTagged != null ? goTagged.transform : null;
+        Transform goTemp = GameObject.FindWithTag("WallDecoration")?.transform;
         if (goTemp != null)
         {
             taskTable = goTemp.Find("WallDecoration|wallDecoration_0_1");//传在导游手里的桌子，也就是展示任务的桌子

@@ -532,9 +532,23 @@ public class BusinessCommItemCont : MonoBehaviour {
         string str = string.Empty;
         string[] str1 = myBusinessman.CommodityType.Split('_');
         switch (str1[0]) {
-            // Blueprints, decor, clothing and friendship goods pass the payment and are marked
-            // sold, but nothing is credited here.
+            // Decor and clothing goods pass the payment and are marked sold, but nothing is
+            // credited here.
             case "bp":
+                // As rewards grant a drawing: one not owned (nor another of its picture) is
+                // recorded, and each further copy adds a chip to the drawing owned.
+                int drawingID = myBusinessman.CommoditySelfId;
+                string pic = MyDictionary.dicDraw[drawingID].DrawingPic;
+                if (!MyData.myHaveDrawingWithIageId.ContainsKey(drawingID) && MyData.myHaveDrawingWithIageName.ContainsKey(pic))
+                    drawingID = MyData.myHaveDrawingWithIageName[pic].DrawingID;
+                int chips = myBusinessmanDB.CommodityNumber;
+                if (!MyData.myHaveDrawingWithIageId.ContainsKey(drawingID)) {
+                    SqliteMethodImplementation.GetInstance().InsertDate(drawingID);
+                    MyTools.IsCollectAll(pic);
+                    chips--;
+                }
+                if (chips > 0)
+                    SqliteMethodImplementation.GetInstance().UpdateDrawingChip(drawingID, MyData.myDrawingChipDB[drawingID][0] + chips, MyData.myDrawingChipDB[drawingID][2] + chips, 0);
                 break;
             case "material":
                 int id = myBusinessman.CommoditySelfId;
@@ -595,6 +609,10 @@ public class BusinessCommItemCont : MonoBehaviour {
                 SqliteMethodImplementation.GetInstance().MyUpdatePlayerAttribute(dic1);
                 MyCurrency currency2 = MyDictionary.dicMyCurrency[2];
                 str = currency2.PicID;
+                break;
+            case "friendship":
+                MyGDEController.ChangeFriendShipNotSynchronize(myBusinessmanDB.CommodityNumber);
+                str = MyDictionary.dicMyCurrency[8].PicID;
                 break;
             default:
                 break;

@@ -331,6 +331,38 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void MerchantGivesTheDrawingAndTheFriendshipItSells()
+        {
+            const string panel = "TravelBusinessmanPrefab2018";
+            BusinessCommItemCont[] items = OpenMerchant("TravelBusinessman", panel);
+            // This build's merchant tables sell neither: two slots show them, two of each for 10 gold.
+            MyDrawing drawing = MyDictionary.dicDraw.Values.First(d => !MyData.myHaveDrawingWithIageName.ContainsKey(d.DrawingPic));
+            string[] types = { "bp", "friendship" };
+            for (int i = 0; i < 2; i++)
+            {
+                MyDictionary.dicTravelBusinessman[9000 + i] = new MyBusinessman { CommodityIdentifier = 9000 + i, CommodityType = types[i], CommoditySelfId = drawing.DrawingID };
+                items[i].RefreshShow(new MyBusinessmanDB { ItemID = items[i].itemID, CommodityIdentifier = 9000 + i, CommodityNumber = 2, CurrencyType = "gold", CurrencyID = 1, CurrencyNum = 10 });
+            }
+            MyData.player.Gold += 20;
+            int gold = MyData.player.Gold, friendship = MyData.player.Friendship;
+            Buy(items[0]);
+            Buy(items[1]);
+            Assert.Equal(gold - 20, MyData.player.Gold);
+            Assert.True(MyData.myHaveDrawingWithIageId.ContainsKey(drawing.DrawingID)); // the first copy is the drawing, the second a chip
+            Assert.Equal(1, MyData.myDrawingChipDB[drawing.DrawingID][0]);
+            Assert.Equal(friendship + 2, MyData.player.Friendship);
+            Assert.Equal(friendship + 2, MyData.sqliteDIC.myPlayer.Friendship);
+
+            // the merchant's own goods again, for the other tests
+            MyDictionary.dicTravelBusinessman.Remove(9000);
+            MyDictionary.dicTravelBusinessman.Remove(9001);
+            MyData.player.Diamond = System.Math.Max(MyData.player.Diamond, 100);
+            Click(panel + "/Businessman", "RefreshButton");
+            fx.Game.Wait(1);
+            CloseMerchant(panel);
+        }
+
+        [Fact]
         public void MerchantRefusesGoodsAFullWarehouseCannotHold()
         {
             BusinessCommItemCont item = OpenMerchant("TravelBusinessman", "TravelBusinessmanPrefab2018").First(i => i.myBusinessmanDB.IsSold == 0 && i.businessCommItemUI.BuyButton.gameObject.activeInHierarchy

@@ -218,8 +218,8 @@ public class MySellMaterialInfoActivity : MonoBehaviour
             MyDictionary.dicMaterial[materialID].MaterialPic);
         txt_Current.text = dangqian.ToString();
 
-        // shangxian is never assigned in this class, so the limit label and slider maximum use its
-        // default of 0 unless set elsewhere.
+        // The limit is the shelf's capacity, from the table row of its kind.
+        shangxian = MyDictionary.dicMyShopMaterialShelf2018[MyData.mySellMaterialDB[shelfID].ShelfName].shelfLimt;
         txt_LimtInfo.text = "货架上限：" + shangxian;
         ChooseNumberSlider.maxValue = shangxian;
         ChooseNumberSlider.value = dangqian;

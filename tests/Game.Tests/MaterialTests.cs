@@ -104,6 +104,28 @@ namespace Game.Tests
             CloseWarehouse();
         }
 
+        [Fact]
+        public void TheShelfAmountPanelFillsAStockedShelfToItsCapacity()
+        {
+            MySellMaterialScript shelf = GameObject.Find("sellMaterialShelf").transform.GetChild(0).GetComponent<MySellMaterialScript>();
+            int id = shelf.materialDB.Id, limit = MyDictionary.dicMyShopMaterialShelf2018[shelf.materialDB.ShelfName].shelfLimt;
+            // two wood on the shelf, as the stocking panel puts them there, and ten in the warehouse
+            shelf.materialDB.CurrentMaterialID = 1; shelf.materialDB.CurrentMaterialNum = 2;
+            Db.AddMyMaterialfInfo(id, 1, 2);
+            Db.UpdateMyMaterialNum(1, 10);
+            MySellMaterialActivity.iD_Shelf = MySellMaterialInfoActivity.shelfID = id;
+            MySellMaterialActivity.mySellMaterialScript = shelf;
+            MySellMaterialInfoActivity.materialID = 1; // (the placeholder's amount page is open before the panel sets these)
+            UIMgr.Instance.ShowUI("ChooseSellResource", typeof(MySellMaterialActivity), "Canvas/MainCanvas/Prompt", MainInterfaceNew.Instance);
+            fx.Game.Wait(1);
+            Click("ChooseSellResource/ChangeSellResNumber", "AllButton");
+            Assert.Null(Host.Game.Find("ChooseSellResource"));
+            Assert.Equal(limit, MyData.sqliteDIC.dic_myMaterialShelf[id].CurrentMaterialNum);
+            Assert.Equal(12 - limit, MyData.dicMyMaterialsDB[1]);
+            shelf.materialDB.CurrentMaterialID = 0; shelf.materialDB.CurrentMaterialNum = 0;
+            Db.AddMyMaterialfInfo(id, 0, 0);
+        }
+
         /// <summary>Opens the orders by the scene's order board and picks a material order that is there (not counting down).</summary>
         Indent_MatIndent_DataBase OpenOrders()
         {

@@ -73,9 +73,9 @@ public class SellMaterial : MonoBehaviour
             }
         }
         iD = Convert.ToInt32(shelfID.Split('_')[1]);
-        int shopNum = 0;
-        // The fill fraction picks the sprite: 0 shows none, up to 0.3 picks _1, up to 0.6 picks
-        // _2, and anything above picks _3.
+        int shopNum = MyDictionary.dicMaterialShelf[iD.ToString()].Shelf_limt;
+        // The fill fraction of the shelf's capacity picks the sprite: 0 shows none, up to 0.3
+        // picks _1, up to 0.6 picks _2, and anything above picks _3.
         float usualMaterialPercent =(float)usualMaterialNum / shopNum;
         if (usualMaterialPercent == 0)
         {
@@ -136,7 +136,7 @@ public class SellMaterial : MonoBehaviour
         Gold += MyDictionary.dicMaterial[assetID_usualID].MaterialPrice * num;
         // Persists the new stock and the running gold together under the "down" mode.
         SqliteMethodImplementation.GetInstance().UpdateshelfInfo(shelfID, usualMaterialNum, 0, 0, Gold, "down");
-        int shopNum = 0;
+        int shopNum = MyDictionary.dicMaterialShelf[iD.ToString()].Shelf_limt;
         float usualMaterialPercent = (float)usualMaterialNum / shopNum;
         if (usualMaterialPercent == 0)
         {
@@ -179,7 +179,7 @@ public class SellMaterial : MonoBehaviour
 
 
 
-        int shopNum = 0;
+        int shopNum = MyDictionary.dicMaterialShelf[wordplaceid.ToString()].Shelf_limt;
         float highRankingMaterialNumPercent = (float)highRankingMaterialNum / shopNum;
         if (highRankingMaterialNumPercent == 0)
         {

@@ -108,8 +108,8 @@ public class MaterialWarehouse2018 : BaseUI, UIMgr.ILoadUIListener
   }
 
   /// <summary>
-  /// Awake runs before OnInit is called, but materialWarehouseUI is only created in OnInit, so it
-  /// is still null when the animation here is played.
+  /// UIMgr runs OnInit before activating the panel, so materialWarehouseUI is already created when
+  /// Awake plays the open animation here.
   /// </summary>
   private void Awake()
   {

@@ -79,7 +79,10 @@ public class MySellAssetsActivity:BaseUI,UIMgr.ILoadUIListener
     {
         // The warehouse label format is cached once, because every amount change reformats it.
         languageWarehouse=MyDictionary.dicLanguageTable["SellResNumber_StockUpperLimit"][MyData.LanguageID];
-        MyShelf ms = MyDictionary.dicMaterialShelf[shelfName];
+        // The shelf table is keyed by the number in the shelf's name, as the scene's tap reads it
+        // (GoodsShelf_10000_0 gives 10000).
+        MyShelf ms = MyDictionary.dicMaterialShelf[shelfName.Split('_')[1]];
+        currentAssetlimt=ms.Shelf_limt;
         // Shelf types are '|'-separated material ids. Indexes 0 and 1 are read below, so at least
         // two ids are needed.
         string[] shelfTypeID=ms.Shelf_shelfType.Split(new char[]{'|'});
@@ -87,11 +90,13 @@ public class MySellAssetsActivity:BaseUI,UIMgr.ILoadUIListener
         {
             string materialRes=MyDictionary.dicMaterial[System.Convert.ToInt32(shelfTypeID[i])].MaterialPic;
         }
-        string materialRes1=MyDictionary.dicMaterial[System.Convert.ToInt32(shelfTypeID[0])].MaterialPic;
+        // The left slot holds the shelf's first good, the one ResourceGridLeft chooses.
+        assetID=System.Convert.ToInt32(shelfTypeID[0]);
+        string materialRes1=MyDictionary.dicMaterial[assetID].MaterialPic;
         img_ResourceImage_left.sprite = MyPoolManager.instance.GetSprite(materialRes1);
         string materialRes2=MyDictionary.dicMaterial[System.Convert.ToInt32(shelfTypeID[1])].MaterialPic;
         img_ResourceImage_right.sprite = MyPoolManager.instance.GetSprite(materialRes2);
-        txt_ResourceName_left.text = MyData.materialName[shelfID-1];
+        txt_ResourceName_left.text = MyData.materialName[assetID-1];
     }
     private void FindGameObject()
     {
@@ -221,7 +226,7 @@ public class MySellAssetsActivity:BaseUI,UIMgr.ILoadUIListener
         // The shelf amount is capped at the shelf capacity.
         currentAssetValue=((currentAssetValue+changNum)>currentAssetlimt)?currentAssetlimt:(currentAssetValue+changNum);
         txt_SellNumber.text=currentAssetValue.ToString();
-        txt_SellResNumber_StockUpperLimit.text=string.Format(languageWarehouse,(currentAssetAllcount-=1));
+        txt_SellResNumber_StockUpperLimit.text=string.Format(languageWarehouse,(currentAssetAllcount=assetAllcount-currentAssetValue));
     }
     private void ReduceButton()
     {
@@ -282,7 +287,7 @@ public class MySellAssetsActivity:BaseUI,UIMgr.ILoadUIListener
         currentAssetValue=0;
         txt_SellNumber.text=currentAssetValue.ToString();
         // After clearing, the warehouse shows the whole pool, since nothing remains on the shelf.
-        txt_SellResNumber_StockUpperLimit.text=string.Format(languageWarehouse,assetAllcount-currentAssetValue);
+        txt_SellResNumber_StockUpperLimit.text=string.Format(languageWarehouse,currentAssetAllcount=assetAllcount-currentAssetValue);
     }
     private void AllButton()
     {
@@ -295,7 +300,7 @@ public class MySellAssetsActivity:BaseUI,UIMgr.ILoadUIListener
         assetAllcount=currentAssetValue+currentAssetAllcount;
         currentAssetValue=(assetAllcount>currentAssetlimt)?currentAssetlimt:assetAllcount;
         txt_SellNumber.text=currentAssetValue.ToString();
-        txt_SellResNumber_StockUpperLimit.text=string.Format(languageWarehouse,assetAllcount-currentAssetValue);
+        txt_SellResNumber_StockUpperLimit.text=string.Format(languageWarehouse,currentAssetAllcount=assetAllcount-currentAssetValue);
     }
     private void AnimationDown(GameObject go)
     {
@@ -402,8 +407,8 @@ public class MySellAssetsActivity:BaseUI,UIMgr.ILoadUIListener
                 currentAssetAllcount=assetAllcount-currentAssetValue;
                 MusicController.instance.PlayPointMusic(20011);
                 txt_SellNumber.text=currentAssetValue.ToString();
-                // Unlike the single-tap handlers, the warehouse text here is derived from the
-                // fixed pool total rather than from currentAssetAllcount.
+                // As in the add, clear and fill-all handlers, the warehouse text is the fixed pool
+                // total less the shelf amount.
                 txt_SellResNumber_StockUpperLimit.text=string.Format(languageWarehouse,assetAllcount-currentAssetValue);
             }
         }

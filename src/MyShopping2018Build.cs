@@ -442,8 +442,8 @@ public class MyShopping2018Build : MonoBehaviour
         {
             case 1:
                 // Money is checked and taken before anything is placed; a shortfall shows a hint
-                // and returns without placing. A costType of 3 or any other value is not charged
-                // here.
+                // and returns without placing. Hearts (3) are the player's friendship points; any
+                // other value is not charged here.
                 if (costMoney > MyData.player.Gold)
                 {
                     WaitOpenHint.Instance.TextHint("金币不足");
@@ -460,6 +460,12 @@ public class MyShopping2018Build : MonoBehaviour
                 }
                 MyData.player.Diamond -= costMoney;
                 MyGDEController.ChangeDiamond();
+                break;
+            case 3:
+                if (!MyTools.ExpendFriendShip(costMoney))
+                {
+                    return;
+                }
                 break;
         }
         //放置建筑非支持

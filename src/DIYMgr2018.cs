@@ -148,8 +148,7 @@ public class DIYMgr2018 :BaseUI, UIMgr.ILoadUIListener
     void Awake() {
         Instance = this;
         MainInterfaceNew.Instance.AllButtonHide();
-        // This runs before OnInit builds DIY2018UI, so DIY2018UI must already be set when Awake
-        // runs.
+        // UIMgr runs OnInit before Awake, so DIY2018UI is already built here.
         DIY2018UI.DrawingInformation.gameObject.AddComponent<DIYDrawingInformation2018>().Init();
     }
 

@@ -22,6 +22,7 @@ public class MyUpStarDrawingUpQualityPromptActivity : BaseUI, UIMgr.ILoadUIListe
     Image[] img_material;
     Image imgLastBioBackground, imgNextBioBackground;
     Text[] txt_material;
+    string[] SoureseNum;
 
     protected override void OnInit()
     {
@@ -133,7 +134,7 @@ public class MyUpStarDrawingUpQualityPromptActivity : BaseUI, UIMgr.ILoadUIListe
         int drawingID = MyData.myHaveDrawingWithIageName[bio_Old.Find("face").GetComponent<Image>().sprite.name].DrawingID;
         // Cost format is "materialID*count" entries joined by '|'; "7*3|9*1" means 3 of material 7
         // and 1 of material 9. At most four entries are shown.
-        string[] SoureseNum = MyDictionary.dicDraw[drawingID].DrawingUpStartAssetCoast.Split(new char[] { '|' });
+        SoureseNum = MyDictionary.dicDraw[drawingID].DrawingUpStartAssetCoast.Split(new char[] { '|' });
 
         // The button starts enabled and is disabled as soon as any material is short.
         btn_ImproveQualityButton.interactable = true;
@@ -188,6 +189,16 @@ public class MyUpStarDrawingUpQualityPromptActivity : BaseUI, UIMgr.ILoadUIListe
     void ImproveQualityButton()
     {
         gameObject.SetActive(false);
+        // The materials listed in the prompt are taken before any drawing is changed.
+        List<MyMaterialsDB> listMyMaterials = new List<MyMaterialsDB>();
+        foreach (string cost in SoureseNum)
+        {
+            MyMaterialsDB myMaterialsDB = new MyMaterialsDB();
+            myMaterialsDB.materialID = Convert.ToInt32(cost.Split(new char[] { '*' })[0]);
+            myMaterialsDB.number = MyData.dicMyMaterialsDB[myMaterialsDB.materialID] - Convert.ToInt32(cost.Split(new char[] { '*' })[1]);
+            listMyMaterials.Add(myMaterialsDB);
+        }
+        SqliteMethodImplementation.GetInstance().UpdateMyMaterialNum(listMyMaterials);
         List<string> nameList = new List<string>();
         for (int i = 0; i < bio_Old.childCount; i++)
         {

@@ -99,14 +99,13 @@ public class MyUpStartSuccess : BaseUI, UIMgr.ILoadUIListener
 
     private void OkBtn()
     {
-        // The button charges 1000 gold, but the upgrade coroutine runs whether or not the charge
-        // succeeds.
+        // The button charges 1000 gold; the upgrade coroutine runs only when the charge succeeds.
         int gold = 0x3e8;
         if (this.ExpendDiamond(gold))
         {
             MusicController.instance.PlayPointMusic(0x4e21);
+            base.StartCoroutine(this.Wait());
         }
-        base.StartCoroutine(this.Wait());
     }
 
     private void OnEnable()

@@ -423,10 +423,14 @@ public partial class BeginnerGuidanceManager2018 : MonoBehaviour
         }
         // One amount drives both the flying icons and the experience actually added.
         int pickExpOut = 15;
-        // Flies the 15 experience from the material background and then grants the same amount, so
-        // the visual and the real gain always match; currentTransform is cleared only after this
-        // lookup.
-        MyTools.PickThing(currentTransform.Find("StateShowNew/Productioning/MaterialBg"), pickExpOut, FlyType.exp, true);
+        // Flies the 15 experience from the material background of the building the step found and
+        // then grants the same amount, so the visual and the real gain match; a step ended before
+        // the building was found grants it without the flight. currentTransform is cleared only
+        // after this lookup.
+        if (currentTransform != null)
+        {
+            MyTools.PickThing(currentTransform.Find("StateShowNew/Productioning/MaterialBg"), pickExpOut, FlyType.exp, true);
+        }
 
         MyGDEController.ExpUp(pickExpOut);
         currentTransform = null;

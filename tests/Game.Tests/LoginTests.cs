@@ -108,6 +108,19 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void StepTwentyFiveEndedAtAnotherWorkshopStillGivesItsExperience()
+        {
+            // An account resuming at step 25 has no sausage workshop for the step to find; a workshop built from the shop
+            // and tapped ends the step, which gives its 15 points (grade 2 to 3) and is recorded.
+            var (output, inbox) = Run("wait 5;click SkipButton;wait 15;click ShopButton;wait 2;click BigTypeButtons/Child2;wait 2;"
+                + "click Build|2/ShopItem/BuyAgainExpendButton;wait 3;tap production_2;wait 3",
+                pastTutorial: false, tutorialFrom: 25, grade: 2);
+            Assert.Contains(25, inbox.OfType<UpdateBeginnerFinishs>().Select(m => m.begFin.begEventID));
+            Assert.Equal(3, inbox.OfType<UpdateUserMsg>().Last().grade);
+            Assert.DoesNotContain("Exception:", output.Split("unknown command end")[0]);
+        }
+
+        [Fact]
         public void TheTargetTaskStepPointsAtItsButtonAndTheWindowsTalkFollows()
         {
             // Steps 95-101 come with grade 10; an account that has done the steps before 99 resumes there.

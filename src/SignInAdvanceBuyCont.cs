@@ -48,9 +48,9 @@ public class SignInAdvanceBuyCont : MonoBehaviour
 
     public void Open(SignInReward _signInReward, int _monthId)
     {
-        // The panel content is rebuilt only when the month changes or on first open; reopening for
-        // the same month reuses the creature and blueprint items already spawned, so the items are
-        // not added a second time.
+        // The panel content is rebuilt only when the month changes or on first open (a new month's
+        // blueprint items replace the last month's); reopening for the same month reuses the
+        // creature and blueprint items already spawned, so the items are not added a second time.
         if (_monthId != this.monthId || signInReward == null)
         {
             signInReward = _signInReward;
@@ -104,6 +104,16 @@ public class SignInAdvanceBuyCont : MonoBehaviour
                 break;
             default:
                 break;
+        }
+
+        // A month shown before leaves its blueprint items; they go before this month's are added.
+        for (int i = signInAdvanceBuyUI.DrawingContent_Image.childCount - 1; i >= 0; i--)
+        {
+            Destroy(signInAdvanceBuyUI.DrawingContent_Image.GetChild(i).gameObject);
+        }
+        for (int i = signInAdvanceBuyUI.DrawingContent_Text.childCount - 1; i >= 0; i--)
+        {
+            Destroy(signInAdvanceBuyUI.DrawingContent_Text.GetChild(i).gameObject);
         }
 
         // Part ids come as a '|'-separated list and may repeat; hasDraw keeps one blueprint item

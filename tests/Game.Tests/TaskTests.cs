@@ -59,6 +59,17 @@ namespace Game.Tests
             }
             else
                 Assert.Equal("钻石不足", WaitOpenHint.LastText);
+            // The month ends while the game is open: the panel of the next month shows its creature's parts once each.
+            MySignInManager.Instance.surplusTime_NewMonth = 0;
+            fx.Game.Wait(1);
+            Click("SignInRewardItem_2_Image", 0.5f);
+            Click("SignIn/SignInButton");
+            MyOriginalStyleBiology next = MyDictionary.dicMyOriginalStyleBiologyWithID[SignIn_ValueShow.GetInstance().MySignIn.DicSignInReward[28].RewardID];
+            int parts = next.OriginalBiologyPartsID.Split('|').Distinct().Count();
+            SignInAdvanceBuyUI shown = SignInMgr2018.Instance.signInAdvanceBuyCont.signInAdvanceBuyUI;
+            Assert.Equal(parts, shown.DrawingContent_Image.childCount);
+            Assert.Equal(parts, shown.DrawingContent_Text.childCount);
+            Click("AdvanceBuyBio/CloseButton");
             Click("SignIn/CloseButton");
         }
 

@@ -65,8 +65,8 @@ public class SL_TaskNpcTalkPanel : BaseUI, UIMgr.ILoadUIListener
     }
 
     /// <summary>
-    /// Awake runs before OnInit, so TalkShow here only works if talkArray is already set when the
-    /// component wakes.
+    /// UIMgr runs OnInit before Awake, so the UI wrapper and talkArray are set when TalkShow shows
+    /// the first line here.
     /// </summary>
     private void Awake()
     {

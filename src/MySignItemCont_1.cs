@@ -37,8 +37,9 @@ public class MySignItemCont_1 : MonoBehaviour
     {
         signInReward = _signInReward;
 
-        // Only currency with ID 0 and materials grow with player grade. Example: 100 base,
-        // coefficient 0.1, grade 5 gives 100 + 50 = 150.
+        // Only currency with ID 0 and materials are written to grow with player grade (100 base,
+        // coefficient 0.1, grade 5 would give 150); nothing sets the two coefficients, so they stay
+        // 0 and every reward is the table's amount.
         if (signInReward.RewardType.Equals("currency") && signInReward.RewardID == 0)
         {
             rewardNumber_ThisItem = signInReward.RewardNumber +

@@ -93,13 +93,14 @@ public class MyPoolManager : MonoBehaviour
 	{
 		yield return new WaitForSeconds(1f);
 
-		string[] path = new string[5]
+		string[] path = new string[6]
 			{
 				"MyPoolManager/dynamic/SpriteMesh/res"
 				, "MyPoolManager/dynamic/AudioClip/res"
 				, "MyPoolManager/MyDynamic/GameObject/res"
 				, "MyPoolManager/dynamic/SpriteRender/res"
                 , "MyPoolManager/poolManager/rolePrefabs/res" //对象池管理
+				, "MyPoolManager/dynamic/AnimationClip/res"
 		};
 
 		dicStack = new Stack<Dictionary<string, string>>();
@@ -110,14 +111,15 @@ public class MyPoolManager : MonoBehaviour
 		dicSpriteMesh_Path = new Dictionary<string, string>();
 		dicPoolObj_Path = new Dictionary<string, string>();
 
-		// Array order is not table order. Index 1 is audio, 2 objects, 3 sprites, 0 meshes and 4
-		// pooled prefabs.
+		// Array order is not table order. Index 1 is audio, 2 objects, 3 sprites, 0 meshes, 4
+		// pooled prefabs and 5 animation clips.
 		dicAudio_path = IOWrite(path[1]);
 		MyData.fileNamePath = dicAudio_path;
 		dicGameObj_Path = IOWrite(path[2]);
 		dicSpriteRenderer_Path = IOWrite(path[3]);
 		dicSpriteMesh_Path = IOWrite(path[0]);
 		dicPoolObj_Path = IOWrite(path[4]);
+		dicAnimationClip_Path = IOWrite(path[5]);
 
 		dicStack.Push(dicAudio_path);
 		dicStack.Push(dicSpriteRenderer_Path);

@@ -31,14 +31,19 @@ namespace LitJson
                 case JsonType.String:
                     return (string)json;
                 case JsonType.Int:
-                    // Widened for long fields because SetValue rejects a boxed int there.
+                    // Widened for long, double and float targets: a field's SetValue widens a
+                    // boxed int itself, but a list or dictionary of them rejects it.
                     if (type == typeof(long))
                         return (long)(int)json;
+                    if (type == typeof(double))
+                        return (double)(int)json;
+                    if (type == typeof(float))
+                        return (float)(int)json;
                     return (int)json;
                 case JsonType.Long:
                     return (long)json;
                 case JsonType.Double:
-                    // Narrowed for float fields for the same reason.
+                    // Narrowed for float targets, as SetValue rejects a boxed double there.
                     if (type == typeof(float))
                         return (float)(double)json;
                     else

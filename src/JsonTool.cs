@@ -26,7 +26,12 @@ public class JsonTool
             case JsonType.String:
                 return (string)json;
             case JsonType.Int:
-                // Int values stay boxed as int, so fields that receive them must be int.
+                // Widened for double and float targets: a field's SetValue widens a boxed int
+                // itself, but a list of them rejects it.
+                if (type == typeof(double))
+                    return (double)(int)json;
+                if (type == typeof(float))
+                    return (float)(int)json;
                 return (int)json;
             case JsonType.Long:
                 return (long)json;

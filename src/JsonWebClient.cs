@@ -12,8 +12,8 @@ public class JsonWebClient : WebClient
 
     /// <summary>
     /// For https this installs a certificate callback on ServicePointManager, which applies
-    /// process-wide, and forces HTTP/1.1. Plain http requests are created afresh here instead of
-    /// using the base request.
+    /// process-wide, and forces HTTP/1.1. Plain http requests are created afresh here, with the
+    /// base request's headers and credentials.
     /// </summary>
     protected override WebRequest GetWebRequest(Uri address)
     {
@@ -26,7 +26,10 @@ public class JsonWebClient : WebClient
         }
         else
         {
+            HttpWebRequest baseRequest = webRequest;
             webRequest = WebRequest.Create(url) as HttpWebRequest;
+            webRequest.Headers = baseRequest.Headers;
+            webRequest.Credentials = baseRequest.Credentials;
         }
         // Always POST, with 5-second timeouts and no proxy.
         webRequest.Method = "POST";

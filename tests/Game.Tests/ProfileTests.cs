@@ -318,5 +318,24 @@ namespace Game.Tests
             Assert.All(MyData.dicMyMaterialsDB.Where(m => m.Key < 10), m => Assert.Equal(77, m.Value));
             Assert.Null(Host.Game.Find("DataManagePanel(Clone)"));
         }
+
+        [Fact]
+        public void JsonUploadOverPlainHttpKeepsTheHeaderSetOnTheClient()
+        {
+            var free = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            free.Start();
+            string url = "http://127.0.0.1:" + ((System.Net.IPEndPoint)free.LocalEndpoint).Port + "/";
+            free.Stop();
+            var listener = new System.Net.HttpListener();
+            listener.Prefixes.Add(url);
+            listener.Start();
+            var util = new JsonHttpUtil(new JsonHttpManager());
+            util.SetHeader(System.Net.HttpRequestHeader.ContentType, "application/json");
+            Assert.True(util.Send(url, "{}"));
+            var context = listener.GetContextAsync();
+            Assert.True(context.Wait(5000));
+            Assert.Equal("application/json", context.Result.Request.ContentType);
+            listener.Close();
+        }
     }
 }

@@ -532,8 +532,8 @@ public class BusinessCommItemCont : MonoBehaviour {
         string str = string.Empty;
         string[] str1 = myBusinessman.CommodityType.Split('_');
         switch (str1[0]) {
-            // Decor and clothing goods pass the payment and are marked sold, but nothing is
-            // credited here.
+            // Decor, counter and clothing goods pass the payment and are marked sold, but nothing
+            // is credited here: the game keeps no store of them.
             case "bp":
                 // As rewards grant a drawing: one not owned (nor another of its picture) is
                 // recorded, and each further copy adds a chip to the drawing owned.
@@ -572,16 +572,25 @@ public class BusinessCommItemCont : MonoBehaviour {
 
                 break;
             case "ornament":
-
+                // As the decoration shop's tables name them: the kind, then the goods id.
+                string decorateID = "ornament_" + myBusinessman.CommoditySelfId;
+                SqliteMethodImplementation.GetInstance().AddWareHouse_Ornament(decorateID, myBusinessmanDB.CommodityNumber);
+                str = MyDictionary.dicMyShopOrnament[decorateID].decoratePic;
                 break;
             case "wallDecoration":
-
+                decorateID = "wallDecoration_" + myBusinessman.CommoditySelfId;
+                SqliteMethodImplementation.GetInstance().AddWareHouse_WallDecoration(decorateID, myBusinessmanDB.CommodityNumber);
+                str = MyDictionary.dicMyShopWallDecoration[decorateID].decoratePic;
                 break;
             case "floor":
-
+                decorateID = "floor_" + myBusinessman.CommoditySelfId;
+                SqliteMethodImplementation.GetInstance().AddWareHouse_Floor(decorateID, myBusinessmanDB.CommodityNumber);
+                str = MyDictionary.dicMyShopFloor[decorateID].decoratePic;
                 break;
             case "wallPaper":
-
+                decorateID = "WallPaper_" + myBusinessman.CommoditySelfId;
+                SqliteMethodImplementation.GetInstance().AddWareHouse_WallPaper(decorateID, myBusinessmanDB.CommodityNumber);
+                str = MyDictionary.dicMyShopWallPaper[decorateID].decoratePic;
                 break;
             case "orderDecor":
 

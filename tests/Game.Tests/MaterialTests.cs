@@ -353,23 +353,26 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void MerchantGivesTheDrawingAndTheFriendshipItSells()
+        public void MerchantGivesTheDrawingFriendshipAndOrnamentItSells()
         {
             const string panel = "TravelBusinessmanPrefab2018";
             BusinessCommItemCont[] items = OpenMerchant("TravelBusinessman", panel);
-            // This build's merchant tables sell neither: two slots show them, two of each for 10 gold.
+            // This build's merchant tables sell none of these: three slots show them, two of each for 10 gold.
             MyDrawing drawing = MyDictionary.dicDraw.Values.First(d => !MyData.myHaveDrawingWithIageName.ContainsKey(d.DrawingPic));
-            string[] types = { "bp", "friendship" };
-            for (int i = 0; i < 2; i++)
+            string[] types = { "bp", "friendship", "ornament" };
+            for (int i = 0; i < 3; i++)
             {
-                MyDictionary.dicTravelBusinessman[9000 + i] = new MyBusinessman { CommodityIdentifier = 9000 + i, CommodityType = types[i], CommoditySelfId = drawing.DrawingID };
+                MyDictionary.dicTravelBusinessman[9000 + i] = new MyBusinessman { CommodityIdentifier = 9000 + i, CommodityType = types[i], CommoditySelfId = i < 2 ? drawing.DrawingID : 1 };
                 items[i].RefreshShow(new MyBusinessmanDB { ItemID = items[i].itemID, CommodityIdentifier = 9000 + i, CommodityNumber = 2, CurrencyType = "gold", CurrencyID = 1, CurrencyNum = 10 });
             }
-            MyData.player.Gold += 20;
-            int gold = MyData.player.Gold, friendship = MyData.player.Friendship;
+            MyData.player.Gold += 30;
+            var ornaments = MyData.sqliteDIC.dic_myDecorateWarehouse_ornament;
+            int gold = MyData.player.Gold, friendship = MyData.player.Friendship, held = ornaments.GetValueOrDefault("ornament_1");
             Buy(items[0]);
             Buy(items[1]);
-            Assert.Equal(gold - 20, MyData.player.Gold);
+            Buy(items[2]);
+            Assert.Equal(gold - 30, MyData.player.Gold);
+            Assert.Equal(held + 2, ornaments.GetValueOrDefault("ornament_1")); // the ornament goes to the decoration warehouse
             Assert.True(MyData.myHaveDrawingWithIageId.ContainsKey(drawing.DrawingID)); // the first copy is the drawing, the second a chip
             Assert.Equal(1, MyData.myDrawingChipDB[drawing.DrawingID][0]);
             Assert.Equal(friendship + 2, MyData.player.Friendship);
@@ -378,6 +381,7 @@ namespace Game.Tests
             // the merchant's own goods again, for the other tests
             MyDictionary.dicTravelBusinessman.Remove(9000);
             MyDictionary.dicTravelBusinessman.Remove(9001);
+            MyDictionary.dicTravelBusinessman.Remove(9002);
             MyData.player.Diamond = System.Math.Max(MyData.player.Diamond, 100);
             Click(panel + "/Businessman", "RefreshButton");
             fx.Game.Wait(1);

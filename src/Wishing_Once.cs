@@ -517,7 +517,7 @@ public class Wishing_Once : MonoBehaviour
             }
             else if (materialType == 4)//笔刷
             {
-                materialIDs = MyDictionary.dicMyValue[MyValue.Key_41].Split('|');
+                materialIDs = MyDictionary.dicMyValue[MyValue.Key_42].Split('|');
             }
             else
             {

@@ -317,8 +317,8 @@ public class Wishing_Once2018 : MonoBehaviour {
         wishing_Once2018UI.GoUpStarGo.transform.localScale = Vector3.one;
     }
     void GetMaterial() {
-        // For materials the suffix picks which configured ID pool to draw from; 3 and 4 share the
-        // same pool, and any other value logs and falls back to pool 2.
+        // For materials the suffix picks which configured ID pool to draw from; any other value
+        // logs and falls back to pool 2.
         int weight = Convert.ToInt32(currentType.Split('_')[1]);
         string[] weightID;
         int matID = 1;
@@ -372,7 +372,7 @@ public class Wishing_Once2018 : MonoBehaviour {
                 addInt = MyTools.GetNewNumber(tempAddNumber) + 1;
             }
         } else if (weight == 4) {
-            weightID = MyDictionary.dicMyValue[MyValue.Key_41].Split('|');
+            weightID = MyDictionary.dicMyValue[MyValue.Key_42].Split('|');
             matID = Convert.ToInt32(weightID[MyTools.GetNewNumber(weightID.Length)]);
             number = Convert.ToInt32(currentMyWishingWell.RewardNumber[currentTypeIndex]);
             int tempAddNumber = Convert.ToInt32(currentMyWishingWell.Volatility[currentTypeIndex]);

@@ -222,16 +222,20 @@ namespace Game.Tests
             CloseEggs();
         }
 
-        [Fact]
-        public void WishAtTheTreeTakesTheWellsCostAndGrantsOneReward()
+        WishingWellItem2018[] OpenTree()
         {
             GameObject seven = Host.Game.Find("SevendayRewardPanel");
             if (seven != null) ClickIn("SevendayRewardPanel", "CloseButton");
             Transform tree = GameObject.Find("SceneBuild/NPC_68_Obj").transform;
             for (int i = 0; i < 10 && !tree.GetChild(0).gameObject.activeSelf; i++) fx.Game.Drag(-600, -100); // pan the camera to the tree
             Run("tap jushu");
+            return Object.FindObjectsOfType<WishingWellItem2018>();
+        }
 
-            WishingWellItem2018[] wells = Object.FindObjectsOfType<WishingWellItem2018>();
+        [Fact]
+        public void WishAtTheTreeTakesTheWellsCostAndGrantsOneReward()
+        {
+            WishingWellItem2018[] wells = OpenTree();
             WishingWellItem2018 open = wells.First(w => w.MyWishingWell.CostType == "gold" && w.MyWishingWell.OpenLevel <= MyData.player.Grade);
             int gold = MyData.player.Gold, diamond = MyData.player.Diamond;
             int[] before = Rewards();
@@ -247,6 +251,21 @@ namespace Game.Tests
                 StandIn.Click(locked.WishButton.gameObject);
                 Assert.Equal(locked.MyWishingWell.OpenLevel + "级开启", WaitOpenHint.LastText);
             }
+            Run("click CloseButton_Big");
+        }
+
+        [Fact]
+        public void ABrushWishGrantsAMaterialOfTheBrushList()
+        {
+            WishingWellItem2018 open = OpenTree().First(w => w.MyWishingWell.CostType == "gold" && w.MyWishingWell.OpenLevel <= MyData.player.Grade);
+            string[] types = open.MyWishingWell.RewardType;
+            open.MyWishingWell.RewardType = types.Select(t => "material_4").ToArray(); // every roll lands on the brush reward
+            var before = new Dictionary<int, int>(MyData.dicMyMaterialsDB);
+            StandIn.Click(open.WishButton.gameObject);
+            fx.Game.Wait(2);
+            open.MyWishingWell.RewardType = types;
+            int got = before.Keys.Single(id => MyData.dicMyMaterialsDB[id] != before[id]);
+            Assert.Contains(got.ToString(), MyDictionary.dicMyValue[MyValue.Key_42].Split('|'));
             Run("click CloseButton_Big");
         }
     }

@@ -280,11 +280,11 @@ public class IndentTaskNpcItemCont2018 : MonoBehaviour
             // 图纸条件
             if (bioIndent_DataBase.DrawingIDDemand != -1)
             {
-                // The drawing demand is divided by 100 using integer division, and the result is
-                // matched as a plain substring of the comma-separated PartsID. For example, a
-                // demand of 1203 looks for "12", which also matches "112" or "120".
-                string rs = (bioIndent_DataBase.DrawingIDDemand / 100).ToString();
-                if (!listMyBiologyHome[a].PartsID.Contains(rs))
+                // The drawing demand and each part ID of the comma-separated PartsID are divided by
+                // 100 using integer division, and the creature needs a part whose result is equal.
+                // For example, a demand of 1203 is met by part 1220 but not by 1120 or 2120.
+                int rs = bioIndent_DataBase.DrawingIDDemand / 100;
+                if (!Array.Exists(listMyBiologyHome[a].PartsID.Split(','), p => int.Parse(p) / 100 == rs))
                 {
                     continue;
                 }

@@ -289,8 +289,8 @@ public class MyIndentTaskListen2018 : MonoBehaviour
                 // 图纸条件
                 if (ibdb.DrawingIDDemand != -1)
                 {
-                    string rs = (ibdb.DrawingIDDemand / 100).ToString();
-                    if (!lmbh[i].PartsID.Contains(rs))
+                    int rs = ibdb.DrawingIDDemand / 100;
+                    if (!Array.Exists(lmbh[i].PartsID.Split(','), p => int.Parse(p) / 100 == rs))
                     {
                         continue;
                     }

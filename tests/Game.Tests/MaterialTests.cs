@@ -318,6 +318,26 @@ namespace Game.Tests
             Db.UpdateMyIndent_BioIndentTask(order);
         }
 
+        [Fact]
+        public void ACreatureOrderForADrawingWantsAPartOfThatDrawing()
+        {
+            IndentTaskNpcItemCont2018 slot = OpenCreatureOrder();
+            for (MyData.player.Diamond = 100; slot.CountDown > 0; ) Click("IndentTaskPrefab2018", "ImmediatelyBtn");
+            Indent_BioIndent_DataBase order = slot.BioIndent_DataBase;
+            order.BoneIDDemand = -1; order.DrawingIDDemand = 3111; order.AttributeDemand = "-1"; order.OriginDrawingDemand = "-1"; order.BiologyNumDemand = 1;
+            Db.UpdateMyIndent_BioIndentTask(order);
+            CloseOrders();
+            // Its animal body 1310 holds the digits of the machine head 31.., but no part is one.
+            Db.AddOneBiologyAtHome("1|NoMachineHead", 1, "1120,1201,1310,1420,1520,1620", MyTools.GetCurrentTimeStamp(), 0, 40);
+            OpenOrders();
+            Click("IndentTaskPrefab2018", "BiologyIndent");
+            Assert.False(slot.IsCanFinishTask);
+            CloseOrders();
+            Db.DeleteOneMyBiologyHomeBiology("1|NoMachineHead");
+            order.DrawingIDDemand = -1; order.BiologyNumDemand = 99; // (no creature fits it, for the other tests)
+            Db.UpdateMyIndent_BioIndentTask(order);
+        }
+
         /// <summary>Opens a merchant by its NPC (the camera brought there first, as the right-side hint or a drag does).</summary>
         BusinessCommItemCont[] OpenMerchant(string npc, string panel)
         {

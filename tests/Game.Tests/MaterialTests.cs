@@ -292,7 +292,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void ACreatureOrderForAnOriginWantsTwoPartsOfThatStyle()
+        public void ACreatureOrderForAnOriginOrADrawingWantsPartsOfIt()
         {
             IndentTaskNpcItemCont2018 slot = OpenCreatureOrder();
             for (MyData.player.Diamond = 100; slot.CountDown > 0; ) Click("IndentTaskPrefab2018", "ImmediatelyBtn");
@@ -302,40 +302,29 @@ namespace Game.Tests
             Db.UpdateMyIndent_BioIndentTask(order);
             CloseOrders();
             // The plant head and foot the tutorial's ten-draw gives, on an animal creature.
-            Db.AddOneBiologyAtHome("1|OnePlantPart", 1, "1006101,1120,1320,1420,1520,1620", MyTools.GetCurrentTimeStamp(), 0, 40);
-            OpenOrders();
-            Click("IndentTaskPrefab2018", "BiologyIndent");
-            Assert.False(slot.IsCanFinishTask);
-            CloseOrders();
-            Db.AddOneBiologyAtHome("1|TwoPlantParts", 1, "1006101,1120,1320,1420,1006501,1620", MyTools.GetCurrentTimeStamp(), 0, 40);
-            OpenOrders();
-            Click("IndentTaskPrefab2018", "BiologyIndent");
-            Assert.True(slot.IsCanFinishTask);
-            CloseOrders();
+            Assert.False(MetBy(slot, "1|OnePlantPart", "1006101,1120,1320,1420,1520,1620"));
+            Assert.True(MetBy(slot, "1|TwoPlantParts", "1006101,1120,1320,1420,1006501,1620"));
             Db.DeleteOneMyBiologyHomeBiology("1|OnePlantPart");
             Db.DeleteOneMyBiologyHomeBiology("1|TwoPlantParts");
-            order.OriginDrawingDemand = "-1"; order.BiologyNumDemand = 99; // (no creature fits it, for the other tests)
-            Db.UpdateMyIndent_BioIndentTask(order);
-        }
 
-        [Fact]
-        public void ACreatureOrderForADrawingWantsAPartOfThatDrawing()
-        {
-            IndentTaskNpcItemCont2018 slot = OpenCreatureOrder();
-            for (MyData.player.Diamond = 100; slot.CountDown > 0; ) Click("IndentTaskPrefab2018", "ImmediatelyBtn");
-            Indent_BioIndent_DataBase order = slot.BioIndent_DataBase;
-            order.BoneIDDemand = -1; order.DrawingIDDemand = 3111; order.AttributeDemand = "-1"; order.OriginDrawingDemand = "-1"; order.BiologyNumDemand = 1;
-            Db.UpdateMyIndent_BioIndentTask(order);
-            CloseOrders();
             // Its animal body 1310 holds the digits of the machine head 31.., but no part is one.
-            Db.AddOneBiologyAtHome("1|NoMachineHead", 1, "1120,1201,1310,1420,1520,1620", MyTools.GetCurrentTimeStamp(), 0, 40);
-            OpenOrders();
-            Click("IndentTaskPrefab2018", "BiologyIndent");
-            Assert.False(slot.IsCanFinishTask);
-            CloseOrders();
+            order.OriginDrawingDemand = "-1"; order.DrawingIDDemand = 3111;
+            Db.UpdateMyIndent_BioIndentTask(order);
+            Assert.False(MetBy(slot, "1|NoMachineHead", "1120,1201,1310,1420,1520,1620"));
             Db.DeleteOneMyBiologyHomeBiology("1|NoMachineHead");
             order.DrawingIDDemand = -1; order.BiologyNumDemand = 99; // (no creature fits it, for the other tests)
             Db.UpdateMyIndent_BioIndentTask(order);
+        }
+
+        /// <summary>Whether the slot's order can be finished once a creature with these parts is at home.</summary>
+        bool MetBy(IndentTaskNpcItemCont2018 slot, string id, string parts)
+        {
+            Db.AddOneBiologyAtHome(id, 1, parts, MyTools.GetCurrentTimeStamp(), 0, 40);
+            OpenOrders();
+            Click("IndentTaskPrefab2018", "BiologyIndent");
+            bool met = slot.IsCanFinishTask;
+            CloseOrders();
+            return met;
         }
 
         /// <summary>Opens a merchant by its NPC (the camera brought there first, as the right-side hint or a drag does).</summary>
